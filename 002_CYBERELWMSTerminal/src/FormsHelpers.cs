@@ -1,0 +1,122 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using CYBEREL.WMS.Database.Client;
+using Microsoft.WindowsCE.Forms;
+
+namespace CYBEREL.WMS.Terminal
+{
+    public static class FormsHelpers
+    {
+        #region P/Invoke API
+
+        [DllImport("coredll.dll", SetLastError = true)]
+        extern static IntPtr FindWindowW([MarshalAs(UnmanagedType.LPWStr)] string lpClass, [MarshalAs(UnmanagedType.LPWStr)] string lpWindow);
+
+        [DllImport("coredll.dll")]
+        extern static IntPtr SetCapture(IntPtr hWnd);
+
+        [DllImport("coredll.dll")]
+        extern static IntPtr GetCapture();
+
+        [DllImport("coredll.dll", SetLastError = true)]
+        extern static IntPtr MoveWindow(IntPtr hwnd, int x, int y, int w, int l, int repaint);
+        #endregion
+
+        [DllImport("aygshell.dll", SetLastError = true)]
+        extern static bool SHFullScreen(IntPtr hwnd, int state); 
+
+        [Flags]
+        public enum FullScreenFlags
+        {
+            SwHide = 0,
+            ShowTaskbar = 0x0001,
+            HideTaskbar = 0x0002,
+            ShowSipButton = 0x0004,
+            HideSipButton = 0x0008,
+            SwRestore = 9,
+            ShowStartIcon = 0x0010,
+            HideStartIcon = 0x0020
+        } 
+
+        /// <summary>
+        /// Compares the platform name as text so the check compiles the same on desktop and device.
+        /// </summary>
+        public static bool IsWinCE()
+        {
+            return Environment.OSVersion.Platform.ToString() == "WinCE";
+        }
+
+        public static void NumericUpDownSelectAll(NumericUpDown numericUpDown)
+        {
+            if (IsWinCE())
+            {
+                // An empty field has nothing to select, so no message is sent.
+                if (string.IsNullOrEmpty(numericUpDown.Text))
+                {
+                    return;
+                }
+
+                const int EM_SETSEL = 0x00B1;
+                // EM_SETSEL with start 0 and end -1 selects all text in the control.
+                Microsoft.WindowsCE.Forms.Message m = Microsoft.WindowsCE.Forms.Message.Create(numericUpDown.Handle, EM_SETSEL, (IntPtr)0, (System.IntPtr)(-1));
+                MessageWindow.SendMessage(ref m);
+            }
+        }
+
+        /// <summary>
+        /// Set form to fullscreen
+        /// </summary>
+        public static void SetFullScreen(System.Windows.Forms.Form form)
+        {
+            // Only non-embedded CE devices with a task bar get the manual sizing; other platforms
+            // simply maximise.
+            if (IsWinCE() && !ConfigHelper.Configuration.WinCEEmbedded)
+            {
+                form.WindowState = FormWindowState.Normal;
+                // The task bar height is the screen height minus the working area; for example 320
+                // minus 294 gives 26.
+                int taskBarHeigth = Screen.PrimaryScreen.Bounds.Height - Screen.PrimaryScreen.WorkingArea.Height;
+                // The form is made taller than the screen by the task bar height, so with the
+                // figures above it becomes 346 pixels high.
+                form.Height = Screen.PrimaryScreen.Bounds.Height + taskBarHeigth;
+                form.Width = Screen.PrimaryScreen.Bounds.Width;
+            }
+            else
+            {
+                form.WindowState = FormWindowState.Maximized;
+            }
+        }
+
+        /// <summary>
+        /// Hide taskbar
+        /// </summary>
+        public static void HideTaskBar()
+        {
+            if (IsWinCE() && !ConfigHelper.Configuration.WinCEEmbedded)
+            {
+                int taskBarHeigth = Screen.PrimaryScreen.Bounds.Height - Screen.PrimaryScreen.WorkingArea.Height;
+                IntPtr taskBar = FindWindowW("HHTaskBar", null);
+                // The task bar is moved to start at the bottom edge of the screen, pushing it
+                // fully out of view while keeping its size.
+                MoveWindow(taskBar, 0, Screen.PrimaryScreen.Bounds.Height, Screen.PrimaryScreen.Bounds.Width, taskBarHeigth, 1);
+            }
+        }
+
+        /// <summary>
+        /// Show Taskbar
+        /// </summary>
+        public static void ShowTaskBar()
+        {
+            if (IsWinCE() && !ConfigHelper.Configuration.WinCEEmbedded)
+            {
+                int taskBarHeigth = Screen.PrimaryScreen.Bounds.Height - Screen.PrimaryScreen.WorkingArea.Height;
+                IntPtr taskBar = FindWindowW("HHTaskBar", null);
+                // Putting the task bar back at screen height minus its own height restores it to
+                // the bottom strip; the height is measured again each call, so it only matches
+                // while the working area still excludes the bar.
+                MoveWindow(taskBar, 0, Screen.PrimaryScreen.Bounds.Height - taskBarHeigth, Screen.PrimaryScreen.Bounds.Width, taskBarHeigth, 1);
+            }
+        }
+    }
+}
