@@ -62,7 +62,7 @@ namespace CYBEREL.WMS.Terminal
         {
             // Lists only supply-expedition inventories that are neither loaded nor complete; the
             // enum is cast to int so the filter compares against the stored numeric type.
-            string query = "Inventaries.[Type] = " + (int)InventaryTypes.SupplyExpedition + 
+            string query = "Inventaries.[Type] = " + (int)InventaryType.SupplyExpedition + 
                                  " AND Inventaries.DateLoaded is null AND Inventaries.DateComplete is null";
             FormSupplyPickupOpened form = new FormSupplyPickupOpened(query);
             // Keeps the opened list from closing on its own, so several expeditions can be handled

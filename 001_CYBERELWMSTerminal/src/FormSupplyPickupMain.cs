@@ -252,7 +252,7 @@ namespace CYBEREL.WMS.Terminal
             DataRowView rv = (DataRowView)comboBoxPickUpZone.SelectedItem;
             // Open orders are those of the supply pick-up type not yet loaded, limited to the
             // selected pick-up zone. This uses the same null rule as the grid filter.
-            string sFilter = "Inventaries.[Type] = " + ((int)eInventaryType.SupplyPickupZone).ToString() +
+            string sFilter = "Inventaries.[Type] = " + ((int)InventaryType.SupplyPickupZone).ToString() +
                                             " AND Inventaries.DateLoaded is null" +
                                             " AND " + (rv.Row["ID"] == DBNull.Value ? "RefPickUpZone is null" : "RefPickUpZone = " + rv.Row["ID"].ToString());
             FormSupplyPickupOpened frm = new FormSupplyPickupOpened(sFilter);

@@ -1,0 +1,22 @@
+namespace CYBEREL.WMS.Database
+{
+    /// <summary>
+    /// A named value for a SQL text; the name may be given with or without the leading '@'.
+    /// </summary>
+    public class SQLParameter
+    {
+        public string Name { get; set; }
+
+        public object Value { get; set; }
+
+        public SQLParameter()
+        {
+        }
+
+        public SQLParameter(string name, object value)
+        {
+            Name = name;
+            Value = value;
+        }
+    }
+}

@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace CYBEREL.WMS.Terminal.Tests
+{
+    /// <summary>
+    /// Drives a real form shown with ShowDialog: runs the queued steps one by one from timers on the
+    /// UI thread (a step may open a modal dialog; the next step then runs inside it), answers each
+    /// message box (with the queued answers, else OK/Yes) and records its text, and closes what is
+    /// left open when the steps are done.
+    /// </summary>
+    public sealed class Ui
+    {
+        private readonly Queue<Action> _steps = new Queue<Action>();
+        private readonly Queue<DialogResult> _answers = new Queue<DialogResult>();
+        private Exception _error;
+        private bool _done;
+
+        public readonly List<string> Messages = new List<string>();
+
+        public Ui Do(Action step)
+        {
+            _steps.Enqueue(step);
+            return this;
+        }
+
+        public Ui Answer(DialogResult answer)
+        {
+            _answers.Enqueue(answer);
+            return this;
+        }
+
+        public void Show(Form form)
+        {
+            _done = false;
+            Schedule();
+            form.ShowDialog();
+            _done = true;
+            if (_error != null)
+                throw new Exception("A step failed", _error);
+        }
+
+        private void Schedule()
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                timer.Dispose();
+                if (!_done)
+                    Next();
+            };
+            timer.Start();
+        }
+
+        private void Next()
+        {
+            Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+            if (top.GetType().Name == "MessageBoxForm")
+            {
+                Messages.Add((string)Field(top, "msgbox_text"));
+                MessageBoxButtons buttons = (MessageBoxButtons)Field(top, "msgbox_buttons");
+                top.DialogResult = _answers.Count > 0 ? _answers.Dequeue()
+                    : buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
+                Schedule();
+                return;
+            }
+            Schedule();
+            if (_steps.Count > 0 && _error == null)
+            {
+                Action step = _steps.Dequeue();
+                try
+                {
+                    step();
+                }
+                catch (Exception ex)
+                {
+                    _error = ex;
+                }
+            }
+            else
+            {
+                top.Close();
+            }
+        }
+
+        /// <summary>
+        /// The topmost open form, for steps that act on a dialog opened by an earlier step.
+        /// </summary>
+        public static Form Top
+        {
+            get { return Application.OpenForms[Application.OpenForms.Count - 1]; }
+        }
+
+        public static object Field(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        public static T Get<T>(object owner, string name)
+        {
+            return (T)Field(owner, name);
+        }
+
+        /// <summary>
+        /// Types the text into the control and presses Enter there, as a scanner does.
+        /// </summary>
+        public static void Scan(Control control, string text)
+        {
+            control.Text = text;
+            Press(control, Keys.Enter);
+        }
+
+        /// <summary>
+        /// Presses a key in the control: the form sees it first when its KeyPreview is on.
+        /// </summary>
+        public static void Press(Control control, Keys key)
+        {
+            control.Focus();
+            KeyEventArgs args = new KeyEventArgs(key);
+            Form form = control.FindForm();
+            MethodInfo onKeyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (form != null && form.KeyPreview && form != control)
+                onKeyDown.Invoke(form, new object[] { args });
+            if (!args.Handled)
+                onKeyDown.Invoke(control, new object[] { args });
+        }
+    }
+}
