@@ -5,6 +5,7 @@ set -e
 cd "$(dirname "$0")/.."
 dotnet build tests/CYBERELWMSTerminal.Tests.csproj -v q -nologo
 export MONO_IOMAP=all
+rm -f tests/bin/results.xml
 set +e
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
