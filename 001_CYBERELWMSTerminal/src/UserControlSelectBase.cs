@@ -1,0 +1,80 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace CYBEREL.WMS.Terminal
+{
+    /// <summary>
+    /// Base of the item lists: a grid over a filtered view of the items; choosing a row raises
+    /// OnSelectHandler with that row. A derived designer places dataGridItems.
+    /// </summary>
+    public class UserControlSelectBase : UserControl
+    {
+        public delegate void SelectHandler(object sender, DataRowEventArgs e);
+        public event SelectHandler OnSelectHandler;
+
+        protected DataGrid dataGridItems;
+
+        private DataView _view;
+
+        public UserControlSelectBase()
+        {
+            // Laid out at the size the derived designer expects, so its anchors keep the grid
+            // between the filter row and the buttons.
+            this.Size = new Size(216, 291);
+            this.dataGridItems = new DataGrid();
+            this.dataGridItems.Name = "dataGridItems";
+            this.dataGridItems.Size = new Size(216, 232);
+            this.dataGridItems.CaptionVisible = false;
+            this.dataGridItems.ReadOnly = true;
+            this.Controls.Add(this.dataGridItems);
+        }
+
+        /// <summary>
+        /// The row under the grid's cursor, or null when the list is empty.
+        /// </summary>
+        public DataRow SelectedRow
+        {
+            get
+            {
+                int index = dataGridItems.CurrentRowIndex;
+                if (_view == null || index < 0 || index >= _view.Count)
+                    return null;
+                return _view[index].Row;
+            }
+        }
+
+        protected void LoadData(DataTable items, DataGridTableStyle style, string filter)
+        {
+            _view = new DataView(items);
+            style.MappingName = items.TableName;
+            dataGridItems.TableStyles.Clear();
+            dataGridItems.TableStyles.Add(style);
+            ChangeFilter(filter, false);
+            dataGridItems.DataSource = _view;
+        }
+
+        /// <summary>
+        /// Shows only the rows matching the DataView expression (empty: all rows); with focusGrid
+        /// the grid takes the focus.
+        /// </summary>
+        protected void ChangeFilter(string filter, bool focusGrid)
+        {
+            if (_view != null)
+                _view.RowFilter = filter;
+            if (focusGrid)
+                dataGridItems.Focus();
+        }
+
+        /// <summary>
+        /// Selects the list; with choose, the current row is also handed to OnSelectHandler.
+        /// </summary>
+        public void Select(bool choose)
+        {
+            dataGridItems.Focus();
+            if (choose && OnSelectHandler != null)
+                OnSelectHandler(this, new DataRowEventArgs(SelectedRow));
+        }
+    }
+}
