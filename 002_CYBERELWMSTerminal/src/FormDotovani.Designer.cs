@@ -94,6 +94,7 @@ namespace CYBEREL.WMS.Terminal
             this.Controls.Add(this.buttonBack);
             this.Controls.Add(this.label2);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.KeyPreview = true;
             this.Name = "FormDotovani";
             this.Text = "WMS";
             this.Load += new System.EventHandler(this.FormSelectHall_Load);

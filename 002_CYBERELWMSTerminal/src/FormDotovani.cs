@@ -153,13 +153,13 @@ namespace CYBEREL.WMS.Terminal
 
             // Both reference columns stay bound but hidden; the transfer form needs them from the
             // selected row.
-            textStyleCol.Width = -1;
+            textStyleCol.Width = 0;
             textStyleCol.MappingName = "RefPhSkz";
             textStyleCol.HeaderText = "RefPhSkz";
             tableStyle.GridColumnStyles.Add(textStyleCol);
 
             textStyleCol = new DataGridTextBoxColumn();
-            textStyleCol.Width = -1;
+            textStyleCol.Width = 0;
             textStyleCol.MappingName = "RefLocation";
             textStyleCol.HeaderText = "RefLocation";
             tableStyle.GridColumnStyles.Add(textStyleCol);

@@ -64,7 +64,8 @@ namespace CYBEREL.WMS.Terminal
             this.checkBoxAmountLock.Size = new System.Drawing.Size(206, 20);
             this.checkBoxAmountLock.TabIndex = 24;
             this.checkBoxAmountLock.Text = "Uzamknout množství";
-            this.checkBoxAmountLock.CheckStateChanged += new System.EventHandler(this.checkBoxAmountLock_CheckStateChanged);
+            // CheckedChanged: Mono raises CheckStateChanged only when CheckState is set, not Checked.
+            this.checkBoxAmountLock.CheckedChanged += new System.EventHandler(this.checkBoxAmountLock_CheckStateChanged);
             // 
             // checkBoxPrint
             // 

@@ -572,7 +572,8 @@ namespace CYBEREL.WMS.Terminal
             this.checkBoxAmountLock.Size = new System.Drawing.Size(206, 20);
             this.checkBoxAmountLock.TabIndex = 31;
             this.checkBoxAmountLock.Text = "Uzamknout množství";
-            this.checkBoxAmountLock.CheckStateChanged += new System.EventHandler(this.checkBoxAmountLock_CheckStateChanged_1);
+            // CheckedChanged: Mono raises CheckStateChanged only when CheckState is set, not Checked.
+            this.checkBoxAmountLock.CheckedChanged += new System.EventHandler(this.checkBoxAmountLock_CheckStateChanged_1);
             // 
             // textBoxDestLoc
             // 

@@ -567,7 +567,8 @@ namespace CYBEREL.WMS.Terminal
             this.checkBoxAmountLock.Size = new Size(0xce, 20);
             this.checkBoxAmountLock.TabIndex = 0x1f;
             this.checkBoxAmountLock.Text = "Uzamknout množství";
-            this.checkBoxAmountLock.CheckStateChanged += new EventHandler(this.checkBoxAmountLock_CheckStateChanged_1);
+            // CheckedChanged: Mono raises CheckStateChanged only when CheckState is set, not Checked.
+            this.checkBoxAmountLock.CheckedChanged += new EventHandler(this.checkBoxAmountLock_CheckStateChanged_1);
             this.textBoxDestLoc.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.textBoxDestLoc.Font = new Font("Tahoma", 12f, FontStyle.Regular);
             this.textBoxDestLoc.Location = new Point(0x38, 0x74);
