@@ -49,7 +49,8 @@ namespace CYBEREL.WMS.Terminal.Tests
             {
                 timer.Stop();
                 timer.Dispose();
-                if (!_done)
+                // A closed modal loop may still wait for one last message: this tick, with no form left.
+                if (!_done && Application.OpenForms.Count > 0)
                     Next();
             };
             timer.Start();

@@ -1,0 +1,197 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CYBEREL.WMS.Database.Client;
+using Xunit;
+
+namespace CYBEREL.WMS.Terminal.Tests
+{
+    /// <summary>
+    /// Příjem, Převod and Dotování through their screens. Locations: 1 A-01-01-1-1 receipt,
+    /// 2 A-01-02-1-1 stock, 3 A-02-01-1-1 pick-up zone (minimum 20 of P001), 4 A-02-02-1-1 blocked.
+    /// </summary>
+    public class ReceiptTransferTests
+    {
+        public ReceiptTransferTests()
+        {
+            TestDb.Reset();
+            TestDb.Exec(@"INSERT INTO SKz (ID, IDS, Nazev, EAN, RefSklad) VALUES (1, 'P001', 'Šroub', '8590001', 1), (2, 'P002', 'Matice', '8590002', 1);
+                INSERT INTO CYBEREL_WMS.Halls (ID, ShortCut) VALUES (1, 'A');
+                INSERT INTO CYBEREL_WMS.Locations (ID, RefHall, Aisle, Rack, Floor, Window, `Order`, ToReceipt, Blocked) VALUES
+                    (1, 1, '01', '01', '1', '1', 10, 1, 0), (2, 1, '01', '02', '1', '1', 20, 0, 0), (3, 1, '02', '01', '1', '1', 30, 0, 0), (4, 1, '02', '02', '1', '1', 40, 0, 1);
+                INSERT INTO CYBEREL_WMS.LocationItems (ID, RefLocation, RefPhSkz, Amount) VALUES (1, 2, 1, 100), (2, 2, 2, 50), (3, 3, 1, 2);
+                INSERT INTO CYBEREL_WMS.LocationLimits (RefLocation, RefPhSkz, MinAmount) VALUES (3, 1, 20);
+                INSERT INTO CYBEREL_WMS.NumRanges (IDS, `Type`, LastNumber) VALUES ('PR', 401, 2), ('PV', 601, 1);
+                INSERT INTO CYBEREL_WMS.Inventaries (ID, Number, `Type`, ToImport) VALUES (1, 'PR000001', 401, 0), (2, 'PR000002', 401, 1), (3, 'PV000001', 601, 0);
+                INSERT INTO CYBEREL_WMS.Transfers (RefInventary) VALUES (3);");
+        }
+
+        private static decimal Stock(int location, int skz)
+        {
+            return Convert.ToDecimal(TestDb.Scalar("SELECT IFNULL(SUM(Amount), 0) FROM CYBEREL_WMS.LocationItems WHERE RefLocation = " + location + " AND RefPhSkz = " + skz));
+        }
+
+        private static object Scalar(string sql)
+        {
+            return TestDb.Scalar(sql);
+        }
+
+        private static T Field<T>(string name)
+        {
+            return Ui.Get<T>(Ui.Top, name);
+        }
+
+        [Fact]
+        public void ReceiptBooksTheScannedAmountOntoTheReceiptLocationAndPrintsItsLabel()
+        {
+            File.Delete(ReportServer.LogPath);
+            FormLoadReceipt form = new FormLoadReceipt();
+            Ui ui = new Ui()
+                .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "PR000001"))
+                .Do(() => { Field<CheckBox>("checkBoxPrint").Checked = true; Ui.Scan(Field<TextBox>("textBoxEAN"), "8590001"); })
+                .Do(() => { Field<NumericUpDown>("numericUpDownMnozstvi").Value = 7; Ui.Press(Field<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter); });
+            ui.Show(form);
+
+            Assert.Empty(ui.Messages);
+
+            object line = Scalar("SELECT ID FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 1 AND RefPhSkz = 1 AND Amount = 7 AND RefDestLocation = 1");
+            Assert.NotNull(line);
+            Assert.Equal(7m, Stock(1, 1));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.Movements WHERE RefDestLocation = 1 AND Amount = 7 AND RefUser = 1 AND Terminal = 'TERM01'"));
+            Assert.Equal("ReceiptLabel\tLabelPrinter\t" + line, File.ReadAllLines(ReportServer.LogPath).Single());
+        }
+
+        [Fact]
+        public void ImportedReceiptIsRefusedAndALockedCodeAmountScanBooksAtOnce()
+        {
+            FormLoadReceipt form = new FormLoadReceipt();
+            Ui ui = new Ui()
+                .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "PR000002"))
+                .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "PR000001"))
+                .Do(() => { Field<CheckBox>("checkBoxAmountLock").Checked = true; Ui.Scan(Field<TextBox>("textBoxEAN"), "P002;3"); });
+            ui.Show(form);
+
+            Assert.Equal(new[] { "Příjem už byl naimportován do Pohody!" }, ui.Messages);
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 2"));
+            Assert.Equal(3m, Stock(1, 2));
+        }
+
+        [Fact]
+        public void CreateNewReceiptTakesTheNextNumberAndOpensItForLoading()
+        {
+            string header = null;
+            FormLoadReceipt form = new FormLoadReceipt();
+            new Ui()
+                .Do(() => Ui.Get<Button>(form, "buttonCreateNew").PerformClick())
+                .Do(() => Field<Button>("buttonCreate").PerformClick())
+                .Do(() => { header = Field<Label>("labelHeader").Text; Field<CheckBox>("checkBoxAmountLock").Checked = true; Ui.Scan(Field<TextBox>("textBoxEAN"), "8590002"); })
+                .Show(form);
+
+            Assert.Equal("Příjem: č. PR000003", header);
+            Assert.Equal(1m, Scalar("SELECT Amount FROM CYBEREL_WMS.InventaryItems INNER JOIN CYBEREL_WMS.Inventaries ON Inventaries.ID = RefInventary WHERE Number = 'PR000003' AND `Type` = 401 AND ToImport = 0 AND Creator = 1"));
+        }
+
+        [Fact]
+        public void TransferMovesTheAmountFromSourceToDestination()
+        {
+            FormLoadTransfer form = new FormLoadTransfer();
+            new Ui()
+                .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "PV000001"))
+                .Do(() => { Ui.Scan(Field<TextBox>("textBoxSrcLoc"), "A-01-02-1-1"); Ui.Scan(Field<TextBox>("textBoxEAN"), "8590001"); })
+                .Do(() => { Field<NumericUpDown>("numericUpDownMnozstvi").Value = 30; Ui.Press(Field<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter); })
+                .Do(() => Ui.Scan(Field<TextBox>("textBoxDestLoc"), "A-02-01-1-1"))
+                .Show(form);
+
+            Assert.Equal(70m, Stock(2, 1));
+            Assert.Equal(32m, Stock(3, 1));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 3 AND Amount = 30 AND RefSrcLocation = 2 AND RefDestLocation = 3"));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.Movements WHERE MovementType = 201 AND RefInventary = 3 AND RefUser = 1"));
+        }
+
+        [Fact]
+        public void TransferRefusesABlockedLocationAndMoreThanTheSourceHolds()
+        {
+            FormLoadTransferItems form = new FormLoadTransferItems(3, "PV000001");
+            Ui ui = new Ui()
+                .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxSrcLoc"), "A-02-02-1-1"))
+                .Do(() => { Ui.Scan(Ui.Get<TextBox>(form, "textBoxSrcLoc"), "A-01-02-1-1"); Ui.Scan(Ui.Get<TextBox>(form, "textBoxEAN"), "8590002;80"); })
+                // The stock drops to 10 after the scan: the booking of 50 is refused by the procedure.
+                .Do(() => { Ui.Get<NumericUpDown>(form, "numericUpDownMnozstvi").Value = 50; TestDb.Exec("UPDATE CYBEREL_WMS.LocationItems SET Amount = 10 WHERE ID = 2"); })
+                .Do(() => { Ui.Press(Ui.Get<NumericUpDown>(form, "numericUpDownMnozstvi"), Keys.Enter); Ui.Scan(Ui.Get<TextBox>(form, "textBoxDestLoc"), "A-01-01-1-1"); })
+                .Do(() => { Ui.Scan(Ui.Get<TextBox>(form, "textBoxEAN"), "8590002;4"); Ui.Scan(Ui.Get<TextBox>(form, "textBoxDestLoc"), "A-01-01-1-1"); });
+            ui.Show(form);
+
+            Assert.Equal("Zdrojová lokace je blokovaná!", ui.Messages[0]);
+            Assert.EndsWith("a proto nelze načtené množství převést!", ui.Messages[1]);
+            Assert.StartsWith("Převod položky se nezdařil! Na zdrojové lokaci není tolik zásoby!", ui.Messages[2]);
+            Assert.Equal(3, ui.Messages.Count);
+            Assert.Equal(6m, Stock(2, 2));
+            Assert.Equal(4m, Stock(1, 2));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 3"));
+        }
+
+        [Fact]
+        public void CreateNewTransferFixesItsDestinationForEveryLine()
+        {
+            bool destEnabled = true;
+            FormLoadTransfer form = new FormLoadTransfer();
+            new Ui()
+                .Do(() => Ui.Get<Button>(form, "buttonCreateNew").PerformClick())
+                .Do(() => { Field<TextBox>("textBoxDestLoc").Text = "A-02-01-1-1"; Field<Button>("buttonCreate").PerformClick(); })
+                .Do(() => { destEnabled = Field<TextBox>("textBoxDestLoc").Enabled; Ui.Scan(Field<TextBox>("textBoxSrcLoc"), "A-01-02-1-1"); Ui.Scan(Field<TextBox>("textBoxEAN"), "8590001;6"); })
+                .Do(() => Ui.Press(Field<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter))
+                .Show(form);
+
+            Assert.False(destEnabled);
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.Transfers INNER JOIN CYBEREL_WMS.Inventaries ON Inventaries.ID = RefInventary WHERE Number = 'PV000002' AND `Type` = 601 AND RefSrcLocation IS NULL AND RefDestLocation = 3"));
+            Assert.Equal(8m, Stock(3, 1));
+        }
+
+        [Fact]
+        public void TransferLocationMovesEverythingOnANewTransfer()
+        {
+            FormLoadTransfer form = new FormLoadTransfer();
+            Ui ui = new Ui()
+                .Do(() => Ui.Get<Button>(form, "buttonTransferLoc").PerformClick())
+                .Do(() => { Ui.Scan(Field<TextBox>("textBoxSrcLoc"), "A-01-02-1-1"); Ui.Scan(Field<TextBox>("textBoxDestLoc"), "A-01-01-1-1"); });
+            ui.Show(form);
+
+            Assert.Equal(new[] { "Lokace přenesena převodem č. PV000002 (položek: 2)." }, ui.Messages);
+            Assert.Equal(0m, Stock(2, 1) + Stock(2, 2));
+            Assert.Equal(100m, Stock(1, 1));
+            Assert.Equal(50m, Stock(1, 2));
+            Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems INNER JOIN CYBEREL_WMS.Transfers USING (RefInventary) WHERE Transfers.RefSrcLocation = 2 AND Transfers.RefDestLocation = 1"));
+        }
+
+        [Fact]
+        public void ReplenishmentRefillsALocationUnderItsMinimum()
+        {
+            DataTable listed = null;
+            bool selectAfter = true;
+            FormFilterDotovani form = new FormFilterDotovani();
+            new Ui()
+                .Do(() =>
+                {
+                    Ui.Get<ComboBox>(form, "comboBox1").SelectedIndex = 0;
+                    Ui.Get<TextBox>(form, "textBox1").Text = "01";
+                    Ui.Get<TextBox>(form, "textBox2").Text = "02";
+                    Ui.Get<Button>(form, "buttonAdd").PerformClick();
+                    Ui.Get<Button>(form, "buttonSet").PerformClick();
+                })
+                .Do(() => { listed = Field<DataTable>("_products").Copy(); Ui.Press(Field<DataGrid>("dataGridProducts"), Keys.Enter); })
+                .Do(() => { Ui.Scan(Field<TextBox>("textBoxSrcLoc"), "A-01-02-1-1"); Field<NumericUpDown>("numericUpDownMnozstvi").Value = 18; })
+                .Do(() => { Ui.Press(Field<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter); Ui.Press(Field<TextBox>("textBoxDestLoc"), Keys.Enter); })
+                .Do(() => Ui.Top.Close())
+                .Do(() => selectAfter = Field<Button>("buttonSelect").Enabled)
+                .Show(form);
+
+            Assert.Equal("A 02-01-1-1", listed.Rows.Cast<DataRow>().Single()["Location"]);
+            Assert.Equal(18m, listed.Rows[0]["Amount"]);
+            Assert.Equal(20m, Stock(3, 1));
+            Assert.Equal(82m, Stock(2, 1));
+            Assert.False(selectAfter);
+        }
+    }
+}
