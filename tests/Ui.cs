@@ -58,9 +58,6 @@ namespace CYBEREL.WMS.Terminal.Tests
 
         private void Next()
         {
-            // The last form closed, and ShowDialog is about to return.
-            if (Application.OpenForms.Count == 0)
-                return;
             Form top = Application.OpenForms[Application.OpenForms.Count - 1];
             if (top.GetType().Name == "MessageBoxForm")
             {

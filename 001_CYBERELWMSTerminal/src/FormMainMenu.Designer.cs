@@ -41,6 +41,9 @@ using CYBEREL.WMS.Common;
             this.buttonFindLoc = new System.Windows.Forms.Button();
             this.buttonFindSkz = new System.Windows.Forms.Button();
             this.buttonVykryvani = new System.Windows.Forms.Button();
+            this.buttonPickUp = new System.Windows.Forms.Button();
+            this.buttonDotovani = new System.Windows.Forms.Button();
+            this.buttonDeleteOBJFromPickUp = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // labelStatus
@@ -178,6 +181,39 @@ using CYBEREL.WMS.Common;
             this.buttonVykryvani.Text = "Vykrývání dokladů";
             this.buttonVykryvani.Click += new System.EventHandler(this.buttonVykryvani_Click);
             // 
+            // buttonPickUp
+            // 
+            this.buttonPickUp.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
+            this.buttonPickUp.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular);
+            this.buttonPickUp.Location = new System.Drawing.Point(83, 242);
+            this.buttonPickUp.Name = "buttonPickUp";
+            this.buttonPickUp.Size = new System.Drawing.Size(74, 32);
+            this.buttonPickUp.TabIndex = 11;
+            this.buttonPickUp.Text = "Pick-up";
+            this.buttonPickUp.Click += new System.EventHandler(this.buttonPickUp_Click);
+            // 
+            // buttonDotovani
+            // 
+            this.buttonDotovani.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
+            this.buttonDotovani.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular);
+            this.buttonDotovani.Location = new System.Drawing.Point(160, 242);
+            this.buttonDotovani.Name = "buttonDotovani";
+            this.buttonDotovani.Size = new System.Drawing.Size(75, 32);
+            this.buttonDotovani.TabIndex = 12;
+            this.buttonDotovani.Text = "Dotování";
+            this.buttonDotovani.Click += new System.EventHandler(this.buttonDotovani_Click);
+            // 
+            // buttonDeleteOBJFromPickUp
+            // 
+            this.buttonDeleteOBJFromPickUp.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
+            this.buttonDeleteOBJFromPickUp.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular);
+            this.buttonDeleteOBJFromPickUp.Location = new System.Drawing.Point(3, 278);
+            this.buttonDeleteOBJFromPickUp.Name = "buttonDeleteOBJFromPickUp";
+            this.buttonDeleteOBJFromPickUp.Size = new System.Drawing.Size(232, 32);
+            this.buttonDeleteOBJFromPickUp.TabIndex = 13;
+            this.buttonDeleteOBJFromPickUp.Text = "Pick-up - vyřadit OBJ";
+            this.buttonDeleteOBJFromPickUp.Click += new System.EventHandler(this.buttonDeleteOBJFromPickUp_Click);
+            // 
             // FormMainMenu
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
@@ -185,6 +221,9 @@ using CYBEREL.WMS.Common;
             this.AutoScroll = true;
             this.BackColor = System.Drawing.SystemColors.AppWorkspace;
             this.ClientSize = new System.Drawing.Size(238, 295);
+            this.Controls.Add(this.buttonDeleteOBJFromPickUp);
+            this.Controls.Add(this.buttonDotovani);
+            this.Controls.Add(this.buttonPickUp);
             this.Controls.Add(this.buttonVykryvani);
             this.Controls.Add(this.buttonFindSkz);
             this.Controls.Add(this.buttonFindLoc);
@@ -221,5 +260,8 @@ using CYBEREL.WMS.Common;
         private System.Windows.Forms.Button buttonFindLoc;
         private System.Windows.Forms.Button buttonFindSkz;
         private System.Windows.Forms.Button buttonVykryvani;
+        private System.Windows.Forms.Button buttonPickUp;
+        private System.Windows.Forms.Button buttonDotovani;
+        private System.Windows.Forms.Button buttonDeleteOBJFromPickUp;
     }
 }

@@ -43,6 +43,10 @@ namespace CYBEREL.WMS.Terminal
 		    // full screen.
 		    FormsHelpers.SetFullScreen(this);
 		    buttonSupplyPickup.Focus();
+
+		    // The pick-up removal screen is opened only from this button, which only
+		    // administrators see.
+		    buttonDeleteOBJFromPickUp.Visible = UserObject.Instance.Admin;
 	    }
 
         private void buttonSupplyPickup_Click(object sender, EventArgs e)
@@ -105,6 +109,24 @@ namespace CYBEREL.WMS.Terminal
         {
             var form = new FormVykryvaniOpened();
             form.ShowDialog();
+        }
+
+        private void buttonDeleteOBJFromPickUp_Click(object sender, EventArgs e)
+        {
+            FormRemoveOBJPickUp f = new FormRemoveOBJPickUp();
+            f.ShowDialog();
+        }
+
+        private void buttonPickUp_Click(object sender, EventArgs e)
+        {
+            FormLoadPickUp f = new FormLoadPickUp();
+            f.ShowDialog();
+        }
+
+        private void buttonDotovani_Click(object sender, EventArgs e)
+        {
+            FormFilterDotovani f = new FormFilterDotovani();
+            f.ShowDialog();
         }
     }
 }
