@@ -171,8 +171,8 @@ namespace CYBEREL.WMS.Terminal
             ts.MappingName = _zones.TableName;
 
             DataGridTextBoxColumn tbcID = new DataGridTextBoxColumn();
-            // A width of -1 hides the ID column. ID stays in the row for CreateNew.
-            tbcID.Width = -1;
+            // A width of 0 hides the ID column. ID stays in the row for CreateNew.
+            tbcID.Width = 0;
             tbcID.MappingName = "ID";
             tbcID.HeaderText = "ID";
             ts.GridColumnStyles.Add(tbcID);

@@ -85,8 +85,8 @@ namespace CYBEREL.WMS.Terminal
 
             DataGridTextBoxColumn textStyleCol = new DataGridTextBoxColumn();
 
-            // Width -1 keeps the ID column bound for lookups but hides it from view.
-            textStyleCol.Width = -1;
+            // Width 0 keeps the ID column bound for lookups but hides it from view.
+            textStyleCol.Width = 0;
             textStyleCol.MappingName = "ID";
             textStyleCol.HeaderText = "ID";
             tableStyle.GridColumnStyles.Add(textStyleCol);
