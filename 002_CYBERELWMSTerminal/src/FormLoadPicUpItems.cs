@@ -157,7 +157,8 @@ namespace CYBEREL.WMS.Terminal
             this.checkBoxAmountLock.Size = new System.Drawing.Size(206, 20);
             this.checkBoxAmountLock.TabIndex = 34;
             this.checkBoxAmountLock.Text = "Uzamknout množství";
-            this.checkBoxAmountLock.CheckStateChanged += new System.EventHandler(this.checkBoxAmountLock_CheckStateChanged);
+            // CheckedChanged: Mono raises CheckStateChanged only when CheckState is set, not Checked.
+            this.checkBoxAmountLock.CheckedChanged += new System.EventHandler(this.checkBoxAmountLock_CheckStateChanged);
             // 
             // numericUpDownMnozstvi
             // 

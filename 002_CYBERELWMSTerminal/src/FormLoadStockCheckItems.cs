@@ -146,7 +146,8 @@ namespace CYBEREL.WMS.Terminal
       checkBoxLocationLock.Size = new Size(192, 20);
       checkBoxLocationLock.TabIndex = 36;
       checkBoxLocationLock.Text = "Uzamknout lokaci";
-      checkBoxLocationLock.CheckStateChanged += new EventHandler(checkBox2_CheckStateChanged);
+      // CheckedChanged: Mono raises CheckStateChanged only when CheckState is set, not Checked.
+      checkBoxLocationLock.CheckedChanged += new EventHandler(checkBox2_CheckStateChanged);
       checkBox1.Font = new Font("Tahoma", 12, FontStyle.Bold);
       checkBox1.Location = new Point(3, 90);
       checkBox1.Name = "checkBox1";
@@ -222,7 +223,7 @@ namespace CYBEREL.WMS.Terminal
       this._actSkzID = -1;
 
       labelStatus.Text = "Uživatel:" + UserObject.Instance.UserName;
-      labelHeader.Text = "Převod: č. " + stockCheckNumber;     
+      labelHeader.Text = "Inventura: č. " + stockCheckNumber;
 
       // KeyPreview is true, so the form sees Enter and Escape before the focused control. Which
       // step runs depends on which field has focus.
