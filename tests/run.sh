@@ -3,6 +3,7 @@
 # db/start-mariadb.sh must be running. Prints the closing line "N passed, N failed".
 set -e
 cd "$(dirname "$0")/.."
+export ALSA_CONFIG_PATH="$PWD/tests/asound.conf"
 dotnet build tests/CYBERELWMSTerminal.Tests.csproj -v q -nologo
 export MONO_IOMAP=all
 set +e
