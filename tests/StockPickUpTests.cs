@@ -141,5 +141,60 @@ namespace CYBEREL.WMS.Terminal.Tests
             Assert.Equal(0L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.Movements"));
             Assert.Equal(100m, TestDb.Scalar("SELECT Amount FROM CYBEREL_WMS.LocationItems WHERE RefPhSkz = 1 AND RefLocation = 2"));
         }
+
+        [Fact]
+        public void RemovingAnOrderTakesOnlyItsLinesOutOfThatPickUp()
+        {
+            FormRemoveOBJPickUp form = new FormRemoveOBJPickUp();
+            Ui ui = new Ui().Do(() =>
+            {
+                Ui.Scan(Ui.Get<TextBox>(form, "textBoxPickUp"), "PU1");
+                Ui.Scan(Ui.Get<TextBox>(form, "textBoxOBJ"), "OBJ9");
+                Ui.Scan(Ui.Get<TextBox>(form, "textBoxOBJ"), "OBJ1");
+            });
+            ui.Show(form);
+
+            Assert.Equal(new[] { "Vyřadit objednávku OBJ9 z pick-upu PU1?", "Objednávka v pick-upu nenalezena!",
+                "Vyřadit objednávku OBJ1 z pick-upu PU1?", "Vyřazeno položek: 2" }, ui.Messages);
+            Assert.Equal("2,4", TestDb.Scalar("SELECT GROUP_CONCAT(ID ORDER BY ID) FROM CYBEREL_WMS.InventaryItems"));
+        }
+
+        [Fact]
+        public void LocationsScreenListsWhatALocationHolds()
+        {
+            FormFindLocations form = new FormFindLocations();
+            string full = null, empty = null;
+            Ui ui = new Ui().Do(() =>
+            {
+                Ui.Scan(Ui.Get<TextBox>(form, "textBoxLoc"), "A-01-02-1-1");
+                full = Ui.Get<TextBox>(form, "textBoxItems").Text;
+                Ui.Scan(Ui.Get<TextBox>(form, "textBoxLoc"), "B-01-01-1-1");
+                empty = Ui.Get<TextBox>(form, "textBoxItems").Text;
+                Ui.Scan(Ui.Get<TextBox>(form, "textBoxLoc"), "C-01-01-1-1");
+            });
+            ui.Show(form);
+
+            Assert.Equal("Lokace: A 01-02-1-1\r\nP001 Šroub M6x40: 100 Ks\r\nP002 Matice M6: 50 Ks", full);
+            Assert.Equal("Lokace: B 01-01-1-1\r\nLokace je prázdná.", empty);
+            Assert.Equal(new[] { "Lokace nenalezena!" }, ui.Messages);
+        }
+
+        [Fact]
+        public void StocksScreenFindsAProductByAlternativeEanOrCodeAndListsItsLocations()
+        {
+            FormFindSKz form = new FormFindSKz();
+            string byAltEan = null, byCode = null;
+            Ui ui = new Ui().Do(() =>
+            {
+                Ui.Scan(Ui.Get<TextBox>(form, "textBoxEAN"), "2000015");
+                byAltEan = Ui.Get<TextBox>(form, "textBoxItems").Text;
+                Ui.Scan(Ui.Get<TextBox>(form, "textBoxEAN"), "P002");
+                byCode = Ui.Get<TextBox>(form, "textBoxItems").Text;
+            });
+            ui.Show(form);
+
+            Assert.Equal("Kód: P001\r\nNázev: Šroub M6x40\r\nA 01-01-1-1 - 5 Ks\r\nA 01-02-1-1 - 100 Ks", byAltEan);
+            Assert.Equal("Kód: P002\r\nNázev: Matice M6\r\nA 01-02-1-1 - 50 Ks", byCode);
+        }
     }
 }
