@@ -34,9 +34,17 @@ namespace CYBEREL.WMS.Terminal.Tests
 
         public void Show(Form form)
         {
+            Run(() => form.ShowDialog());
+        }
+
+        /// <summary>
+        /// Runs the steps while start runs a form's message loop (ShowDialog, or Program.Main).
+        /// </summary>
+        public void Run(Action start)
+        {
             _done = false;
             Schedule();
-            form.ShowDialog();
+            start();
             _done = true;
             if (_error != null)
                 throw new Exception("A step failed", _error);

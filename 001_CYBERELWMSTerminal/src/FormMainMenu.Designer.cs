@@ -184,10 +184,10 @@ using CYBEREL.WMS.Common;
             // buttonPickUp
             // 
             this.buttonPickUp.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
-            this.buttonPickUp.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular);
+            this.buttonPickUp.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular);
             this.buttonPickUp.Location = new System.Drawing.Point(83, 242);
             this.buttonPickUp.Name = "buttonPickUp";
-            this.buttonPickUp.Size = new System.Drawing.Size(74, 32);
+            this.buttonPickUp.Size = new System.Drawing.Size(66, 32);
             this.buttonPickUp.TabIndex = 11;
             this.buttonPickUp.Text = "Pick-up";
             this.buttonPickUp.Click += new System.EventHandler(this.buttonPickUp_Click);
@@ -195,10 +195,10 @@ using CYBEREL.WMS.Common;
             // buttonDotovani
             // 
             this.buttonDotovani.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
-            this.buttonDotovani.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular);
-            this.buttonDotovani.Location = new System.Drawing.Point(160, 242);
+            this.buttonDotovani.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular);
+            this.buttonDotovani.Location = new System.Drawing.Point(152, 242);
             this.buttonDotovani.Name = "buttonDotovani";
-            this.buttonDotovani.Size = new System.Drawing.Size(75, 32);
+            this.buttonDotovani.Size = new System.Drawing.Size(83, 32);
             this.buttonDotovani.TabIndex = 12;
             this.buttonDotovani.Text = "Dotování";
             this.buttonDotovani.Click += new System.EventHandler(this.buttonDotovani_Click);

@@ -240,9 +240,9 @@ namespace CYBEREL.WMS.Terminal
                             DataGridTableStyle tableStylePoznamky = new DataGridTableStyle();
 
                             DataGridTextBoxColumn column1 = new DataGridTextBoxColumn();
-                            // A width of -1 hides the ID column in the grid. The column is still
+                            // A width of 0 hides the ID column in the grid. The column is still
                             // mapped so that the row passed on select contains RefPhSkz.
-                            column1.Width = -1;
+                            column1.Width = 0;
                             column1.MappingName = "RefPhSkz";
                             column1.HeaderText = "SkzID";
                             tableStylePoznamky.GridColumnStyles.Add(column1);
