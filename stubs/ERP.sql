@@ -25,8 +25,7 @@ CREATE TABLE FA (
     Firma VARCHAR(100) NULL,
     Jmeno VARCHAR(100) NULL,
     Ulice VARCHAR(100) NULL,
-    Obec VARCHAR(100) NULL,
-    RefSklad INT NULL
+    Obec VARCHAR(100) NULL
 );
 
 CREATE TABLE FApol (
@@ -44,8 +43,7 @@ CREATE TABLE SKPV (
     Firma VARCHAR(100) NULL,
     Jmeno VARCHAR(100) NULL,
     Ulice VARCHAR(100) NULL,
-    Obec VARCHAR(100) NULL,
-    RefSklad INT NULL
+    Obec VARCHAR(100) NULL
 );
 
 CREATE TABLE SKPVpol (
@@ -63,8 +61,7 @@ CREATE TABLE SKMP (
     Firma VARCHAR(100) NULL,
     Jmeno VARCHAR(100) NULL,
     Ulice VARCHAR(100) NULL,
-    Obec VARCHAR(100) NULL,
-    RefSklad INT NULL
+    Obec VARCHAR(100) NULL
 );
 
 -- Unlike FApol and SKPVpol, the product column is RefSkz.

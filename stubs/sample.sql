@@ -11,17 +11,17 @@ INSERT INTO SKz (ID, IDS, Nazev, EAN, RefSklad, RelSkTyp) VALUES
     (4, 'P004', 'Hmoždinka 8 mm', NULL, 1, 1);
 INSERT INTO SkzNC (ID, RefAg, EAN) VALUES (1, 1, '2000000000015');
 
-INSERT INTO FA (ID, Cislo, Datum, Firma, Jmeno, Ulice, Obec, RefSklad) VALUES
-    (1, 'FV240001', '2024-05-02 00:00:00', 'Stavebniny Novák s.r.o.', 'Petr Novák', 'Dlouhá 12', 'Brno', 1);
+INSERT INTO FA (ID, Cislo, Datum, Firma, Jmeno, Ulice, Obec) VALUES
+    (1, 'FV240001', '2024-05-02 00:00:00', 'Stavebniny Novák s.r.o.', 'Petr Novák', 'Dlouhá 12', 'Brno');
 INSERT INTO FApol (ID, RefAg, RefSkz0, Mnozstvi, VPrWMSVychPoc) VALUES
     (1, 1, 1, 5, 0),
     (2, 1, 2, 4, 0);
-INSERT INTO SKPV (ID, Cislo, Datum, Firma, Jmeno, Ulice, Obec, RefSklad) VALUES
-    (1, 'SP240001', '2024-05-03 00:00:00', 'Železářství Dvořák', 'Eva Dvořáková', 'Krátká 3', 'Olomouc', 1);
+INSERT INTO SKPV (ID, Cislo, Datum, Firma, Jmeno, Ulice, Obec) VALUES
+    (1, 'SP240001', '2024-05-03 00:00:00', 'Železářství Dvořák', 'Eva Dvořáková', 'Krátká 3', 'Olomouc');
 INSERT INTO SKPVpol (ID, RefAg, RefSkz0, Mnozstvi, VPrWMSVychPoc) VALUES
     (1, 1, 3, 6, 0);
-INSERT INTO SKMP (ID, Cislo, Datum, Firma, Jmeno, Ulice, Obec, RefSklad) VALUES
-    (1, 'MP240001', '2024-05-04 00:00:00', 'Pobočka Zlín', 'Karel Malý', 'Nádražní 8', 'Zlín', 1);
+INSERT INTO SKMP (ID, Cislo, Datum, Firma, Jmeno, Ulice, Obec) VALUES
+    (1, 'MP240001', '2024-05-04 00:00:00', 'Pobočka Zlín', 'Karel Malý', 'Nádražní 8', 'Zlín');
 INSERT INTO SKMPpol (ID, RefAg, RefSkz, Mnozstvi, VPrWMSVychPoc) VALUES
     (1, 1, 2, 3, 0),
     (2, 1, 1, 2, 0);

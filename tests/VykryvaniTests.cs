@@ -41,12 +41,13 @@ namespace CYBEREL.WMS.Terminal.Tests
         [Fact]
         public void DocumentIsChosenByNumberLoadedFromTheExpeditionLocationAndFinished()
         {
-            // Listed: FV000002 and MP000001; not: the loaded FV000001 and SP000001 of store 2.
-            TestDb.Exec(@"INSERT INTO FA (ID, Cislo, Firma, RefSklad) VALUES (1, 'FV000001', 'Novák', 1), (2, 'FV000002', 'Dvořák', 1);
+            // Listed: FV000002 and MP000001; not: the loaded FV000001 and SP000001 with goods of store 2 only.
+            TestDb.Exec(@"INSERT INTO FA (ID, Cislo, Firma) VALUES (1, 'FV000001', 'Novák'), (2, 'FV000002', 'Dvořák');
                 INSERT INTO FApol (RefAg, RefSkz0, Mnozstvi, VPrWMSVychPoc) VALUES (1, 1, 5, 5), (2, 1, 4, 1);
-                INSERT INTO SKPV (ID, Cislo, RefSklad) VALUES (1, 'SP000001', 2);
-                INSERT INTO SKPVpol (RefAg, RefSkz0, Mnozstvi, VPrWMSVychPoc) VALUES (1, 1, 3, 0);
-                INSERT INTO SKMP (ID, Cislo, Firma, Obec, RefSklad) VALUES (1, 'MP000001', 'Pobočka Zlín', 'Zlín', 1);
+                INSERT INTO SKz (ID, IDS, Nazev, EAN, RefSklad, RelSkTyp) VALUES (9, 'P009', 'Hřebík', '8590009', 2, 1);
+                INSERT INTO SKPV (ID, Cislo) VALUES (1, 'SP000001');
+                INSERT INTO SKPVpol (RefAg, RefSkz0, Mnozstvi, VPrWMSVychPoc) VALUES (1, 9, 3, 0);
+                INSERT INTO SKMP (ID, Cislo, Firma, Obec) VALUES (1, 'MP000001', 'Pobočka Zlín', 'Zlín');
                 INSERT INTO SKMPpol (ID, RefAg, RefSkz, Mnozstvi, VPrWMSVychPoc) VALUES (1, 1, 2, 3, 0), (2, 1, 1, 2, 0)");
             FormVykryvaniOpened opened = new FormVykryvaniOpened();
             Func<string> listed = () => string.Join(",", Ui.Get<DataTable>(opened, "_docs").Select().Select(r => r["Druh"] + " " + r["Cislo"]));
@@ -84,7 +85,7 @@ namespace CYBEREL.WMS.Terminal.Tests
         [Fact]
         public void ControlRefusesUnknownOrBlockedLocationsGoodsNotOnTheDocumentAndMoreThanHeldOrLeft()
         {
-            TestDb.Exec(@"INSERT INTO FA (ID, Cislo, RefSklad) VALUES (3, 'FV000003', 1);
+            TestDb.Exec(@"INSERT INTO FA (ID, Cislo) VALUES (3, 'FV000003');
                 INSERT INTO FApol (RefAg, RefSkz0, Mnozstvi, VPrWMSVychPoc) VALUES (3, 1, 4, 1), (3, 2, 2, 0)");
             FormVykryvaniItems form = new FormVykryvaniItems(3, "FV000003", PhDocTypes.FA);
             NumericUpDown amount = Ui.Get<NumericUpDown>(Loading(form), "numericUpDownMnozstvi");

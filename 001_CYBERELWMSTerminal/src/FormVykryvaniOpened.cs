@@ -36,11 +36,11 @@ namespace CYBEREL.WMS.Terminal
         private void loadDocs()
         {
             _docs = DatabaseClient.ExecuteQuery(@"SELECT 0 as DocType, 'FA' as Druh, FA.ID, FA.Cislo, FA.Firma FROM FA
-                    WHERE FA.RefSklad = @Sklad AND EXISTS(SELECT 1 FROM FApol WHERE FApol.RefAg = FA.ID AND ISNULL(FApol.Mnozstvi, 0) > ISNULL(FApol.VPrWMSVychPoc, 0))
+                    WHERE EXISTS(SELECT 1 FROM FApol INNER JOIN SKz ON SKz.ID = FApol.RefSkz0 WHERE FApol.RefAg = FA.ID AND SKz.RefSklad = @Sklad AND (SKz.RelSkTyp = 1 OR SKz.RelSkTyp = 5) AND ISNULL(FApol.Mnozstvi, 0) > ISNULL(FApol.VPrWMSVychPoc, 0))
                 UNION ALL SELECT 1, 'SKPV', SKPV.ID, SKPV.Cislo, SKPV.Firma FROM SKPV
-                    WHERE SKPV.RefSklad = @Sklad AND EXISTS(SELECT 1 FROM SKPVpol WHERE SKPVpol.RefAg = SKPV.ID AND ISNULL(SKPVpol.Mnozstvi, 0) > ISNULL(SKPVpol.VPrWMSVychPoc, 0))
+                    WHERE EXISTS(SELECT 1 FROM SKPVpol INNER JOIN SKz ON SKz.ID = SKPVpol.RefSkz0 WHERE SKPVpol.RefAg = SKPV.ID AND SKz.RefSklad = @Sklad AND (SKz.RelSkTyp = 1 OR SKz.RelSkTyp = 5) AND ISNULL(SKPVpol.Mnozstvi, 0) > ISNULL(SKPVpol.VPrWMSVychPoc, 0))
                 UNION ALL SELECT 2, 'SKMP', SKMP.ID, SKMP.Cislo, SKMP.Firma FROM SKMP
-                    WHERE SKMP.RefSklad = @Sklad AND EXISTS(SELECT 1 FROM SKMPpol WHERE SKMPpol.RefAg = SKMP.ID AND ISNULL(SKMPpol.Mnozstvi, 0) > ISNULL(SKMPpol.VPrWMSVychPoc, 0))
+                    WHERE EXISTS(SELECT 1 FROM SKMPpol INNER JOIN SKz ON SKz.ID = SKMPpol.RefSkz WHERE SKMPpol.RefAg = SKMP.ID AND SKz.RefSklad = @Sklad AND (SKz.RelSkTyp = 1 OR SKz.RelSkTyp = 5) AND ISNULL(SKMPpol.Mnozstvi, 0) > ISNULL(SKMPpol.VPrWMSVychPoc, 0))
                 ORDER BY Cislo", new SQLParameter("@Sklad", ConfigHelper.Configuration.Store)).Tables[0];
 
             DataGridTableStyle style = new DataGridTableStyle();

@@ -47,7 +47,8 @@ namespace CYBEREL.WMS.Terminal
             // set, so it does not run during construction.
             checkBoxAmountLock.Checked = ConfigHelper.Configuration.AmountLockOn;
             numericUpDownMnozstvi.Enabled = !checkBoxAmountLock.Checked;
-            checkBoxAmountLock.CheckStateChanged += new EventHandler(checkBoxAmountLock_CheckStateChanged);
+            // CheckedChanged: Mono raises CheckStateChanged only when CheckState is set, not Checked.
+            checkBoxAmountLock.CheckedChanged += new EventHandler(checkBoxAmountLock_CheckStateChanged);
 
             _timer.Interval = 500;
             _timer.Enabled = false;
@@ -169,7 +170,7 @@ namespace CYBEREL.WMS.Terminal
                 // scanned field matches the item that was loaded.
                 textBoxEAN.Text = Skz.Rows[0]["EAN"].ToString();
                 // Looking up an item by ID always turns the amount lock off. This also fires the
-                // CheckStateChanged handler and moves the focus.
+                // CheckedChanged handler and moves the focus.
                 checkBoxAmountLock.Checked = false;
             }
 

@@ -42,7 +42,7 @@ namespace CYBEREL.WMS.Terminal
             InitializeComponent();
             checkBoxAmountLock.Checked = ConfigHelper.Configuration.AmountLockOn;
             numericUpDownMnozstvi.Enabled = !checkBoxAmountLock.Checked;
-            checkBoxAmountLock.CheckStateChanged += (s, e) => numericUpDownMnozstvi.Enabled = !checkBoxAmountLock.Checked;
+            checkBoxAmountLock.CheckedChanged += (s, e) => numericUpDownMnozstvi.Enabled = !checkBoxAmountLock.Checked;
             _timer.Interval = 500;
             _timer.Tick += (s, e) => panel1.BackColor = panel1.BackColor == SystemColors.Control ? Color.Red : SystemColors.Control;
         }

@@ -738,7 +738,7 @@ namespace CYBEREL.WMS.Terminal
         /// </summary>
         private void FormLoadPicUpItems_Load(object sender, EventArgs e)
         {
-            // Setting Checked from the configuration raises CheckStateChanged, which enables or
+            // Setting Checked from the configuration raises CheckedChanged, which enables or
             // disables the quantity box to match.
             this.checkBoxAmountLock.Checked = ConfigHelper.Configuration.AmountLockOn;
             FormsHelpers.SetFullScreen(this);

@@ -234,7 +234,7 @@ namespace CYBEREL.WMS.Terminal
         private void FormFindLocations_Load(object sender, EventArgs e)
         {
             FormsHelpers.SetFullScreen(this);
-            // Setting Checked here raises CheckStateChanged, which overrides the lock and control
+            // Setting Checked here raises CheckedChanged, which overrides the lock and control
             // state set in the constructor with the configured default.
             checkBoxAmountLock.Checked = ConfigHelper.Configuration.AmountLockOn;
             textBoxEAN.Focus();

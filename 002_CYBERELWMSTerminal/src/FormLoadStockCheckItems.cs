@@ -557,7 +557,7 @@ namespace CYBEREL.WMS.Terminal
     private void FormLoadStockCheckItems_Load(object sender, EventArgs e)
     {
       // The lock starts from the AmountLockOn setting. Setting it here raises the
-      // CheckStateChanged handler. No location is loaded yet at this point, so the handler asks
+      // CheckedChanged handler. No location is loaded yet at this point, so the handler asks
       // for one and unticks the box.
       this.checkBoxLocationLock.Checked = ConfigHelper.Configuration.AmountLockOn;
       FormsHelpers.SetFullScreen(this);

@@ -413,7 +413,7 @@ namespace CYBEREL.WMS.Terminal
             this.labelStatus.Text = "Uživatel:" + UserObject.Instance.UserName;
             this.labelHeader.Text = "Převod: č. " + number.Rows[0][0].ToString();
             // The configured default replaces the constructor's locked state; the
-            // CheckStateChanged handler fires only if the value actually changes.
+            // CheckedChanged handler fires only if the value actually changes.
             checkBoxAmountLock.Checked = ConfigHelper.Configuration.AmountLockOn;
             FormsHelpers.SetFullScreen(this);
             this.ResetForm();

@@ -48,7 +48,7 @@ namespace CYBEREL.WMS.Terminal
             this.labelStatus.Text = "Uživatel:" + UserObject.Instance.UserName;
             this.labelHeader.Text = "Převod: č. " + transferNumber;
             // This is the default before Load runs. FormLoadTransferItems_Load then replaces the
-            // checkbox state with the configured value. The CheckStateChanged handler keeps
+            // checkbox state with the configured value. The CheckedChanged handler keeps
             // _lockedAmount and the amount field's Enabled flag in step with the checkbox.
             this._lockedAmount = true;
             this.checkBoxAmountLock.Checked = true;
@@ -383,7 +383,7 @@ namespace CYBEREL.WMS.Terminal
 
         private void FormLoadTransferItems_Load(object sender, EventArgs e)
         {
-            // Assigning Checked raises CheckStateChanged when the value differs, which applies the
+            // Assigning Checked raises CheckedChanged when the value differs, which applies the
             // configured lock state.
             this.checkBoxAmountLock.Checked = ConfigHelper.Configuration.AmountLockOn;
             FormsHelpers.SetFullScreen(this);

@@ -29,12 +29,12 @@ BEGIN
                 FROM CYBEREL_WMS.InventaryItems
                 INNER JOIN CYBEREL_WMS.Inventaries ON Inventaries.ID = InventaryItems.RefInventary
                 WHERE InventaryItems.RefDestLocation = lim.RefLocation AND InventaryItems.RefPhSkz = lim.RefPhSkz
-                AND Inventaries.DateLoaded IS NULL AND Inventaries.DateComplete IS NULL), 0) AS Need,
+                AND Inventaries.`Type` IN (701, 702) AND Inventaries.DateLoaded IS NULL AND Inventaries.DateComplete IS NULL), 0) AS Need,
             (SELECT SUM(LocationItems.Amount) ', src, ')
             - IFNULL((SELECT SUM(IFNULL(InventaryItems.Amount, 0) - IFNULL(InventaryItems.LoadedAmount, 0))
                 FROM CYBEREL_WMS.InventaryItems
                 INNER JOIN CYBEREL_WMS.Inventaries ON Inventaries.ID = InventaryItems.RefInventary
-                WHERE InventaryItems.RefPhSkz = lim.RefPhSkz AND Inventaries.DateLoaded IS NULL AND Inventaries.DateComplete IS NULL
+                WHERE InventaryItems.RefPhSkz = lim.RefPhSkz AND Inventaries.`Type` IN (701, 702) AND Inventaries.DateLoaded IS NULL AND Inventaries.DateComplete IS NULL
                 AND InventaryItems.RefSrcLocation IN (SELECT Locations.ID ', src, ')), 0) AS Available,
             (SELECT Locations.ID ', src, ' ORDER BY Locations.`Order` LIMIT 1) AS RefSrcLocation
         FROM CYBEREL_WMS.LocationLimits lim
@@ -92,11 +92,11 @@ BEGIN
     SET MovementID = NULL;
     UPDATE CYBEREL_WMS.LocationItems SET LocationItems.Amount = LocationItems.Amount - Amount
         WHERE LocationItems.RefLocation = RefSrcLocation AND LocationItems.RefPhSkz = RefPhSkz
-        AND LocationItems.Amount >= Amount
+        AND LocationItems.`Type` = 1 AND LocationItems.Amount >= Amount
         LIMIT 1;
     IF ROW_COUNT() > 0 THEN
         UPDATE CYBEREL_WMS.LocationItems SET LocationItems.Amount = LocationItems.Amount + Amount
-            WHERE LocationItems.RefLocation = RefDestLocation AND LocationItems.RefPhSkz = RefPhSkz
+            WHERE LocationItems.RefLocation = RefDestLocation AND LocationItems.RefPhSkz = RefPhSkz AND LocationItems.`Type` = 1
             LIMIT 1;
         IF ROW_COUNT() = 0 THEN
             INSERT INTO CYBEREL_WMS.LocationItems (RefLocation, RefPhSkz, Amount, `Type`)
