@@ -1,9 +1,6 @@
 using System;
-using System.Data;
 using System.Windows.Forms;
 using CYBEREL.WMS.Common;
-using CYBEREL.WMS.Database;
-using CYBEREL.WMS.Database.Client;
 using CYBEREL.WMS.Terminal;
 
 namespace CYBEREL.WMS.Terminal2
@@ -27,18 +24,8 @@ namespace CYBEREL.WMS.Terminal2
             try
             {
                 Location location = new Location(textBoxLocation.Text);
-                DataTable found = DatabaseClient.ExecuteQuery(@"SELECT Locations.ID FROM CYBEREL_WMS.dbo.Locations
-                                        INNER JOIN CYBEREL_WMS.dbo.Halls ON Halls.ID = Locations.RefHall
-                                        WHERE Halls.ShortCut = @Hall AND Locations.Aisle = @Aisle AND Locations.Rack = @Rack
-                                        AND Locations.Floor = @Floor AND Locations.Window = @Window",
-                    new SQLParameter("@Hall", location.Hall),
-                    new SQLParameter("@Aisle", location.Aisle),
-                    new SQLParameter("@Rack", location.Rack),
-                    new SQLParameter("@Floor", location.Floor),
-                    new SQLParameter("@Window", location.Window)).Tables[0];
-                if (found.Rows.Count > 0)
+                if (Documents.Find(location))
                 {
-                    location.ID = Convert.ToInt32(found.Rows[0]["ID"]);
                     SelecteLocation = location;
                     DialogResult = DialogResult.OK;
                     return;

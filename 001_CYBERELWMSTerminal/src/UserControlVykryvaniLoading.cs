@@ -143,23 +143,16 @@ namespace CYBEREL.WMS.Terminal
             {
                 _actSrcLoc = null;
                 Location loc = new Location(textBoxSrcLoc.Text);
-                DataTable found = DatabaseClient.ExecuteQuery(@"SELECT Locations.ID, Locations.Blocked FROM CYBEREL_WMS.dbo.Locations
-                                        INNER JOIN CYBEREL_WMS.dbo.Halls ON Halls.ID = Locations.RefHall
-                                        WHERE Halls.ShortCut = @Hall AND Locations.Aisle = @Aisle AND Locations.Rack = @Rack
-                                        AND Locations.Floor = @Floor AND Locations.Window = @Window ORDER BY Locations.[Order]",
-                    new SQLParameter("@Hall", loc.Hall), new SQLParameter("@Aisle", loc.Aisle), new SQLParameter("@Rack", loc.Rack),
-                    new SQLParameter("@Floor", loc.Floor), new SQLParameter("@Window", loc.Window)).Tables[0];
-                if (found.Rows.Count == 0)
+                if (!Documents.Find(loc))
                 {
                     Fail("Zdrojová lokace nebyla nalezena!", textBoxSrcLoc);
                     return;
                 }
-                if (Convert.ToBoolean(found.Rows[0]["Blocked"]))
+                if (loc.Blocked)
                 {
                     Fail("Zdrojová lokace je blokovaná!", textBoxSrcLoc);
                     return;
                 }
-                loc.ID = Convert.ToInt32(found.Rows[0]["ID"]);
                 _actSrcLoc = loc;
                 ok("Zdrojová lokace načtena.");
                 textBoxEAN.Focus();

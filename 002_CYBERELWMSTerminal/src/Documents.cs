@@ -45,24 +45,34 @@ namespace CYBEREL.WMS.Terminal
             try
             {
                 Location loc = new Location(code);
-                DataTable locs = DatabaseClient.ExecuteQuery("SELECT Locations.ID, Locations.Blocked FROM CYBEREL_WMS.dbo.Locations INNER JOIN CYBEREL_WMS.dbo.Halls ON Halls.ID = Locations.RefHall WHERE Halls.ShortCut = @Hall AND Locations.Aisle = @Aisle AND Locations.Rack = @Rack AND Locations.Floor = @Floor AND Locations.Window = @Window ORDER BY Locations.[Order]",
-                    new SQLParameter("@Hall", loc.Hall), new SQLParameter("@Aisle", loc.Aisle), new SQLParameter("@Rack", loc.Rack),
-                    new SQLParameter("@Floor", loc.Floor), new SQLParameter("@Window", loc.Window)).Tables[0];
-                if (locs.Rows.Count == 0)
+                if (!Find(loc))
                     MessageBox.Show(side + " lokace nebyla nalezena!", "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
-                else if (Convert.ToBoolean(locs.Rows[0]["Blocked"]))
+                else if (loc.Blocked)
                     MessageBox.Show(side + " lokace je blokovaná!", "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 else
-                {
-                    loc.ID = Convert.ToInt32(locs.Rows[0]["ID"]);
                     return loc;
-                }
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
             return null;
+        }
+
+        /// <summary>
+        /// Fills the location's ID and Blocked from CYBEREL_WMS.dbo.Locations (the lowest Order wins
+        /// when several match); false when there is no such location.
+        /// </summary>
+        public static bool Find(Location loc)
+        {
+            DataTable locs = DatabaseClient.ExecuteQuery("SELECT Locations.ID, Locations.Blocked FROM CYBEREL_WMS.dbo.Locations INNER JOIN CYBEREL_WMS.dbo.Halls ON Halls.ID = Locations.RefHall WHERE Halls.ShortCut = @Hall AND Locations.Aisle = @Aisle AND Locations.Rack = @Rack AND Locations.Floor = @Floor AND Locations.Window = @Window ORDER BY Locations.[Order]",
+                new SQLParameter("@Hall", loc.Hall), new SQLParameter("@Aisle", loc.Aisle), new SQLParameter("@Rack", loc.Rack),
+                new SQLParameter("@Floor", loc.Floor), new SQLParameter("@Window", loc.Window)).Tables[0];
+            if (locs.Rows.Count == 0)
+                return false;
+            loc.ID = Convert.ToInt32(locs.Rows[0]["ID"]);
+            loc.Blocked = Convert.ToBoolean(locs.Rows[0]["Blocked"]);
+            return true;
         }
     }
 }
