@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -61,6 +62,24 @@ namespace CYBEREL.WMS.Terminal.Tests
             Assert.Equal(7m, Stock(1, 1));
             Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.Movements WHERE RefDestLocation = 1 AND Amount = 7 AND RefUser = 1 AND Terminal = 'TERM01'"));
             Assert.Equal("ReceiptLabel\tLabelPrinter\t" + line, File.ReadAllLines(ReportServer.LogPath).Single());
+        }
+
+        [Fact]
+        public void AnAmountTypedAfterABookedLineIsTheAmountBooked()
+        {
+            // Mono's amount box took the first key typed after a line booked with Enter for its own.
+            FormLoadReceipt form = new FormLoadReceipt();
+            Func<NumericUpDown> amount = () => Field<NumericUpDown>("numericUpDownMnozstvi");
+            new Ui()
+                .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "PR000001"))
+                .Do(() => Ui.Scan(Field<TextBox>("textBoxEAN"), "8590001"))
+                .Do(() => { amount().Select(0, 9); Ui.Type(amount(), "5"); Ui.Press(amount(), Keys.Enter); })
+                .Do(() => Ui.Scan(Field<TextBox>("textBoxEAN"), "8590002"))
+                .Do(() => { amount().Select(0, 9); Ui.Type(amount(), "3"); Ui.Press(amount(), Keys.Enter); })
+                .Show(form);
+
+            Assert.Equal(5m, Stock(1, 1));
+            Assert.Equal(3m, Stock(1, 2));
         }
 
         [Fact]
@@ -163,6 +182,34 @@ namespace CYBEREL.WMS.Terminal.Tests
             Assert.Equal(100m, Stock(1, 1));
             Assert.Equal(50m, Stock(1, 2));
             Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems INNER JOIN CYBEREL_WMS.Transfers USING (RefInventary) WHERE Transfers.RefSrcLocation = 2 AND Transfers.RefDestLocation = 1"));
+        }
+
+        [Fact]
+        public void RemovingTheLastAndTheOnlyFilterLeavesTheScreenUsable()
+        {
+            FormFilterDotovani form = new FormFilterDotovani();
+            ListBox filters = Ui.Get<ListBox>(form, "listBoxFilters");
+            List<string> listed = new List<string>();
+            Action<string> add = aisle =>
+            {
+                Ui.Get<ComboBox>(form, "comboBox1").SelectedIndex = 0;
+                Ui.Get<TextBox>(form, "textBox1").Text = aisle;
+                Ui.Get<TextBox>(form, "textBox2").Text = aisle;
+                Ui.Get<Button>(form, "buttonAdd").PerformClick();
+            };
+            Action removeLast = () =>
+            {
+                filters.SelectedIndex = filters.Items.Count - 1;
+                Ui.Get<Button>(form, "buttonRemove").PerformClick();
+                listed.Add(string.Join(", ", filters.Items.Cast<object>()));
+            };
+            new Ui()
+                .Do(() => { add("01"); add("02"); removeLast(); })
+                .Do(() => removeLast())
+                .Do(() => { add("03"); listed.Add(string.Join(", ", filters.Items.Cast<object>())); })
+                .Show(form);
+
+            Assert.Equal(new[] { "A: 01 - 01", "", "A: 03 - 03" }, listed);
         }
 
         [Fact]

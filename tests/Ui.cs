@@ -129,18 +129,34 @@ namespace CYBEREL.WMS.Terminal.Tests
         }
 
         /// <summary>
-        /// Presses a key in the control: the form sees it first when its KeyPreview is on.
+        /// Presses a key in the control as the keyboard does: key down, the key's character (Enter,
+        /// Escape) and key up, so a form with KeyPreview sees each first.
         /// </summary>
         public static void Press(Control control, Keys key)
         {
             control.Focus();
-            KeyEventArgs args = new KeyEventArgs(key);
-            Form form = control.FindForm();
-            MethodInfo onKeyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
-            if (form != null && form.KeyPreview && form != control)
-                onKeyDown.Invoke(form, new object[] { args });
-            if (!args.Handled)
-                onKeyDown.Invoke(control, new object[] { args });
+            Send(control, 0x0100, (int)key);
+            if (key == Keys.Enter || key == Keys.Escape)
+                Send(control, 0x0102, key == Keys.Enter ? '\r' : 27);
+            Send(control, 0x0101, (int)key);
+        }
+
+        /// <summary>
+        /// Types the text into the control one character at a time, as key presses do.
+        /// </summary>
+        public static void Type(Control control, string text)
+        {
+            control.Focus();
+            foreach (char c in text)
+                Send(control, 0x0102, c);
+        }
+
+        private static void Send(Control control, int msg, int key)
+        {
+            if (control.IsDisposed)
+                return;
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            wndProc.Invoke(control, new object[] { Message.Create(control.Handle, msg, (IntPtr)key, IntPtr.Zero) });
         }
     }
 }

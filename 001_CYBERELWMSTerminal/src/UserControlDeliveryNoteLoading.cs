@@ -608,7 +608,7 @@ namespace CYBEREL.WMS.Terminal
             this.buttonSave = new System.Windows.Forms.Button();
             this.panel1 = new System.Windows.Forms.Panel();
             this.labelState = new System.Windows.Forms.LinkLabel();
-            this.numericUpDownMnozstvi = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownMnozstvi = new AmountUpDown(); // keeps a typed amount under Mono (see AmountUpDown)
             this.textBoxEAN = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();

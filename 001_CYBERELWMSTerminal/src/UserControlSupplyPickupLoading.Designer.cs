@@ -33,7 +33,7 @@ namespace CYBEREL.WMS.Terminal
             this.label5 = new System.Windows.Forms.Label();
             this.buttonForward = new System.Windows.Forms.Button();
             this.checkBoxAmountLock = new System.Windows.Forms.CheckBox();
-            this.numericUpDownMnozstvi = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownMnozstvi = new AmountUpDown(); // keeps a typed amount under Mono (see AmountUpDown)
             this.label3 = new System.Windows.Forms.Label();
             this.textBoxDestLoc = new System.Windows.Forms.TextBox();
             this.buttonBack = new System.Windows.Forms.Button();

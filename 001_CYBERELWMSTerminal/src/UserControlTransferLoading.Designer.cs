@@ -21,7 +21,7 @@ namespace CYBEREL.WMS.Terminal
             this.textBoxSrcLoc = new System.Windows.Forms.TextBox();
             this.label5 = new System.Windows.Forms.Label();
             this.checkBoxAmountLock = new System.Windows.Forms.CheckBox();
-            this.numericUpDownMnozstvi = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownMnozstvi = new AmountUpDown(); // keeps a typed amount under Mono (see AmountUpDown)
             this.label3 = new System.Windows.Forms.Label();
             this.textBoxDestLoc = new System.Windows.Forms.TextBox();
             this.label4 = new System.Windows.Forms.Label();

@@ -22,7 +22,7 @@ namespace CYBEREL.WMS.Terminal
             this.label1 = new System.Windows.Forms.Label();
             this.textBoxEAN = new System.Windows.Forms.TextBox();
             this.label3 = new System.Windows.Forms.Label();
-            this.numericUpDownMnozstvi = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownMnozstvi = new AmountUpDown(); // keeps a typed amount under Mono (see AmountUpDown)
             this.checkBoxAmountLock = new System.Windows.Forms.CheckBox();
             this.labelState = new System.Windows.Forms.LinkLabel();
             this.panel2 = new System.Windows.Forms.Panel();

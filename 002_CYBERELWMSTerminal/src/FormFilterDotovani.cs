@@ -351,6 +351,9 @@ namespace CYBEREL.WMS.Terminal
             // The selected item is the same object stored in the list, so Remove finds it by
             // reference.
             _filters.Remove((FilterItem) listBoxFilters.SelectedItem);
+            // Mono keeps the list's old position through the rebinding below, past the end once the
+            // last filter is gone; Refresh brings it back inside the list.
+            ((CurrencyManager) BindingContext[_filters]).Refresh();
             listBoxFilters.DataSource = null;
             listBoxFilters.DataSource = _filters;
             comboBox1.Focus();

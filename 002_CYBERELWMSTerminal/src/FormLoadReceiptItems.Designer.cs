@@ -19,7 +19,7 @@ namespace CYBEREL.WMS.Terminal
             this.panel1 = new System.Windows.Forms.Panel();
             this.checkBoxAmountLock = new System.Windows.Forms.CheckBox();
             this.checkBoxPrint = new System.Windows.Forms.CheckBox();
-            this.numericUpDownMnozstvi = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownMnozstvi = new AmountUpDown(); // keeps a typed amount under Mono (see AmountUpDown)
             this.label3 = new System.Windows.Forms.Label();
             this.textBoxEAN = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();

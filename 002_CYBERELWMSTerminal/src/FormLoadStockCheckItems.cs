@@ -78,7 +78,7 @@ namespace CYBEREL.WMS.Terminal
       panel1 = new Panel();
       checkBoxLocationLock = new CheckBox();
       checkBox1 = new CheckBox();
-      numericUpDownMnozstvi = new NumericUpDown();
+      numericUpDownMnozstvi = new AmountUpDown(); // keeps a typed amount under Mono (see AmountUpDown)
       label3 = new Label();
       textBoxEAN = new TextBox();
       label1 = new Label();

@@ -515,7 +515,7 @@ namespace CYBEREL.WMS.Terminal
             this.label4 = new System.Windows.Forms.Label();
             this.textBoxSrcLoc = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.numericUpDownMnozstvi = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownMnozstvi = new AmountUpDown(); // keeps a typed amount under Mono (see AmountUpDown)
             this.label3 = new System.Windows.Forms.Label();
             this.textBoxEAN = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();

@@ -531,7 +531,7 @@ namespace CYBEREL.WMS.Terminal
             this.label4 = new Label();
             this.textBoxSrcLoc = new TextBox();
             this.label2 = new Label();
-            this.numericUpDownMnozstvi = new NumericUpDown();
+            this.numericUpDownMnozstvi = new AmountUpDown(); // keeps a typed amount under Mono (see AmountUpDown)
             this.label3 = new Label();
             this.textBoxEAN = new TextBox();
             this.label1 = new Label();

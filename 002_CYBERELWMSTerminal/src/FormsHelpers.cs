@@ -119,4 +119,19 @@ namespace CYBEREL.WMS.Terminal
             }
         }
     }
+
+    /// <summary>
+    /// The amount box of the loading screens. Mono's NumericUpDown keeps its "changing text" flag
+    /// when it writes the text that the box already shows (no TextChanged clears it), takes the
+    /// user's next edit for its own, and Value then returns the old number; the flag is cleared
+    /// after each write, as on Windows.
+    /// </summary>
+    public class AmountUpDown : NumericUpDown
+    {
+        protected override void UpdateEditText()
+        {
+            base.UpdateEditText();
+            ChangingText = false;
+        }
+    }
 }
