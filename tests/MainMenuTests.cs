@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using CYBEREL.WMS.Common;
 using Xunit;
@@ -51,7 +52,13 @@ namespace CYBEREL.WMS.Terminal.Tests
                 ui.Do(() => Ui.Get<Button>(Ui.Top, name).PerformClick()).Do(() => opened[name] = Ui.Top.GetType().Name).Do(() => Ui.Top.Close());
             }
             UserObject.Instance.Load("boss");
-            ui.Do(() => adminSees = Ui.Get<Button>(Ui.Top, "buttonDeleteOBJFromPickUp").Visible).Show(new FormMainMenu());
+            // The administrator's button covers neither the status line nor the bottom row.
+            ui.Do(() =>
+            {
+                Rectangle removal = Ui.Get<Button>(Ui.Top, "buttonDeleteOBJFromPickUp").Bounds;
+                adminSees = Ui.Get<Button>(Ui.Top, "buttonDeleteOBJFromPickUp").Visible
+                    && !removal.IntersectsWith(Ui.Get<Label>(Ui.Top, "labelStatus").Bounds) && !removal.IntersectsWith(Ui.Get<Button>(Ui.Top, "buttonLogout").Bounds);
+            }).Show(new FormMainMenu());
 
             UserObject.Instance.Load("tester");
             new Ui().Do(() => userSees = Ui.Get<Button>(Ui.Top, "buttonDeleteOBJFromPickUp").Visible).Show(new FormMainMenu());

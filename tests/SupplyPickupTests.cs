@@ -83,27 +83,33 @@ namespace CYBEREL.WMS.Terminal.Tests
         }
 
         [Fact]
-        public void ExpeditionOrderOpensFromTheListTheMenuShowsAndIsLoaded()
+        public void ExpeditionOrderOpensFromTheListTheMenuShowsAndIsLoadedAndTheEmptiedListReturnsToTheMenu()
         {
             TestDb.Exec(@"INSERT INTO CYBEREL_WMS.Inventaries (ID, Number, `Type`, DateCreate, DateLoaded, DateComplete) VALUES
                     (6, 'DEX000001', 702, NOW(), NULL, NULL), (7, 'DEX000002', 702, NOW(), NOW(), NOW()), (8, 'DPZ000009', 701, NOW(), NULL, NULL);
                 INSERT INTO CYBEREL_WMS.InventaryItems (RefInventary, RefPhSkz, Amount, LoadedAmount, RefDestLocation) VALUES (6, 2, 3, 0, 6), (7, 2, 1, 0, 6), (8, 2, 1, 0, 3)");
-            FormSupplyPickupOpened form = new FormSupplyPickupOpened("Inventaries.[Type] = " + (int)InventaryType.SupplyExpedition +
-                " AND Inventaries.DateLoaded is null AND Inventaries.DateComplete is null");
-            form.DisableAutoClose();
+            FormMainMenu menu = new FormMainMenu();
+            // A click gives the button the focus before it acts.
+            Action<string> click = name => { Button button = Ui.Get<Button>(Ui.Top, name); button.Focus(); button.PerformClick(); };
             Ui ui = new Ui()
-                .Do(() => Assert.Equal("DEX000001", string.Join(",", Ui.Get<DataTable>(form, "_orders").Rows.Cast<DataRow>().Select(r => r["Number"]))))
-                .Do(() => Ui.Get<Button>(form, "buttonOpen").PerformClick())
+                .Do(() => click("buttonSupplyExpedition"))
+                .Do(() => Assert.Equal("DEX000001", string.Join(",", Ui.Get<DataTable>(Ui.Top, "_orders").Rows.Cast<DataRow>().Select(r => r["Number"]))))
+                .Do(() => click("buttonOpen"))
                 .Do(() => Scan("textBoxDestLoc", "B-01-01-1-1"))
                 .Do(() => Scan("textBoxSrcLoc", "A-01-02-1-1"))
                 .Do(() => Scan("textBoxEAN", "8590002;3"))
                 .Do(() => Ui.Press(Ui.Get<NumericUpDown>(Loading(), "numericUpDownMnozstvi"), Keys.Enter))
-                // The list stays open for the next expedition, now empty.
-                .Do(() => Assert.Same(form, Ui.Top))
-                .Do(() => Assert.Equal(0, Ui.Get<DataTable>(form, "_orders").Rows.Count));
-            ui.Show(form);
+                // The list stays open for the next expedition, now empty; Zpět returns to the menu,
+                // which opens it again, still empty.
+                .Do(() => Assert.IsType<FormSupplyPickupOpened>(Ui.Top))
+                .Do(() => click("buttonBack"))
+                .Do(() => Assert.Same(menu, Ui.Top))
+                .Do(() => click("buttonSupplyExpedition"))
+                .Do(() => click("buttonBack"))
+                .Do(() => Assert.Same(menu, Ui.Top));
+            ui.Show(menu);
 
-            Assert.Equal("Nejsou žádné otevřené předpisy.", ui.Messages[ui.Messages.Count - 1]);
+            Assert.Equal(new[] { "Nejsou žádné otevřené předpisy.", "Nejsou žádné otevřené předpisy." }, ui.Messages.Skip(ui.Messages.Count - 2));
             Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.Inventaries WHERE ID = 6 AND DateLoaded IS NOT NULL AND DateComplete IS NOT NULL"));
             Assert.Equal(2m, Stock(2, 2));
             Assert.Equal(3m, Stock(6, 2));

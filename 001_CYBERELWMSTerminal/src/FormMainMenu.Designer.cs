@@ -205,9 +205,9 @@ using CYBEREL.WMS.Common;
             // 
             // buttonDeleteOBJFromPickUp
             // 
-            this.buttonDeleteOBJFromPickUp.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
+            this.buttonDeleteOBJFromPickUp.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left);
             this.buttonDeleteOBJFromPickUp.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular);
-            this.buttonDeleteOBJFromPickUp.Location = new System.Drawing.Point(3, 278);
+            this.buttonDeleteOBJFromPickUp.Location = new System.Drawing.Point(3, 242);
             this.buttonDeleteOBJFromPickUp.Name = "buttonDeleteOBJFromPickUp";
             this.buttonDeleteOBJFromPickUp.Size = new System.Drawing.Size(232, 32);
             this.buttonDeleteOBJFromPickUp.TabIndex = 13;

@@ -17,6 +17,11 @@ namespace CYBEREL.WMS.Terminal
             // Escape only reaches this form-level handler while a button has focus because
             // KeyPreview is set in the designer.
             KeyDown += new KeyEventHandler(Menu_KeyDown);
+            // An administrator's menu is one row taller, for the order removal button (shown on
+            // Load): the bottom row and the status line, anchored to the bottom, move below it
+            // and the form scrolls. Set before the first layout, or they stay where they are.
+            if (UserObject.Instance.Admin)
+                AutoScrollMinSize = new System.Drawing.Size(0, ClientSize.Height + buttonDeleteOBJFromPickUp.Height + 4);
         }
 		
 		private void Menu_KeyDown(object sender, KeyEventArgs e)

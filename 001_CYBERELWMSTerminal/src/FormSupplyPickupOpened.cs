@@ -74,10 +74,16 @@ namespace CYBEREL.WMS.Terminal
                 dataGridOrders.TableStyles.Clear();
                 dataGridOrders.TableStyles.Add(ts);
                 dataGridOrders.DataSource = _orders;
-                dataGridOrders.Focus();
 
+                // Mono's DataGrid, focused while empty, edits a cell that isn't there and throws:
+                // an empty list leaves the focus on "Zpět".
                 if (_orders.Rows.Count < 1)
+                {
+                    ActiveControl = buttonBack;
                     MessageBox.Show("Nejsou žádné otevřené předpisy.", "Info", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
+                }
+                else
+                    dataGridOrders.Focus();
             }
             catch (Exception ex)
             {
