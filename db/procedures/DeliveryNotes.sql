@@ -60,12 +60,7 @@ BEGIN
             IF vDone = 1 THEN
                 LEAVE moves;
             END IF;
-            IF EXISTS (SELECT 1 FROM CYBEREL_WMS.LocationItems WHERE RefLocation = pDestLocation AND RefPhSkz = vPhSkz AND `Type` = 1) THEN
-                UPDATE CYBEREL_WMS.LocationItems SET Amount = Amount + vAmount
-                    WHERE RefLocation = pDestLocation AND RefPhSkz = vPhSkz AND `Type` = 1 ORDER BY ID LIMIT 1;
-            ELSE
-                INSERT INTO CYBEREL_WMS.LocationItems (RefLocation, RefPhSkz, Amount, `Type`) VALUES (pDestLocation, vPhSkz, vAmount, 1);
-            END IF;
+            CALL CYBEREL_WMS.PROC_AddLocationStock(pDestLocation, vPhSkz, 1, vAmount);
             INSERT INTO CYBEREL_WMS.InventaryItems (RefInventary, RefPhSkz, Amount, LoadedAmount, RefDestLocation)
                 VALUES (vReceipt, vPhSkz, vAmount, vAmount, pDestLocation);
             INSERT INTO CYBEREL_WMS.Movements (MovementType, RefPhSkz, RefDestLocation, Amount, RefInventary, RefUser, Terminal, `Date`)

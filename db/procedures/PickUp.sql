@@ -6,19 +6,13 @@ BEGIN
     DECLARE v_SKz INT;
     DECLARE v_Inventary INT;
     DECLARE v_Stock INT;
-    SET v_SKz = (SELECT RefPhSkz FROM CYBEREL_WMS.InventaryItems WHERE ID = p_Item);
-    SET v_Inventary = (SELECT RefInventary FROM CYBEREL_WMS.InventaryItems WHERE ID = p_Item);
+    SELECT RefPhSkz, RefInventary INTO v_SKz, v_Inventary FROM CYBEREL_WMS.InventaryItems WHERE ID = p_Item;
     SET v_Stock = (SELECT ID FROM CYBEREL_WMS.LocationItems WHERE RefLocation = p_Src AND RefPhSkz = v_SKz AND Amount >= p_Amount ORDER BY ID LIMIT 1);
     IF v_Stock IS NULL THEN
         SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Na zdrojové lokaci není dost zásoby!';
     END IF;
     UPDATE CYBEREL_WMS.LocationItems SET Amount = Amount - p_Amount WHERE ID = v_Stock;
-    IF EXISTS (SELECT ID FROM CYBEREL_WMS.LocationItems WHERE RefLocation = p_Dest AND RefPhSkz = v_SKz AND `Type` = 1) THEN
-        UPDATE CYBEREL_WMS.LocationItems SET Amount = Amount + p_Amount
-            WHERE RefLocation = p_Dest AND RefPhSkz = v_SKz AND `Type` = 1 ORDER BY ID LIMIT 1;
-    ELSE
-        INSERT INTO CYBEREL_WMS.LocationItems (RefLocation, RefPhSkz, Amount, `Type`) VALUES (p_Dest, v_SKz, p_Amount, 1);
-    END IF;
+    CALL CYBEREL_WMS.PROC_AddLocationStock(p_Dest, v_SKz, 1, p_Amount);
     UPDATE CYBEREL_WMS.InventaryItems SET LoadedAmount = IFNULL(LoadedAmount, 0) + p_Amount WHERE ID = p_Item;
     INSERT INTO CYBEREL_WMS.Movements (MovementType, RefPhSkz, RefSrcLocation, RefDestLocation, Amount, RefInventary, RefUser, Terminal, `Date`)
         VALUES (p_MovementType, v_SKz, p_Src, p_Dest, p_Amount, v_Inventary, p_User, p_Terminal, NOW());

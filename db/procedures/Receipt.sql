@@ -12,11 +12,7 @@ BEGIN
         SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Chybí příjmová lokace!';
     END IF;
     START TRANSACTION;
-    IF EXISTS (SELECT ID FROM CYBEREL_WMS.LocationItems WHERE RefLocation = vLocation AND RefPhSkz = pPhSkz AND `Type` = pType) THEN
-        UPDATE CYBEREL_WMS.LocationItems SET Amount = Amount + pAmount WHERE RefLocation = vLocation AND RefPhSkz = pPhSkz AND `Type` = pType ORDER BY ID LIMIT 1;
-    ELSE
-        INSERT INTO CYBEREL_WMS.LocationItems (RefLocation, RefPhSkz, Amount, `Type`) VALUES (vLocation, pPhSkz, pAmount, pType);
-    END IF;
+    CALL CYBEREL_WMS.PROC_AddLocationStock(vLocation, pPhSkz, pType, pAmount);
     INSERT INTO CYBEREL_WMS.InventaryItems (RefInventary, RefPhSkz, Amount, LoadedAmount, RefDestLocation) VALUES (pInventary, pPhSkz, pAmount, pAmount, vLocation);
     SET pRecordID = LAST_INSERT_ID();
     INSERT INTO CYBEREL_WMS.Movements (MovementType, RefPhSkz, RefDestLocation, Amount, RefInventary, RefUser, Terminal, `Date`)

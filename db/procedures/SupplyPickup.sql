@@ -95,13 +95,7 @@ BEGIN
         AND LocationItems.`Type` = 1 AND LocationItems.Amount >= Amount
         LIMIT 1;
     IF ROW_COUNT() > 0 THEN
-        UPDATE CYBEREL_WMS.LocationItems SET LocationItems.Amount = LocationItems.Amount + Amount
-            WHERE LocationItems.RefLocation = RefDestLocation AND LocationItems.RefPhSkz = RefPhSkz AND LocationItems.`Type` = 1
-            LIMIT 1;
-        IF ROW_COUNT() = 0 THEN
-            INSERT INTO CYBEREL_WMS.LocationItems (RefLocation, RefPhSkz, Amount, `Type`)
-                VALUES (RefDestLocation, RefPhSkz, Amount, 1);
-        END IF;
+        CALL CYBEREL_WMS.PROC_AddLocationStock(RefDestLocation, RefPhSkz, 1, Amount);
         distribute: WHILE rest > 0 DO
             SET itemID = NULL;
             SELECT InventaryItems.ID, IFNULL(InventaryItems.Amount, 0) - IFNULL(InventaryItems.LoadedAmount, 0)

@@ -15,11 +15,7 @@ BEGIN
         SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Na zdrojové lokaci není tolik zásoby!';
     END IF;
     UPDATE CYBEREL_WMS.LocationItems SET Amount = Amount - pAmount WHERE ID = pLocationItem;
-    IF EXISTS (SELECT ID FROM CYBEREL_WMS.LocationItems WHERE RefLocation = pDestLocation AND RefPhSkz = vPhSkz AND `Type` = vType) THEN
-        UPDATE CYBEREL_WMS.LocationItems SET Amount = Amount + pAmount WHERE RefLocation = pDestLocation AND RefPhSkz = vPhSkz AND `Type` = vType ORDER BY ID LIMIT 1;
-    ELSE
-        INSERT INTO CYBEREL_WMS.LocationItems (RefLocation, RefPhSkz, Amount, `Type`) VALUES (pDestLocation, vPhSkz, pAmount, vType);
-    END IF;
+    CALL CYBEREL_WMS.PROC_AddLocationStock(pDestLocation, vPhSkz, vType, pAmount);
     INSERT INTO CYBEREL_WMS.InventaryItems (RefInventary, RefPhSkz, Amount, LoadedAmount, RefSrcLocation, RefDestLocation)
         VALUES (pInventary, vPhSkz, pAmount, pAmount, vSrcLocation, pDestLocation);
     INSERT INTO CYBEREL_WMS.Movements (MovementType, RefPhSkz, RefSrcLocation, RefDestLocation, Amount, RefInventary, RefUser, Terminal, `Date`)
