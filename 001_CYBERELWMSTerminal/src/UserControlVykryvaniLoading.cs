@@ -31,7 +31,6 @@ namespace CYBEREL.WMS.Terminal
         private DataTable _items;
         private PhDocTypes _docType;
         private int _actRow;
-        private decimal _mnozstvi; // left to load on the current item
         private Location _actSrcLoc;
         private decimal _maxAmount; // stock of the scanned goods on the source location
         private int _actSkzID;
@@ -95,7 +94,6 @@ namespace CYBEREL.WMS.Terminal
                 if (Left(_items.Rows[_actRow]) > 0)
                     step = 0;
             }
-            _mnozstvi = Left(_items.Rows[_actRow]);
             ShowItem(_items.Rows[_actRow]);
         }
 
@@ -127,7 +125,7 @@ namespace CYBEREL.WMS.Terminal
 
             linkLabelCode.Text = row["IDS"].ToString();
             linkLabelName.Text = row["Nazev"].ToString();
-            labelAmount.Text = Ks(_mnozstvi);
+            labelAmount.Text = Ks(Left(row));
             List<DataRow> open = _items.Select(OPEN).OrderBy(p => Convert.ToInt32(p["ORDER"])).ThenBy(p => Convert.ToInt32(p["RefPhSkz"])).ToList();
             linkLabelCounter.Text = (open.IndexOf(row) + 1) + "/" + open.Count;
         }
@@ -143,14 +141,10 @@ namespace CYBEREL.WMS.Terminal
             {
                 _actSrcLoc = null;
                 Location loc = new Location(textBoxSrcLoc.Text);
-                if (!Documents.Find(loc))
+                string locationError = Documents.LocationError(loc, "Zdrojová");
+                if (locationError != null)
                 {
-                    Fail("Zdrojová lokace nebyla nalezena!", textBoxSrcLoc);
-                    return;
-                }
-                if (loc.Blocked)
-                {
-                    Fail("Zdrojová lokace je blokovaná!", textBoxSrcLoc);
+                    Fail(locationError, textBoxSrcLoc);
                     return;
                 }
                 _actSrcLoc = loc;
@@ -273,11 +267,12 @@ namespace CYBEREL.WMS.Terminal
                 return;
             }
             DataRow row = _items.Rows[_actRow];
-            if (count > _maxAmount || count > _mnozstvi)
+            decimal left = Left(row);
+            if (count > _maxAmount || count > left)
             {
-                decimal max = Math.Min(_maxAmount, _mnozstvi);
+                decimal max = Math.Min(_maxAmount, left);
                 error(count > _maxAmount ? "Položka " + row["IDS"] + " je na zdrojové lokaci v množství " + Ks(_maxAmount) + "!"
-                    : "Zbývá načíst pouze " + Ks(_mnozstvi) + " položky " + row["IDS"] + "!");
+                    : "Zbývá načíst pouze " + Ks(left) + " položky " + row["IDS"] + "!");
                 numericUpDownMnozstvi.Value = Math.Max(max, numericUpDownMnozstvi.Minimum);
                 numericUpDownMnozstvi.Focus();
                 FormsHelpers.NumericUpDownSelectAll(numericUpDownMnozstvi);
@@ -313,7 +308,6 @@ namespace CYBEREL.WMS.Terminal
             _actSkzID = -1;
             _actSrcLoc = null;
             _maxAmount = 0;
-            _mnozstvi = 0;
             textBoxSrcLoc.Text = string.Empty;
             textBoxEAN.Text = string.Empty;
             labelAmount.Text = string.Empty;

@@ -45,18 +45,26 @@ namespace CYBEREL.WMS.Terminal
             try
             {
                 Location loc = new Location(code);
-                if (!Find(loc))
-                    MessageBox.Show(side + " lokace nebyla nalezena!", "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
-                else if (loc.Blocked)
-                    MessageBox.Show(side + " lokace je blokovaná!", "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
-                else
+                string error = LocationError(loc, side);
+                if (error == null)
                     return loc;
+                MessageBox.Show(error, "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
             return null;
+        }
+
+        /// <summary>
+        /// Looks the location up (Find): null when it can be used, else why not, naming the side.
+        /// </summary>
+        public static string LocationError(Location loc, string side)
+        {
+            if (!Find(loc))
+                return side + " lokace nebyla nalezena!";
+            return loc.Blocked ? side + " lokace je blokovaná!" : null;
         }
 
         /// <summary>
