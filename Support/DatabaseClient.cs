@@ -58,10 +58,7 @@ namespace CYBEREL.WMS.Database.Client
             if (p != null)
             {
                 foreach (SQLParameter parameter in p)
-                {
-                    string name = parameter.Name.StartsWith("@") ? parameter.Name : "@" + parameter.Name;
-                    command.Parameters.AddWithValue(name, parameter.Value ?? DBNull.Value);
-                }
+                    command.Parameters.AddWithValue(parameter.ParameterName, parameter.Value ?? DBNull.Value);
             }
             return command;
         }

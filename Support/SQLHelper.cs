@@ -12,7 +12,7 @@ namespace CYBEREL.WMS.Database
         /// </summary>
         public static string GetSqlString(string name, params SQLParameter[] p)
         {
-            string args = string.Join(", ", p.Select(x => x.Name.StartsWith("@") ? x.Name : "@" + x.Name).ToArray());
+            string args = string.Join(", ", p.Select(x => x.ParameterName).ToArray());
             DataTable table = DatabaseClient.ExecuteQuery("EXEC " + name + " " + args, p).Tables[0];
             if (table.Rows.Count == 0 || table.Columns.Count == 0)
                 return string.Empty;

@@ -9,6 +9,14 @@ namespace CYBEREL.WMS.Database
 
         public object Value { get; set; }
 
+        /// <summary>
+        /// The name with its leading '@'.
+        /// </summary>
+        internal string ParameterName
+        {
+            get { return Name.StartsWith("@") ? Name : "@" + Name; }
+        }
+
         public SQLParameter()
         {
         }

@@ -23,7 +23,13 @@ namespace CYBEREL.WMS.Common
 
         public bool Admin { get; private set; }
 
-        public string Terminal { get; private set; }
+        /// <summary>
+        /// The terminal's name from the configuration.
+        /// </summary>
+        public string Terminal
+        {
+            get { return ConfigHelper.Configuration.Terminal; }
+        }
 
         /// <summary>
         /// Signs in the user with this login from CYBEREL_WMS.dbo.Users; false when there is none.
@@ -37,7 +43,6 @@ namespace CYBEREL.WMS.Common
             ID = Convert.ToInt32(user.Rows[0]["ID"]);
             UserName = user.Rows[0]["Text"].ToString();
             Admin = Convert.ToBoolean(user.Rows[0]["Admin"]);
-            Terminal = ConfigHelper.Configuration.Terminal;
             return true;
         }
     }

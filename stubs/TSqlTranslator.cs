@@ -41,16 +41,10 @@ namespace CYBEREL.WMS.Database.Client
             string text = Mask(sql, masked);
             text = SeparateStatements(text);
 
-            // Table variables are collected first: every later statement refers to them as tv_<name>.
+            // A table variable, declared before it is used, is collected as its declaration is
+            // translated: every later statement refers to it as tv_<name>.
             string[] statements = text.Split(';');
             List<string> tableVariables = new List<string>();
-            foreach (string statement in statements)
-            {
-                Match m = DeclareTable.Match(statement);
-                if (m.Success)
-                    tableVariables.Add(m.Groups[2].Value);
-            }
-
             for (int i = 0; i < statements.Length; i++)
                 statements[i] = TranslateStatement(statements[i], tableVariables);
             return Unmask(string.Join(";", statements), masked);
@@ -65,8 +59,11 @@ namespace CYBEREL.WMS.Database.Client
             // declare @ID table (ID int)  ->  a temporary table tv_ID, dropped first if left over.
             Match m = DeclareTable.Match(s);
             if (m.Success)
+            {
+                tableVariables.Add(m.Groups[2].Value);
                 return m.Groups[1].Value + "DROP TEMPORARY TABLE IF EXISTS tv_" + m.Groups[2].Value
                     + "; CREATE TEMPORARY TABLE tv_" + m.Groups[2].Value + " " + m.Groups[3].Value;
+            }
 
             // DECLARE @v <type>  ->  reset of the user variable @v.
             m = DeclareVariable.Match(s);
