@@ -23,7 +23,7 @@ namespace CYBEREL.WMS.Terminal.Tests
 
         private static Control Loading(string name)
         {
-            return Ui.Get<Control>(Ui.Get<Control>(Ui.Top, "userControlDeliveryNoteLoading1"), name);
+            return Ui.Get<Control>(Ui.Get<Control>("userControlDeliveryNoteLoading1"), name);
         }
 
         private static void Book(string code, decimal amount)
@@ -37,18 +37,13 @@ namespace CYBEREL.WMS.Terminal.Tests
         // On the note's header tab: "Uzavřít".
         private static void Complete()
         {
-            Ui.Get<TabControl>(Ui.Top, "tabControl1").SelectedIndex = 0;
-            Ui.Get<Button>(Ui.Get<Control>(Ui.Top, "userControlDeliveryNoteHeader1"), "buttonComplete").PerformClick();
+            Ui.Get<TabControl>("tabControl1").SelectedIndex = 0;
+            Ui.Get<Button>(Ui.Get<Control>("userControlDeliveryNoteHeader1"), "buttonComplete").PerformClick();
         }
 
         private static string Loaded()
         {
             return TestDb.Scalar("SELECT CONCAT(COUNT(*), '/', COUNT(DateComplete)) FROM CYBEREL_WMS.DeliveryNoteLoadedItems").ToString();
-        }
-
-        private static decimal Stock(int skz)
-        {
-            return Convert.ToDecimal(TestDb.Scalar("SELECT IFNULL(SUM(Amount), 0) FROM CYBEREL_WMS.LocationItems WHERE RefLocation = 7 AND RefPhSkz = " + skz));
         }
 
         [Fact]
@@ -66,15 +61,15 @@ namespace CYBEREL.WMS.Terminal.Tests
                 .Do(() => Book("8590001", 3))
                 // Loading the last line completes the note: confirm, then the location.
                 .Do(() => Book("8590002;3", 3))
-                .Do(() => Ui.Scan(Ui.Get<TextBox>(Ui.Top, "textBoxLocation"), "A-01-02-1-1"))
+                .Do(() => Ui.Scan(Ui.Get<TextBox>("textBoxLocation"), "A-01-02-1-1"))
                 .Do(() => listed = form.BindingContext[Ui.Get<DataGrid>(form, "dataGridNotes").DataSource].Count);
             ui.Show(form);
 
             Assert.Equal(new[] { "Dodací list nenalezen!", "Zásoba už byla na dodací list načtena (2 z 5 ks)!",
                 "Chcete opravdu uzavřít dodací list do příjemky?", "Načtené položky byly úspěšně uzavřeny." }, ui.Messages);
             Assert.Equal(0, listed);
-            Assert.Equal(15m, Stock(1));
-            Assert.Equal(3m, Stock(2));
+            Assert.Equal(15m, TestDb.Stock(7, 1));
+            Assert.Equal(3m, TestDb.Stock(7, 2));
             Assert.Equal("3/3", Loaded());
             Assert.Equal("PR000001|401|1", TestDb.Scalar(@"SELECT CONCAT(Number, '|', `Type`, '|', (SELECT COUNT(*) FROM CYBEREL_WMS.DeliveryNotes WHERE DateComplete IS NOT NULL))
                 FROM CYBEREL_WMS.Inventaries WHERE ID = (SELECT RefReceipt FROM CYBEREL_WMS.DeliveryNotes WHERE ID = 5)"));
@@ -93,15 +88,15 @@ namespace CYBEREL.WMS.Terminal.Tests
                 .Do(() => Ui.Get<DataGrid>(form, "dataGridNotes").CurrentRowIndex = 1)
                 .Do(() => Ui.Get<Button>(form, "buttonLoad").PerformClick())
                 .Do(() => Complete())
-                .Do(() => Ui.Get<TabControl>(Ui.Top, "tabControl1").SelectedIndex = 2)
+                .Do(() => Ui.Get<TabControl>("tabControl1").SelectedIndex = 2)
                 .Do(() => Book("8590003", 2))
                 .Do(() => Complete())
-                .Do(() => Ui.Scan(Ui.Get<TextBox>(Ui.Top, "textBoxLocation"), "A-01-02-1-1"));
+                .Do(() => Ui.Scan(Ui.Get<TextBox>("textBoxLocation"), "A-01-02-1-1"));
             ui.Show(form);
 
             Assert.Equal(new[] { "Dodací list neobsahuje žádné načtené položky!", "Zásoba nebyla na dodacím listě!",
                 "Chcete opravdu uzavřít dodací list do příjemky?", "Načtené položky byly úspěšně uzavřeny." }, ui.Messages);
-            Assert.Equal(2m, Stock(3));
+            Assert.Equal(2m, TestDb.Stock(7, 3));
             Assert.Equal("1/1", Loaded());
             // P003 got a line of its own, filled; the note's lines stay open and so does the note.
             Assert.Equal("3:0.000:2.000:1", TestDb.Scalar(@"SELECT GROUP_CONCAT(RefPhSkz, ':', Amount, ':', CompletedAmount, ':', DateComplete IS NOT NULL)
@@ -120,16 +115,16 @@ namespace CYBEREL.WMS.Terminal.Tests
 
             Ui ui = new Ui()
                 .Do(() => Complete())
-                .Do(() => Ui.Scan(Ui.Get<TextBox>(Ui.Top, "textBoxPin"), "9999"))
-                .Do(() => Ui.Press(Ui.Get<TextBox>(Ui.Top, "textBoxPin"), Keys.Escape))
+                .Do(() => Ui.Scan(Ui.Get<TextBox>("textBoxPin"), "9999"))
+                .Do(() => Ui.Press(Ui.Get<TextBox>("textBoxPin"), Keys.Escape))
                 .Do(() => afterPin = Loaded())
                 .Do(() => Complete())
-                .Do(() => Ui.Scan(Ui.Get<TextBox>(Ui.Top, "textBoxPin"), "1234"))
-                .Do(() => Ui.Press(Ui.Get<TextBox>(Ui.Top, "textBoxLocation"), Keys.Escape))
+                .Do(() => Ui.Scan(Ui.Get<TextBox>("textBoxPin"), "1234"))
+                .Do(() => Ui.Press(Ui.Get<TextBox>("textBoxLocation"), Keys.Escape))
                 .Do(() => afterLocation = Loaded())
                 .Do(() => Complete())
-                .Do(() => Ui.Scan(Ui.Get<TextBox>(Ui.Top, "textBoxPin"), "1234"))
-                .Do(() => Ui.Scan(Ui.Get<TextBox>(Ui.Top, "textBoxLocation"), "A-01-02-1-1"));
+                .Do(() => Ui.Scan(Ui.Get<TextBox>("textBoxPin"), "1234"))
+                .Do(() => Ui.Scan(Ui.Get<TextBox>("textBoxLocation"), "A-01-02-1-1"));
             ui.Show(form);
 
             Assert.Equal("1/0", afterPin);
@@ -138,7 +133,7 @@ namespace CYBEREL.WMS.Terminal.Tests
             Assert.Equal(new[] { "Chcete opravdu uzavřít dodací list do příjemky?", "Neplatný PIN!",
                 "Chcete opravdu uzavřít dodací list do příjemky?", "Chcete opravdu uzavřít dodací list do příjemky?",
                 "Načtené položky byly úspěšně uzavřeny." }, ui.Messages);
-            Assert.Equal(12m, Stock(1));
+            Assert.Equal(12m, TestDb.Stock(7, 1));
             Assert.Equal("2.000", TestDb.Scalar("SELECT CONCAT(CompletedAmount, IFNULL(DateComplete, '')) FROM CYBEREL_WMS.DeliveryNoteItems WHERE ID = 1"));
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 using CYBEREL.WMS.Common;
 using Xunit;
@@ -21,8 +20,8 @@ namespace CYBEREL.WMS.Terminal.Tests
             string status = null;
             int exitCode = -1;
 
-            new Ui().Do(() => status = Ui.Get<Label>(Ui.Top, "labelStatus").Text)
-                .Do(() => Ui.Press(Ui.Get<Button>(Ui.Top, "buttonLogout"), Keys.Escape))
+            new Ui().Do(() => status = Ui.Get<Label>("labelStatus").Text)
+                .Do(() => Ui.Press(Ui.Get<Button>("buttonLogout"), Keys.Escape))
                 .Run(() => exitCode = Program.Main(new[] { "boss" }));
 
             Assert.Equal("Uživatel:Vedoucí Skladu", status);
@@ -49,19 +48,19 @@ namespace CYBEREL.WMS.Terminal.Tests
             foreach (string button in screens.Keys)
             {
                 string name = button;
-                ui.Do(() => Ui.Get<Button>(Ui.Top, name).PerformClick()).Do(() => opened[name] = Ui.Top.GetType().Name).Do(() => Ui.Top.Close());
+                ui.Do(() => Ui.Get<Button>(name).PerformClick()).Do(() => opened[name] = Ui.Top.GetType().Name).Do(() => Ui.Top.Close());
             }
             UserObject.Instance.Load("boss");
             // The administrator's button covers neither the status line nor the bottom row.
             ui.Do(() =>
             {
-                Rectangle removal = Ui.Get<Button>(Ui.Top, "buttonDeleteOBJFromPickUp").Bounds;
-                adminSees = Ui.Get<Button>(Ui.Top, "buttonDeleteOBJFromPickUp").Visible
-                    && !removal.IntersectsWith(Ui.Get<Label>(Ui.Top, "labelStatus").Bounds) && !removal.IntersectsWith(Ui.Get<Button>(Ui.Top, "buttonLogout").Bounds);
+                Button removal = Ui.Get<Button>("buttonDeleteOBJFromPickUp");
+                adminSees = removal.Visible
+                    && !removal.Bounds.IntersectsWith(Ui.Get<Label>("labelStatus").Bounds) && !removal.Bounds.IntersectsWith(Ui.Get<Button>("buttonLogout").Bounds);
             }).Show(new FormMainMenu());
 
             UserObject.Instance.Load("tester");
-            new Ui().Do(() => userSees = Ui.Get<Button>(Ui.Top, "buttonDeleteOBJFromPickUp").Visible).Show(new FormMainMenu());
+            new Ui().Do(() => userSees = Ui.Get<Button>("buttonDeleteOBJFromPickUp").Visible).Show(new FormMainMenu());
 
             Assert.Equal(screens, opened);
             Assert.True(adminSees);

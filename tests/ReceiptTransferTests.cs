@@ -29,19 +29,15 @@ namespace CYBEREL.WMS.Terminal.Tests
                 INSERT INTO CYBEREL_WMS.Transfers (RefInventary) VALUES (3);");
         }
 
-        private static decimal Stock(int location, int skz)
+        /// <summary>
+        /// Adds the filter of hall A, aisles from-to, in the "Dotování" filter screen.
+        /// </summary>
+        private static void AddFilter(FormFilterDotovani form, string from, string to)
         {
-            return Convert.ToDecimal(TestDb.Scalar("SELECT IFNULL(SUM(Amount), 0) FROM CYBEREL_WMS.LocationItems WHERE RefLocation = " + location + " AND RefPhSkz = " + skz));
-        }
-
-        private static object Scalar(string sql)
-        {
-            return TestDb.Scalar(sql);
-        }
-
-        private static T Field<T>(string name)
-        {
-            return Ui.Get<T>(Ui.Top, name);
+            Ui.Get<ComboBox>(form, "comboBox1").SelectedIndex = 0;
+            Ui.Get<TextBox>(form, "textBox1").Text = from;
+            Ui.Get<TextBox>(form, "textBox2").Text = to;
+            Ui.Get<Button>(form, "buttonAdd").PerformClick();
         }
 
         [Fact]
@@ -51,16 +47,16 @@ namespace CYBEREL.WMS.Terminal.Tests
             FormLoadReceipt form = new FormLoadReceipt();
             Ui ui = new Ui()
                 .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "PR000001"))
-                .Do(() => { Field<CheckBox>("checkBoxPrint").Checked = true; Ui.Scan(Field<TextBox>("textBoxEAN"), "8590001"); })
-                .Do(() => { Field<NumericUpDown>("numericUpDownMnozstvi").Value = 7; Ui.Press(Field<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter); });
+                .Do(() => { Ui.Get<CheckBox>("checkBoxPrint").Checked = true; Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), "8590001"); })
+                .Do(() => { Ui.Get<NumericUpDown>("numericUpDownMnozstvi").Value = 7; Ui.Press(Ui.Get<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter); });
             ui.Show(form);
 
             Assert.Empty(ui.Messages);
 
-            object line = Scalar("SELECT ID FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 1 AND RefPhSkz = 1 AND Amount = 7 AND RefDestLocation = 1");
+            object line = TestDb.Scalar("SELECT ID FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 1 AND RefPhSkz = 1 AND Amount = 7 AND RefDestLocation = 1");
             Assert.NotNull(line);
-            Assert.Equal(7m, Stock(1, 1));
-            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.Movements WHERE RefDestLocation = 1 AND Amount = 7 AND RefUser = 1 AND Terminal = 'TERM01'"));
+            Assert.Equal(7m, TestDb.Stock(1, 1));
+            Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.Movements WHERE RefDestLocation = 1 AND Amount = 7 AND RefUser = 1 AND Terminal = 'TERM01'"));
             Assert.Equal("ReceiptLabel\tLabelPrinter\t" + line, File.ReadAllLines(ReportServer.LogPath).Single());
         }
 
@@ -69,17 +65,17 @@ namespace CYBEREL.WMS.Terminal.Tests
         {
             // Mono's amount box took the first key typed after a line booked with Enter for its own.
             FormLoadReceipt form = new FormLoadReceipt();
-            Func<NumericUpDown> amount = () => Field<NumericUpDown>("numericUpDownMnozstvi");
+            Func<NumericUpDown> amount = () => Ui.Get<NumericUpDown>("numericUpDownMnozstvi");
             new Ui()
                 .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "PR000001"))
-                .Do(() => Ui.Scan(Field<TextBox>("textBoxEAN"), "8590001"))
+                .Do(() => Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), "8590001"))
                 .Do(() => { amount().Select(0, 9); Ui.Type(amount(), "5"); Ui.Press(amount(), Keys.Enter); })
-                .Do(() => Ui.Scan(Field<TextBox>("textBoxEAN"), "8590002"))
+                .Do(() => Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), "8590002"))
                 .Do(() => { amount().Select(0, 9); Ui.Type(amount(), "3"); Ui.Press(amount(), Keys.Enter); })
                 .Show(form);
 
-            Assert.Equal(5m, Stock(1, 1));
-            Assert.Equal(3m, Stock(1, 2));
+            Assert.Equal(5m, TestDb.Stock(1, 1));
+            Assert.Equal(3m, TestDb.Stock(1, 2));
         }
 
         [Fact]
@@ -89,12 +85,12 @@ namespace CYBEREL.WMS.Terminal.Tests
             Ui ui = new Ui()
                 .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "PR000002"))
                 .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "PR000001"))
-                .Do(() => { Field<CheckBox>("checkBoxAmountLock").Checked = true; Ui.Scan(Field<TextBox>("textBoxEAN"), "P002;3"); });
+                .Do(() => { Ui.Get<CheckBox>("checkBoxAmountLock").Checked = true; Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), "P002;3"); });
             ui.Show(form);
 
             Assert.Equal(new[] { "Příjem už byl naimportován do Pohody!" }, ui.Messages);
-            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 2"));
-            Assert.Equal(3m, Stock(1, 2));
+            Assert.Equal(0L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 2"));
+            Assert.Equal(3m, TestDb.Stock(1, 2));
         }
 
         [Fact]
@@ -104,12 +100,12 @@ namespace CYBEREL.WMS.Terminal.Tests
             FormLoadReceipt form = new FormLoadReceipt();
             new Ui()
                 .Do(() => Ui.Get<Button>(form, "buttonCreateNew").PerformClick())
-                .Do(() => Field<Button>("buttonCreate").PerformClick())
-                .Do(() => { header = Field<Label>("labelHeader").Text; Field<CheckBox>("checkBoxAmountLock").Checked = true; Ui.Scan(Field<TextBox>("textBoxEAN"), "8590002"); })
+                .Do(() => Ui.Get<Button>("buttonCreate").PerformClick())
+                .Do(() => { header = Ui.Get<Label>("labelHeader").Text; Ui.Get<CheckBox>("checkBoxAmountLock").Checked = true; Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), "8590002"); })
                 .Show(form);
 
             Assert.Equal("Příjem: č. PR000003", header);
-            Assert.Equal(1m, Scalar("SELECT Amount FROM CYBEREL_WMS.InventaryItems INNER JOIN CYBEREL_WMS.Inventaries ON Inventaries.ID = RefInventary WHERE Number = 'PR000003' AND `Type` = 401 AND ToImport = 0 AND Creator = 1"));
+            Assert.Equal(1m, TestDb.Scalar("SELECT Amount FROM CYBEREL_WMS.InventaryItems INNER JOIN CYBEREL_WMS.Inventaries ON Inventaries.ID = RefInventary WHERE Number = 'PR000003' AND `Type` = 401 AND ToImport = 0 AND Creator = 1"));
         }
 
         [Fact]
@@ -118,15 +114,15 @@ namespace CYBEREL.WMS.Terminal.Tests
             FormLoadTransfer form = new FormLoadTransfer();
             new Ui()
                 .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "PV000001"))
-                .Do(() => { Ui.Scan(Field<TextBox>("textBoxSrcLoc"), "A-01-02-1-1"); Ui.Scan(Field<TextBox>("textBoxEAN"), "8590001"); })
-                .Do(() => { Field<NumericUpDown>("numericUpDownMnozstvi").Value = 30; Ui.Press(Field<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter); })
-                .Do(() => Ui.Scan(Field<TextBox>("textBoxDestLoc"), "A-02-01-1-1"))
+                .Do(() => { Ui.Scan(Ui.Get<TextBox>("textBoxSrcLoc"), "A-01-02-1-1"); Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), "8590001"); })
+                .Do(() => { Ui.Get<NumericUpDown>("numericUpDownMnozstvi").Value = 30; Ui.Press(Ui.Get<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter); })
+                .Do(() => Ui.Scan(Ui.Get<TextBox>("textBoxDestLoc"), "A-02-01-1-1"))
                 .Show(form);
 
-            Assert.Equal(70m, Stock(2, 1));
-            Assert.Equal(32m, Stock(3, 1));
-            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 3 AND Amount = 30 AND RefSrcLocation = 2 AND RefDestLocation = 3"));
-            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.Movements WHERE MovementType = 201 AND RefInventary = 3 AND RefUser = 1"));
+            Assert.Equal(70m, TestDb.Stock(2, 1));
+            Assert.Equal(32m, TestDb.Stock(3, 1));
+            Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 3 AND Amount = 30 AND RefSrcLocation = 2 AND RefDestLocation = 3"));
+            Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.Movements WHERE MovementType = 201 AND RefInventary = 3 AND RefUser = 1"));
         }
 
         [Fact]
@@ -146,9 +142,9 @@ namespace CYBEREL.WMS.Terminal.Tests
             Assert.EndsWith("a proto nelze načtené množství převést!", ui.Messages[1]);
             Assert.StartsWith("Převod položky se nezdařil! Na zdrojové lokaci není tolik zásoby!", ui.Messages[2]);
             Assert.Equal(3, ui.Messages.Count);
-            Assert.Equal(6m, Stock(2, 2));
-            Assert.Equal(4m, Stock(1, 2));
-            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 3"));
+            Assert.Equal(6m, TestDb.Stock(2, 2));
+            Assert.Equal(4m, TestDb.Stock(1, 2));
+            Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 3"));
         }
 
         [Fact]
@@ -158,14 +154,14 @@ namespace CYBEREL.WMS.Terminal.Tests
             FormLoadTransfer form = new FormLoadTransfer();
             new Ui()
                 .Do(() => Ui.Get<Button>(form, "buttonCreateNew").PerformClick())
-                .Do(() => { Field<TextBox>("textBoxDestLoc").Text = "A-02-01-1-1"; Field<Button>("buttonCreate").PerformClick(); })
-                .Do(() => { destEnabled = Field<TextBox>("textBoxDestLoc").Enabled; Ui.Scan(Field<TextBox>("textBoxSrcLoc"), "A-01-02-1-1"); Ui.Scan(Field<TextBox>("textBoxEAN"), "8590001;6"); })
-                .Do(() => Ui.Press(Field<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter))
+                .Do(() => { Ui.Get<TextBox>("textBoxDestLoc").Text = "A-02-01-1-1"; Ui.Get<Button>("buttonCreate").PerformClick(); })
+                .Do(() => { destEnabled = Ui.Get<TextBox>("textBoxDestLoc").Enabled; Ui.Scan(Ui.Get<TextBox>("textBoxSrcLoc"), "A-01-02-1-1"); Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), "8590001;6"); })
+                .Do(() => Ui.Press(Ui.Get<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter))
                 .Show(form);
 
             Assert.False(destEnabled);
-            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.Transfers INNER JOIN CYBEREL_WMS.Inventaries ON Inventaries.ID = RefInventary WHERE Number = 'PV000002' AND `Type` = 601 AND RefSrcLocation IS NULL AND RefDestLocation = 3"));
-            Assert.Equal(8m, Stock(3, 1));
+            Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.Transfers INNER JOIN CYBEREL_WMS.Inventaries ON Inventaries.ID = RefInventary WHERE Number = 'PV000002' AND `Type` = 601 AND RefSrcLocation IS NULL AND RefDestLocation = 3"));
+            Assert.Equal(8m, TestDb.Stock(3, 1));
         }
 
         [Fact]
@@ -174,14 +170,14 @@ namespace CYBEREL.WMS.Terminal.Tests
             FormLoadTransfer form = new FormLoadTransfer();
             Ui ui = new Ui()
                 .Do(() => Ui.Get<Button>(form, "buttonTransferLoc").PerformClick())
-                .Do(() => { Ui.Scan(Field<TextBox>("textBoxSrcLoc"), "A-01-02-1-1"); Ui.Scan(Field<TextBox>("textBoxDestLoc"), "A-01-01-1-1"); });
+                .Do(() => { Ui.Scan(Ui.Get<TextBox>("textBoxSrcLoc"), "A-01-02-1-1"); Ui.Scan(Ui.Get<TextBox>("textBoxDestLoc"), "A-01-01-1-1"); });
             ui.Show(form);
 
             Assert.Equal(new[] { "Lokace přenesena převodem č. PV000002 (položek: 2)." }, ui.Messages);
-            Assert.Equal(0m, Stock(2, 1) + Stock(2, 2));
-            Assert.Equal(100m, Stock(1, 1));
-            Assert.Equal(50m, Stock(1, 2));
-            Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems INNER JOIN CYBEREL_WMS.Transfers USING (RefInventary) WHERE Transfers.RefSrcLocation = 2 AND Transfers.RefDestLocation = 1"));
+            Assert.Equal(0m, TestDb.Stock(2, 1) + TestDb.Stock(2, 2));
+            Assert.Equal(100m, TestDb.Stock(1, 1));
+            Assert.Equal(50m, TestDb.Stock(1, 2));
+            Assert.Equal(2L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems INNER JOIN CYBEREL_WMS.Transfers USING (RefInventary) WHERE Transfers.RefSrcLocation = 2 AND Transfers.RefDestLocation = 1"));
         }
 
         [Fact]
@@ -190,13 +186,6 @@ namespace CYBEREL.WMS.Terminal.Tests
             FormFilterDotovani form = new FormFilterDotovani();
             ListBox filters = Ui.Get<ListBox>(form, "listBoxFilters");
             List<string> listed = new List<string>();
-            Action<string> add = aisle =>
-            {
-                Ui.Get<ComboBox>(form, "comboBox1").SelectedIndex = 0;
-                Ui.Get<TextBox>(form, "textBox1").Text = aisle;
-                Ui.Get<TextBox>(form, "textBox2").Text = aisle;
-                Ui.Get<Button>(form, "buttonAdd").PerformClick();
-            };
             Action removeLast = () =>
             {
                 filters.SelectedIndex = filters.Items.Count - 1;
@@ -204,9 +193,9 @@ namespace CYBEREL.WMS.Terminal.Tests
                 listed.Add(string.Join(", ", filters.Items.Cast<object>()));
             };
             new Ui()
-                .Do(() => { add("01"); add("02"); removeLast(); })
+                .Do(() => { AddFilter(form, "01", "01"); AddFilter(form, "02", "02"); removeLast(); })
                 .Do(() => removeLast())
-                .Do(() => { add("03"); listed.Add(string.Join(", ", filters.Items.Cast<object>())); })
+                .Do(() => { AddFilter(form, "03", "03"); listed.Add(string.Join(", ", filters.Items.Cast<object>())); })
                 .Show(form);
 
             Assert.Equal(new[] { "A: 01 - 01", "", "A: 03 - 03" }, listed);
@@ -219,25 +208,18 @@ namespace CYBEREL.WMS.Terminal.Tests
             bool selectAfter = true;
             FormFilterDotovani form = new FormFilterDotovani();
             new Ui()
-                .Do(() =>
-                {
-                    Ui.Get<ComboBox>(form, "comboBox1").SelectedIndex = 0;
-                    Ui.Get<TextBox>(form, "textBox1").Text = "01";
-                    Ui.Get<TextBox>(form, "textBox2").Text = "02";
-                    Ui.Get<Button>(form, "buttonAdd").PerformClick();
-                    Ui.Get<Button>(form, "buttonSet").PerformClick();
-                })
-                .Do(() => { listed = Field<DataTable>("_products").Copy(); Ui.Press(Field<DataGrid>("dataGridProducts"), Keys.Enter); })
-                .Do(() => { Ui.Scan(Field<TextBox>("textBoxSrcLoc"), "A-01-02-1-1"); Field<NumericUpDown>("numericUpDownMnozstvi").Value = 18; })
-                .Do(() => { Ui.Press(Field<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter); Ui.Press(Field<TextBox>("textBoxDestLoc"), Keys.Enter); })
+                .Do(() => { AddFilter(form, "01", "02"); Ui.Get<Button>(form, "buttonSet").PerformClick(); })
+                .Do(() => { listed = Ui.Get<DataTable>("_products").Copy(); Ui.Press(Ui.Get<DataGrid>("dataGridProducts"), Keys.Enter); })
+                .Do(() => { Ui.Scan(Ui.Get<TextBox>("textBoxSrcLoc"), "A-01-02-1-1"); Ui.Get<NumericUpDown>("numericUpDownMnozstvi").Value = 18; })
+                .Do(() => { Ui.Press(Ui.Get<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter); Ui.Press(Ui.Get<TextBox>("textBoxDestLoc"), Keys.Enter); })
                 .Do(() => Ui.Top.Close())
-                .Do(() => selectAfter = Field<Button>("buttonSelect").Enabled)
+                .Do(() => selectAfter = Ui.Get<Button>("buttonSelect").Enabled)
                 .Show(form);
 
             Assert.Equal("A 02-01-1-1", listed.Rows.Cast<DataRow>().Single()["Location"]);
             Assert.Equal(18m, listed.Rows[0]["Amount"]);
-            Assert.Equal(20m, Stock(3, 1));
-            Assert.Equal(82m, Stock(2, 1));
+            Assert.Equal(20m, TestDb.Stock(3, 1));
+            Assert.Equal(82m, TestDb.Stock(2, 1));
             Assert.False(selectAfter);
         }
     }

@@ -26,18 +26,13 @@ namespace CYBEREL.WMS.Terminal.Tests
                     (1, 2, 1, 5, 0, 1), (2, 2, 2, 3, 0, 2), (3, 2, 2, 2, 0, 1), (4, 3, 1, 1, 0, 1)");
         }
 
-        private static T Get<T>(string field)
-        {
-            return Ui.Get<T>(Ui.Top, field);
-        }
-
         private static void Count(string location, string goods, decimal amount, bool reset)
         {
-            Ui.Scan(Get<TextBox>("textBoxLoc"), location);
-            Ui.Scan(Get<TextBox>("textBoxEAN"), goods);
-            Get<NumericUpDown>("numericUpDownMnozstvi").Value = amount;
-            Get<CheckBox>("checkBox1").Checked = reset;
-            Ui.Press(Get<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter);
+            Ui.Scan(Ui.Get<TextBox>("textBoxLoc"), location);
+            Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), goods);
+            Ui.Get<NumericUpDown>("numericUpDownMnozstvi").Value = amount;
+            Ui.Get<CheckBox>("checkBox1").Checked = reset;
+            Ui.Press(Ui.Get<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter);
         }
 
         private static object Counted(int skz)
@@ -55,7 +50,7 @@ namespace CYBEREL.WMS.Terminal.Tests
                 .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "INV1"))
                 .Do(() =>
                 {
-                    header = Get<Label>("labelHeader").Text;
+                    header = Ui.Get<Label>("labelHeader").Text;
                     Count("A-01-02-1-1", "2000015", 7, false);
                     Count("A-01-02-1-1", "P001", 3, false);
                     Count("A-01-02-1-1", "8590002", 4, false);
@@ -80,9 +75,9 @@ namespace CYBEREL.WMS.Terminal.Tests
                 .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "INV1"))
                 .Do(() =>
                 {
-                    Ui.Scan(Get<TextBox>("textBoxLoc"), "A-01-01-1-1");
-                    Ui.Scan(Get<TextBox>("textBoxEAN"), "8590001");
-                    Ui.Press(Get<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter);
+                    Ui.Scan(Ui.Get<TextBox>("textBoxLoc"), "A-01-01-1-1");
+                    Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), "8590001");
+                    Ui.Press(Ui.Get<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter);
                 });
             ui.Show(form);
 
@@ -99,12 +94,12 @@ namespace CYBEREL.WMS.Terminal.Tests
                 .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "PU1"))
                 .Do(() =>
                 {
-                    first = Get<TextBox>("textBoxNextItem").Text;
-                    Ui.Scan(Get<TextBox>("textBoxDestLoc"), "B-01-01-1-1");
-                    Ui.Scan(Get<TextBox>("textBoxSrcLoc"), "A-01-02-1-1");
-                    Ui.Scan(Get<TextBox>("textBoxEAN"), "8590001;5");
-                    Ui.Press(Get<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter);
-                    next = Get<TextBox>("textBoxNextItem").Text;
+                    first = Ui.Get<TextBox>("textBoxNextItem").Text;
+                    Ui.Scan(Ui.Get<TextBox>("textBoxDestLoc"), "B-01-01-1-1");
+                    Ui.Scan(Ui.Get<TextBox>("textBoxSrcLoc"), "A-01-02-1-1");
+                    Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), "8590001;5");
+                    Ui.Press(Ui.Get<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter);
+                    next = Ui.Get<TextBox>("textBoxNextItem").Text;
                 });
             ui.Show(form);
 
@@ -126,12 +121,12 @@ namespace CYBEREL.WMS.Terminal.Tests
                 .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "PU1"))
                 .Do(() =>
                 {
-                    Ui.Scan(Get<TextBox>("textBoxDestLoc"), "B-01-01-1-1");
-                    Ui.Scan(Get<TextBox>("textBoxSrcLoc"), "A-01-02-1-1");
-                    Ui.Scan(Get<TextBox>("textBoxEAN"), "8590002");
-                    Ui.Scan(Get<TextBox>("textBoxEAN"), "8590001");
-                    Get<NumericUpDown>("numericUpDownMnozstvi").Value = 6;
-                    Ui.Press(Get<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter);
+                    Ui.Scan(Ui.Get<TextBox>("textBoxDestLoc"), "B-01-01-1-1");
+                    Ui.Scan(Ui.Get<TextBox>("textBoxSrcLoc"), "A-01-02-1-1");
+                    Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), "8590002");
+                    Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), "8590001");
+                    Ui.Get<NumericUpDown>("numericUpDownMnozstvi").Value = 6;
+                    Ui.Press(Ui.Get<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter);
                 });
             ui.Show(form);
 

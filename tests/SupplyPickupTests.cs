@@ -29,7 +29,7 @@ namespace CYBEREL.WMS.Terminal.Tests
 
         private static UserControlSupplyPickupLoading Loading()
         {
-            return Ui.Get<UserControlSupplyPickupLoading>(Ui.Top, "userControlSupplyPickupLoading1");
+            return Ui.Get<UserControlSupplyPickupLoading>("userControlSupplyPickupLoading1");
         }
 
         private static void Scan(string field, string text)
@@ -40,11 +40,6 @@ namespace CYBEREL.WMS.Terminal.Tests
         private static string State()
         {
             return Ui.Get<LinkLabel>(Loading(), "labelState").Text;
-        }
-
-        private static decimal Stock(int location, int skz)
-        {
-            return Convert.ToDecimal(TestDb.Scalar("SELECT SUM(Amount) FROM CYBEREL_WMS.LocationItems WHERE RefLocation = " + location + " AND RefPhSkz = " + skz));
         }
 
         private static object ZoneCount(Form form)
@@ -59,13 +54,13 @@ namespace CYBEREL.WMS.Terminal.Tests
             Ui ui = new Ui()
                 .Do(() => Assert.Equal(2m, ZoneCount(form)))
                 .Do(() => Ui.Get<Button>(form, "buttonNew").PerformClick())
-                .Do(() => { Ui.Get<NumericUpDown>(Ui.Top, "numericUpDownCount").Value = 1; Ui.Get<Button>(Ui.Top, "buttonOK").PerformClick(); })
-                .Do(() => Assert.Contains("Pick-up zóna: PZ 1", Ui.Get<Label>(Ui.Get<Control>(Ui.Top, "userControlSupplyPickupHeader1"), "labelInfo").Text))
+                .Do(() => { Ui.Get<NumericUpDown>("numericUpDownCount").Value = 1; Ui.Get<Button>("buttonOK").PerformClick(); })
+                .Do(() => Assert.Contains("Pick-up zóna: PZ 1", Ui.Get<Label>(Ui.Get<Control>("userControlSupplyPickupHeader1"), "labelInfo").Text))
                 .Do(() => Assert.Equal("P001", Ui.Get<LinkLabel>(Loading(), "linkLabelCode").Text))
                 // Left unloaded, it is found again under "Otevřené", whose list closes itself once the order is done.
                 .Do(() => Ui.Press(Ui.Get<Control>(Loading(), "textBoxDestLoc"), Keys.Escape))
                 .Do(() => Ui.Get<Button>(form, "buttonOpened").PerformClick())
-                .Do(() => Ui.Get<Button>(Ui.Top, "buttonOpen").PerformClick())
+                .Do(() => Ui.Get<Button>("buttonOpen").PerformClick())
                 .Do(() => Scan("textBoxDestLoc", "A-02-01-1-1"))
                 .Do(() => Scan("textBoxSrcLoc", "A-01-02-1-1"))
                 .Do(() => Scan("textBoxEAN", "8590001;18"))
@@ -77,8 +72,8 @@ namespace CYBEREL.WMS.Terminal.Tests
             Assert.Equal(new[] { "Všechny položky byly načteny. Chcete předpis označit jako uzavřený?", "Předpis byl úspěšně uzavřen." }, ui.Messages);
             Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.Inventaries WHERE Number = 'DPZ000001' AND `Type` = 701 AND RefPickUpZone = 1 AND Creator = 1 AND DateLoaded IS NOT NULL AND DateComplete IS NOT NULL"));
             Assert.Equal(18m, TestDb.Scalar("SELECT LoadedAmount FROM CYBEREL_WMS.InventaryItems WHERE RefPhSkz = 1 AND RefSrcLocation = 1 AND RefDestLocation = 3"));
-            Assert.Equal(22m, Stock(2, 1));
-            Assert.Equal(20m, Stock(3, 1));
+            Assert.Equal(22m, TestDb.Stock(2, 1));
+            Assert.Equal(20m, TestDb.Stock(3, 1));
             Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.Movements WHERE MovementType = 201 AND RefPhSkz = 1 AND RefSrcLocation = 2 AND RefDestLocation = 3 AND Amount = 18 AND RefUser = 1 AND Terminal = 'TERM01'"));
         }
 
@@ -90,10 +85,10 @@ namespace CYBEREL.WMS.Terminal.Tests
                 INSERT INTO CYBEREL_WMS.InventaryItems (RefInventary, RefPhSkz, Amount, LoadedAmount, RefDestLocation) VALUES (6, 2, 3, 0, 6), (7, 2, 1, 0, 6), (8, 2, 1, 0, 3)");
             FormMainMenu menu = new FormMainMenu();
             // A click gives the button the focus before it acts.
-            Action<string> click = name => { Button button = Ui.Get<Button>(Ui.Top, name); button.Focus(); button.PerformClick(); };
+            Action<string> click = name => { Button button = Ui.Get<Button>(name); button.Focus(); button.PerformClick(); };
             Ui ui = new Ui()
                 .Do(() => click("buttonSupplyExpedition"))
-                .Do(() => Assert.Equal("DEX000001", string.Join(",", Ui.Get<DataTable>(Ui.Top, "_orders").Rows.Cast<DataRow>().Select(r => r["Number"]))))
+                .Do(() => Assert.Equal("DEX000001", string.Join(",", Ui.Get<DataTable>("_orders").Rows.Cast<DataRow>().Select(r => r["Number"]))))
                 .Do(() => click("buttonOpen"))
                 .Do(() => Scan("textBoxDestLoc", "B-01-01-1-1"))
                 .Do(() => Scan("textBoxSrcLoc", "A-01-02-1-1"))
@@ -111,8 +106,8 @@ namespace CYBEREL.WMS.Terminal.Tests
 
             Assert.Equal(new[] { "Nejsou žádné otevřené předpisy.", "Nejsou žádné otevřené předpisy." }, ui.Messages.Skip(ui.Messages.Count - 2));
             Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.Inventaries WHERE ID = 6 AND DateLoaded IS NOT NULL AND DateComplete IS NOT NULL"));
-            Assert.Equal(2m, Stock(2, 2));
-            Assert.Equal(3m, Stock(6, 2));
+            Assert.Equal(2m, TestDb.Stock(2, 2));
+            Assert.Equal(3m, TestDb.Stock(6, 2));
         }
 
         [Fact]
@@ -147,7 +142,7 @@ namespace CYBEREL.WMS.Terminal.Tests
             Assert.Equal(0L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.Movements"));
             // The procedure itself moves nothing the source does not hold.
             Assert.Equal(DBNull.Value, TestDb.Scalar("CALL PROC_InsertPickUpGroupedTransferToWMSOut(9, 1, 1, 3, 6, 201, 1, 'T', @m); SELECT @m"));
-            Assert.Equal(5m, Stock(1, 1));
+            Assert.Equal(5m, TestDb.Stock(1, 1));
         }
 
         [Fact]
@@ -159,7 +154,7 @@ namespace CYBEREL.WMS.Terminal.Tests
                 // Another terminal takes both records: P002 only as far as hall A holds it.
                 .Do(() => TestDb.Exec("CALL PROC_CreateSupplyPickupInventaryInWMS(1, 5, 1, @n, @id)"))
                 .Do(() => Ui.Get<Button>(form, "buttonNew").PerformClick())
-                .Do(() => Ui.Get<Button>(Ui.Top, "buttonOK").PerformClick())
+                .Do(() => Ui.Get<Button>("buttonOK").PerformClick())
                 .Do(() => Assert.Equal(0m, ZoneCount(form)))
                 .Do(() => Ui.Get<Button>(form, "buttonNew").PerformClick());
             ui.Show(form);

@@ -53,6 +53,14 @@ namespace CYBEREL.WMS.Terminal.Tests
             }
         }
 
+        /// <summary>
+        /// The amount of the goods on the location, over all its LocationItems rows.
+        /// </summary>
+        public static decimal Stock(int location, int skz)
+        {
+            return Convert.ToDecimal(Scalar("SELECT IFNULL(SUM(Amount), 0) FROM CYBEREL_WMS.LocationItems WHERE RefLocation = " + location + " AND RefPhSkz = " + skz));
+        }
+
         public static object Scalar(string sql)
         {
             using (MySqlConnection connection = new MySqlConnection(ConfigHelper.Configuration.ConnectionString))

@@ -66,7 +66,7 @@ namespace CYBEREL.WMS.Terminal.Tests
 
         private void Next()
         {
-            Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+            Form top = Top;
             if (top.GetType().Name == "MessageBoxForm")
             {
                 Messages.Add((string)Field(top, "msgbox_text"));
@@ -117,6 +117,14 @@ namespace CYBEREL.WMS.Terminal.Tests
         public static T Get<T>(object owner, string name)
         {
             return (T)Field(owner, name);
+        }
+
+        /// <summary>
+        /// A field of the topmost open form.
+        /// </summary>
+        public static T Get<T>(string name)
+        {
+            return Get<T>(Top, name);
         }
 
         /// <summary>
