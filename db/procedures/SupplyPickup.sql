@@ -86,9 +86,6 @@ CREATE PROCEDURE PROC_InsertPickUpGroupedTransferToWMSOut(IN InventaryID INT, IN
     IN RefSrcLocation INT, IN RefDestLocation INT, IN Amount DECIMAL(18,3), IN MovementType INT,
     IN RefUser INT, IN Terminal VARCHAR(50), OUT MovementID INT)
 BEGIN
-    DECLARE rest DECIMAL(18,3) DEFAULT Amount;
-    DECLARE itemID INT;
-    DECLARE itemRest DECIMAL(18,3);
     SET MovementID = NULL;
     UPDATE CYBEREL_WMS.LocationItems SET LocationItems.Amount = LocationItems.Amount - Amount
         WHERE LocationItems.RefLocation = RefSrcLocation AND LocationItems.RefPhSkz = RefPhSkz
@@ -96,22 +93,13 @@ BEGIN
         LIMIT 1;
     IF ROW_COUNT() > 0 THEN
         CALL CYBEREL_WMS.PROC_AddLocationStock(RefDestLocation, RefPhSkz, 1, Amount);
-        distribute: WHILE rest > 0 DO
-            SET itemID = NULL;
-            SELECT InventaryItems.ID, IFNULL(InventaryItems.Amount, 0) - IFNULL(InventaryItems.LoadedAmount, 0)
-                INTO itemID, itemRest
-                FROM CYBEREL_WMS.InventaryItems
-                WHERE InventaryItems.RefInventary = InventaryID AND InventaryItems.RefPhSkz = RefPhSkz
-                AND IFNULL(InventaryItems.Amount, 0) - IFNULL(InventaryItems.LoadedAmount, 0) > 0
-                ORDER BY InventaryItems.RefDestLocation <=> RefDestLocation DESC, InventaryItems.ID
-                LIMIT 1;
-            IF itemID IS NULL THEN
-                LEAVE distribute;
-            END IF;
-            UPDATE CYBEREL_WMS.InventaryItems SET LoadedAmount = IFNULL(LoadedAmount, 0) + LEAST(rest, itemRest)
-                WHERE ID = itemID;
-            SET rest = rest - LEAST(rest, itemRest);
-        END WHILE;
+        -- Each open line of the product gets what is left of the amount after the open lines
+        -- before it (this destination's lines first): what the line lacks, at most.
+        UPDATE CYBEREL_WMS.InventaryItems p INNER JOIN (SELECT i.ID, IFNULL(i.Amount, 0) - IFNULL(i.LoadedAmount, 0) AS Free,
+                SUM(IFNULL(i.Amount, 0) - IFNULL(i.LoadedAmount, 0)) OVER (ORDER BY i.RefDestLocation <=> RefDestLocation DESC, i.ID) - (IFNULL(i.Amount, 0) - IFNULL(i.LoadedAmount, 0)) AS Earlier
+                FROM CYBEREL_WMS.InventaryItems i WHERE i.RefInventary = InventaryID AND i.RefPhSkz = RefPhSkz
+                AND IFNULL(i.Amount, 0) - IFNULL(i.LoadedAmount, 0) > 0) f ON f.ID = p.ID
+            SET p.LoadedAmount = IFNULL(p.LoadedAmount, 0) + LEAST(f.Free, GREATEST(Amount - f.Earlier, 0));
         INSERT INTO CYBEREL_WMS.Movements (MovementType, RefPhSkz, RefSrcLocation, RefDestLocation, Amount, RefInventary, RefUser, Terminal, `Date`)
             VALUES (MovementType, RefPhSkz, RefSrcLocation, RefDestLocation, Amount, InventaryID, RefUser, Terminal, NOW());
         SET MovementID = LAST_INSERT_ID();
