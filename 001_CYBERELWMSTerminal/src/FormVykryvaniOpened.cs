@@ -45,9 +45,9 @@ namespace CYBEREL.WMS.Terminal
 
             DataGridTableStyle style = new DataGridTableStyle();
             style.MappingName = _docs.TableName;
-            string[,] columns = { { "Druh", "Druh", "42" }, { "Cislo", "Číslo", "80" }, { "Firma", "Firma", "88" } };
-            for (int i = 0; i < columns.GetLength(0); i++)
-                style.GridColumnStyles.Add(new DataGridTextBoxColumn { MappingName = columns[i, 0], HeaderText = columns[i, 1], Width = int.Parse(columns[i, 2]) });
+            style.GridColumnStyles.Add(new DataGridTextBoxColumn { MappingName = "Druh", HeaderText = "Druh", Width = 42 });
+            style.GridColumnStyles.Add(new DataGridTextBoxColumn { MappingName = "Cislo", HeaderText = "Číslo", Width = 80 });
+            style.GridColumnStyles.Add(new DataGridTextBoxColumn { MappingName = "Firma", HeaderText = "Firma", Width = 88 });
             dataGridDocs.TableStyles.Clear();
             dataGridDocs.TableStyles.Add(style);
             dataGridDocs.DataSource = _docs;
