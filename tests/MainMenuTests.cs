@@ -66,5 +66,35 @@ namespace CYBEREL.WMS.Terminal.Tests
             Assert.True(adminSees);
             Assert.False(userSees);
         }
+
+        [Fact]
+        public void AnEmptyListTakesAndLosesTheFocusAndItsScreenReturnsToTheMenu()
+        {
+            FormMainMenu menu = new FormMainMenu();
+            Action<string> click = name => { Button button = Ui.Get<Button>(name); button.Focus(); button.PerformClick(); };
+            // A tap on the empty list, Tab from it and back into it, then Zpět.
+            Action<string> tapAndBack = grid =>
+            {
+                DataGrid list = Ui.Get<DataGrid>(grid);
+                list.Focus();
+                // Tab is offered to the focused control as a dialog key, as the message loop does.
+                Message tab = Message.Create(list.Handle, 0x0100, (IntPtr)Keys.Tab, IntPtr.Zero);
+                Assert.True(list.PreProcessMessage(ref tab) && !list.Focused);
+                list.Focus();
+                click("buttonBack");
+            };
+            Ui ui = new Ui()
+                .Do(() => click("buttonDotovani"))
+                .Do(() => click("buttonSet"))
+                .Do(() => tapAndBack("dataGridProducts"))
+                .Do(() => Assert.IsType<FormFilterDotovani>(Ui.Top))
+                .Do(() => Ui.Top.Close())
+                .Do(() => click("buttonSupplyExpedition"))
+                .Do(() => tapAndBack("dataGridOrders"))
+                .Do(() => Assert.Same(menu, Ui.Top));
+            ui.Show(menu);
+
+            Assert.Equal(new[] { "Nejsou žádné otevřené předpisy." }, ui.Messages);
+        }
     }
 }

@@ -58,6 +58,26 @@ namespace CYBEREL.WMS.Terminal.Tests
         }
 
         [Fact]
+        public void AnItemListFilteredToNoRowAndBackShowsItsRowsAndTakesTheFocus()
+        {
+            TestDb.Exec(@"INSERT INTO CYBEREL_WMS.DeliveryNotes (ID, Number, ExNumber, `Text`, Creator) VALUES (5, 'DL000005', 'EX-77', 'Dodávka', 1);
+                INSERT INTO CYBEREL_WMS.DeliveryNoteItems (ID, RefDeliveryNote, RefPhSkz, Amount) VALUES (1, 5, 1, 5), (2, 5, 2, 5)");
+            FormDeliveryNoteItems form = new FormDeliveryNoteItems(5, "DL000005");
+            UserControlSelectItem list = Ui.Get<UserControlSelectItem>(form, "userControlSelectItem1");
+            DataGrid grid = Ui.Get<DataGrid>(list, "dataGridItems");
+            int shown = -1;
+
+            // Nothing is loaded yet: "Načteno" empties the list, "Vše" fills it again; a tap after each.
+            new Ui()
+                .Do(() => Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1)
+                .Do(() => { Ui.Get<RadioButton>(list, "radioButtonLoaded").Checked = true; grid.Focus(); })
+                .Do(() => { Ui.Get<RadioButton>(list, "radioButtonAll").Checked = true; grid.Focus(); shown = grid.VisibleRowCount; })
+                .Show(form);
+
+            Assert.Equal(2, shown);
+        }
+
+        [Fact]
         public void ProductDetailShowsTheProductAndTheLocationsItIsGiven()
         {
             Dictionary<Location, string> locations = new Dictionary<Location, string>();

@@ -20,7 +20,7 @@ namespace CYBEREL.WMS.Terminal
             this.panel1 = new System.Windows.Forms.Panel();
             this.textBoxCislo = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.dataGridNotes = new System.Windows.Forms.DataGrid();
+            this.dataGridNotes = new ListGrid(); // an empty list takes and loses the focus under Mono (see ListGrid)
             this.buttonBack = new System.Windows.Forms.Button();
             this.buttonLoad = new System.Windows.Forms.Button();
             this.panel1.SuspendLayout();

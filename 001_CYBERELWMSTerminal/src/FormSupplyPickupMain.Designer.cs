@@ -31,7 +31,7 @@ namespace CYBEREL.WMS.Terminal
             this.buttonNew = new System.Windows.Forms.Button();
             this.panel1 = new System.Windows.Forms.Panel();
             this.comboBoxPickUpZone = new System.Windows.Forms.ComboBox();
-            this.dataGridZones = new System.Windows.Forms.DataGrid();
+            this.dataGridZones = new ListGrid(); // an empty list takes and loses the focus under Mono (see ListGrid)
             this.linkLabelRefresh = new System.Windows.Forms.LinkLabel();
             this.panel1.SuspendLayout();
             this.SuspendLayout();

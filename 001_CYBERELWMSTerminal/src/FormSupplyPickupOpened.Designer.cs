@@ -29,7 +29,7 @@ namespace CYBEREL.WMS.Terminal
             this.buttonBack = new System.Windows.Forms.Button();
             this.buttonOpen = new System.Windows.Forms.Button();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.dataGridOrders = new System.Windows.Forms.DataGrid();
+            this.dataGridOrders = new ListGrid(); // an empty list takes and loses the focus under Mono (see ListGrid)
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 

@@ -23,7 +23,7 @@ namespace CYBEREL.WMS.Terminal
             // Laid out at the size the derived designer expects, so its anchors keep the grid
             // between the filter row and the buttons.
             this.Size = new Size(216, 291);
-            this.dataGridItems = new DataGrid();
+            this.dataGridItems = new ListGrid(); // an empty list takes and loses the focus under Mono (see ListGrid)
             this.dataGridItems.Name = "dataGridItems";
             this.dataGridItems.Size = new Size(216, 232);
             this.dataGridItems.CaptionVisible = false;
@@ -52,17 +52,20 @@ namespace CYBEREL.WMS.Terminal
             dataGridItems.TableStyles.Clear();
             dataGridItems.TableStyles.Add(style);
             ChangeFilter(filter, false);
-            dataGridItems.DataSource = _view;
         }
 
         /// <summary>
         /// Shows only the rows matching the DataView expression (empty: all rows); with focusGrid
-        /// the grid takes the focus.
+        /// the grid takes the focus. Each filter gets a view of its own: under Mono a grid whose
+        /// view is filtered from no row back to rows keeps showing none.
         /// </summary>
         protected void ChangeFilter(string filter, bool focusGrid)
         {
             if (_view != null)
-                _view.RowFilter = filter;
+            {
+                _view = new DataView(_view.Table, filter, "", DataViewRowState.CurrentRows);
+                dataGridItems.DataSource = _view;
+            }
             if (focusGrid)
                 dataGridItems.Focus();
         }

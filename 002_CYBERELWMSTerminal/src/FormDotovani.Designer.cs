@@ -19,7 +19,7 @@ namespace CYBEREL.WMS.Terminal
             this.buttonBack = new System.Windows.Forms.Button();
             this.label2 = new System.Windows.Forms.Label();
             this.buttonSelect = new System.Windows.Forms.Button();
-            this.dataGridProducts = new System.Windows.Forms.DataGrid();
+            this.dataGridProducts = new ListGrid(); // an empty list takes and loses the focus under Mono (see ListGrid)
             this.timer1 = new System.Windows.Forms.Timer();
             this.SuspendLayout();
             // 

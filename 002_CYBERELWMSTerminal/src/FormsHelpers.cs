@@ -134,4 +134,38 @@ namespace CYBEREL.WMS.Terminal
             ChangingText = false;
         }
     }
+
+    /// <summary>
+    /// The lists of the screens. Mono's DataGrid starts editing its current cell when it takes the
+    /// focus or handles a key (Tab, Escape, the arrows), and ends that edit through its list when it
+    /// loses the focus; with no row (IndexOutOfRange) or no list bound (NullReference) each throws.
+    /// An empty list takes and loses the focus as an empty list does on Windows: Tab moves on and
+    /// the other keys are left to the form; a list with rows is left to the DataGrid.
+    /// </summary>
+    public class ListGrid : DataGrid
+    {
+        private bool HasRows
+        {
+            get { return ListManager != null && ListManager.Count > 0; }
+        }
+
+        protected override void OnEnter(EventArgs e)
+        {
+            if (HasRows)
+                base.OnEnter(e);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            if (HasRows)
+                base.OnLeave(e);
+        }
+
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (HasRows)
+                return base.ProcessDialogKey(keyData);
+            return (keyData & Keys.KeyCode) == Keys.Tab && FindForm().SelectNextControl(this, (keyData & Keys.Shift) == 0, true, true, true);
+        }
+    }
 }
