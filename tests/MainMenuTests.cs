@@ -71,7 +71,6 @@ namespace CYBEREL.WMS.Terminal.Tests
         public void AnEmptyListTakesAndLosesTheFocusAndItsScreenReturnsToTheMenu()
         {
             FormMainMenu menu = new FormMainMenu();
-            Action<string> click = name => { Button button = Ui.Get<Button>(name); button.Focus(); button.PerformClick(); };
             // A tap on the empty list, Tab from it and back into it, then Zpět.
             Action<string> tapAndBack = grid =>
             {
@@ -81,15 +80,15 @@ namespace CYBEREL.WMS.Terminal.Tests
                 Message tab = Message.Create(list.Handle, 0x0100, (IntPtr)Keys.Tab, IntPtr.Zero);
                 Assert.True(list.PreProcessMessage(ref tab) && !list.Focused);
                 list.Focus();
-                click("buttonBack");
+                Ui.Click("buttonBack");
             };
             Ui ui = new Ui()
-                .Do(() => click("buttonDotovani"))
-                .Do(() => click("buttonSet"))
+                .Do(() => Ui.Click("buttonDotovani"))
+                .Do(() => Ui.Click("buttonSet"))
                 .Do(() => tapAndBack("dataGridProducts"))
                 .Do(() => Assert.IsType<FormFilterDotovani>(Ui.Top))
                 .Do(() => Ui.Top.Close())
-                .Do(() => click("buttonSupplyExpedition"))
+                .Do(() => Ui.Click("buttonSupplyExpedition"))
                 .Do(() => tapAndBack("dataGridOrders"))
                 .Do(() => Assert.Same(menu, Ui.Top));
             ui.Show(menu);

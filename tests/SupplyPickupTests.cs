@@ -84,12 +84,10 @@ namespace CYBEREL.WMS.Terminal.Tests
                     (6, 'DEX000001', 702, NOW(), NULL, NULL), (7, 'DEX000002', 702, NOW(), NOW(), NOW()), (8, 'DPZ000009', 701, NOW(), NULL, NULL);
                 INSERT INTO CYBEREL_WMS.InventaryItems (RefInventary, RefPhSkz, Amount, LoadedAmount, RefDestLocation) VALUES (6, 2, 3, 0, 6), (7, 2, 1, 0, 6), (8, 2, 1, 0, 3)");
             FormMainMenu menu = new FormMainMenu();
-            // A click gives the button the focus before it acts.
-            Action<string> click = name => { Button button = Ui.Get<Button>(name); button.Focus(); button.PerformClick(); };
             Ui ui = new Ui()
-                .Do(() => click("buttonSupplyExpedition"))
+                .Do(() => Ui.Click("buttonSupplyExpedition"))
                 .Do(() => Assert.Equal("DEX000001", string.Join(",", Ui.Get<DataTable>("_orders").Rows.Cast<DataRow>().Select(r => r["Number"]))))
-                .Do(() => click("buttonOpen"))
+                .Do(() => Ui.Click("buttonOpen"))
                 .Do(() => Scan("textBoxDestLoc", "B-01-01-1-1"))
                 .Do(() => Scan("textBoxSrcLoc", "A-01-02-1-1"))
                 .Do(() => Scan("textBoxEAN", "8590002;3"))
@@ -97,10 +95,10 @@ namespace CYBEREL.WMS.Terminal.Tests
                 // The list stays open for the next expedition, now empty; Zpět returns to the menu,
                 // which opens it again, still empty.
                 .Do(() => Assert.IsType<FormSupplyPickupOpened>(Ui.Top))
-                .Do(() => click("buttonBack"))
+                .Do(() => Ui.Click("buttonBack"))
                 .Do(() => Assert.Same(menu, Ui.Top))
-                .Do(() => click("buttonSupplyExpedition"))
-                .Do(() => click("buttonBack"))
+                .Do(() => Ui.Click("buttonSupplyExpedition"))
+                .Do(() => Ui.Click("buttonBack"))
                 .Do(() => Assert.Same(menu, Ui.Top));
             ui.Show(menu);
 

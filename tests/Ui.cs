@@ -128,6 +128,16 @@ namespace CYBEREL.WMS.Terminal.Tests
         }
 
         /// <summary>
+        /// Clicks the topmost form's button: a click gives the button the focus before it acts.
+        /// </summary>
+        public static void Click(string name)
+        {
+            Button button = Get<Button>(name);
+            button.Focus();
+            button.PerformClick();
+        }
+
+        /// <summary>
         /// Types the text into the control and presses Enter there, as a scanner does.
         /// </summary>
         public static void Scan(Control control, string text)

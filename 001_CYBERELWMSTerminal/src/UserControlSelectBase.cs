@@ -47,11 +47,10 @@ namespace CYBEREL.WMS.Terminal
 
         protected void LoadData(DataTable items, DataGridTableStyle style, string filter)
         {
-            _view = new DataView(items);
             style.MappingName = items.TableName;
             dataGridItems.TableStyles.Clear();
             dataGridItems.TableStyles.Add(style);
-            ChangeFilter(filter, false);
+            Bind(items, filter);
         }
 
         /// <summary>
@@ -62,12 +61,15 @@ namespace CYBEREL.WMS.Terminal
         protected void ChangeFilter(string filter, bool focusGrid)
         {
             if (_view != null)
-            {
-                _view = new DataView(_view.Table, filter, "", DataViewRowState.CurrentRows);
-                dataGridItems.DataSource = _view;
-            }
+                Bind(_view.Table, filter);
             if (focusGrid)
                 dataGridItems.Focus();
+        }
+
+        private void Bind(DataTable items, string filter)
+        {
+            _view = new DataView(items, filter, "", DataViewRowState.CurrentRows);
+            dataGridItems.DataSource = _view;
         }
 
         /// <summary>
