@@ -222,5 +222,26 @@ namespace CYBEREL.WMS.Terminal.Tests
             Assert.Equal(82m, TestDb.Stock(2, 1));
             Assert.False(selectAfter);
         }
+
+        [Fact]
+        public void EnterOnAMarkedRowOfTheRefillListOpensItsRefillAndEscapeClosesTheList()
+        {
+            TestDb.Exec(@"INSERT INTO CYBEREL_WMS.LocationItems (ID, RefLocation, RefPhSkz, Amount) VALUES (4, 3, 2, 1);
+                INSERT INTO CYBEREL_WMS.LocationLimits (RefLocation, RefPhSkz, MinAmount) VALUES (3, 2, 10);");
+            string refilled = null;
+            Form afterEscape = null;
+            FormFilterDotovani form = new FormFilterDotovani();
+            new Ui()
+                .Do(() => { AddFilter(form, "01", "02"); Ui.Get<Button>(form, "buttonSet").PerformClick(); })
+                .Do(() => Ui.Press(Ui.Tap(Ui.Get<DataGrid>("dataGridProducts"), 1), Keys.Enter))
+                .Do(() => { refilled = Ui.Get<TextBox>("textBoxEAN").Text; Ui.Top.Close(); })
+                // The second tap lands in the box that edits the tapped row's cell.
+                .Do(() => { Ui.Tap(Ui.Get<DataGrid>("dataGridProducts"), 0); Ui.Press(Ui.Tap(Ui.Get<DataGrid>("dataGridProducts"), 0), Keys.Escape); })
+                .Do(() => afterEscape = Ui.Top)
+                .Show(form);
+
+            Assert.Equal("8590002", refilled);
+            Assert.Same(form, afterEscape);
+        }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -160,6 +162,25 @@ namespace CYBEREL.WMS.Terminal.Tests
         }
 
         /// <summary>
+        /// Taps the list's row (its first shown cell) as a finger does, and returns the control that
+        /// has the focus then: the list, or the box in which Mono's list edits its current cell. A tap
+        /// on the cell that box covers lands in the box.
+        /// </summary>
+        public static Control Tap(DataGrid list, int row)
+        {
+            Rectangle cell = list.GetCellBounds(row, 0);
+            for (int column = 1; cell.Width == 0; column++)
+                cell = list.GetCellBounds(row, column);
+            Point point = new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
+            Control target = list.GetChildAtPoint(point, GetChildAtPointSkip.Invisible);
+            if (target != null)
+                point.Offset(-target.Left, -target.Top);
+            Send(target ?? list, 0x0201, 1, point.Y << 16 | point.X);
+            Send(target ?? list, 0x0202, 0, point.Y << 16 | point.X);
+            return list.Controls.Cast<Control>().FirstOrDefault(c => c.Focused) ?? list;
+        }
+
+        /// <summary>
         /// Types the text into the control one character at a time, as key presses do.
         /// </summary>
         public static void Type(Control control, string text)
@@ -169,12 +190,19 @@ namespace CYBEREL.WMS.Terminal.Tests
                 Send(control, 0x0102, c);
         }
 
-        private static void Send(Control control, int msg, int key)
+        /// <summary>
+        /// Hands the message to the control as the message loop does: a key is first offered to the
+        /// control and its form as a dialog key (PreProcessMessage), and goes on only if none takes it.
+        /// </summary>
+        private static void Send(Control control, int msg, int key, int point = 0)
         {
             if (control.IsDisposed)
                 return;
+            Message message = Message.Create(control.Handle, msg, (IntPtr)key, (IntPtr)point);
+            if (msg >= 0x0100 && msg <= 0x0102 && control.PreProcessMessage(ref message))
+                return;
             MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
-            wndProc.Invoke(control, new object[] { Message.Create(control.Handle, msg, (IntPtr)key, IntPtr.Zero) });
+            wndProc.Invoke(control, new object[] { message });
         }
     }
 }

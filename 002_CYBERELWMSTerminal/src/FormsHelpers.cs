@@ -140,7 +140,11 @@ namespace CYBEREL.WMS.Terminal
     /// focus or handles a key (Tab, Escape, the arrows), and ends that edit through its list when it
     /// loses the focus; with no row (IndexOutOfRange) or no list bound (NullReference) each throws.
     /// An empty list takes and loses the focus as an empty list does on Windows: Tab moves on and
-    /// the other keys are left to the form; a list with rows is left to the DataGrid.
+    /// the other keys are left to the form; a list with rows is left to the DataGrid, but for Enter
+    /// and Escape: Mono's DataGrid takes them as its own keys, on the grid and in its cell's edit box,
+    /// where a tap puts the focus. As on the device, they go to the form and the list's KeyDown: one
+    /// typed in the edit box is handled as the list's own, and a tap in that box keeps it navigating
+    /// the list (editing its text would keep the keys).
     /// </summary>
     public class ListGrid : DataGrid
     {
@@ -163,9 +167,27 @@ namespace CYBEREL.WMS.Terminal
 
         protected override bool ProcessDialogKey(Keys keyData)
         {
-            if (HasRows)
+            Keys key = keyData & Keys.KeyCode;
+            if (HasRows && key != Keys.Enter && key != Keys.Escape)
                 return base.ProcessDialogKey(keyData);
-            return (keyData & Keys.KeyCode) == Keys.Tab && FindForm().SelectNextControl(this, (keyData & Keys.Shift) == 0, true, true, true);
+            return key == Keys.Tab && FindForm().SelectNextControl(this, (keyData & Keys.Shift) == 0, true, true, true);
+        }
+
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
+        {
+            Keys key = (Keys)m.WParam.ToInt32();
+            if (m.Msg != 0x100 || (key != Keys.Enter && key != Keys.Escape))
+                return base.ProcessKeyPreview(ref m);
+            Focus();
+            return ProcessKeyMessage(ref m);
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            DataGridTextBox box = e.Control as DataGridTextBox;
+            if (box != null)
+                box.MouseDown += (sender, args) => box.IsInEditOrNavigateMode = true;
         }
     }
 }
