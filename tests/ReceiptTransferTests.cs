@@ -236,7 +236,7 @@ namespace CYBEREL.WMS.Terminal.Tests
                 .Do(() => Ui.Press(Ui.Tap(Ui.Get<DataGrid>("dataGridProducts"), 1), Keys.Enter))
                 .Do(() => { refilled = Ui.Get<TextBox>("textBoxEAN").Text; Ui.Top.Close(); })
                 // The second tap lands in the box that edits the tapped row's cell.
-                .Do(() => { Ui.Tap(Ui.Get<DataGrid>("dataGridProducts"), 0); Ui.Press(Ui.Tap(Ui.Get<DataGrid>("dataGridProducts"), 0), Keys.Escape); })
+                .Do(() => { DataGrid list = Ui.Get<DataGrid>("dataGridProducts"); Ui.Tap(list, 0); Ui.Press(Ui.Tap(list, 0), Keys.Escape); })
                 .Do(() => afterEscape = Ui.Top)
                 .Show(form);
 

@@ -172,11 +172,12 @@ namespace CYBEREL.WMS.Terminal.Tests
             for (int column = 1; cell.Width == 0; column++)
                 cell = list.GetCellBounds(row, column);
             Point point = new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
-            Control target = list.GetChildAtPoint(point, GetChildAtPointSkip.Invisible);
-            if (target != null)
+            Control target = list.GetChildAtPoint(point, GetChildAtPointSkip.Invisible) ?? list;
+            if (target != list)
                 point.Offset(-target.Left, -target.Top);
-            Send(target ?? list, 0x0201, 1, point.Y << 16 | point.X);
-            Send(target ?? list, 0x0202, 0, point.Y << 16 | point.X);
+            int at = point.Y << 16 | point.X;
+            Send(target, 0x0201, 1, at);
+            Send(target, 0x0202, 0, at);
             return list.Controls.Cast<Control>().FirstOrDefault(c => c.Focused) ?? list;
         }
 
