@@ -59,12 +59,14 @@ namespace CYBEREL.WMS.Terminal
             // ShowDialog blocks, so the menu resumes only after the work screen closes.
             var form = new FormSupplyPickupMain();
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
             FormLoadTransfer form = new FormLoadTransfer();
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void buttonSupplyExpedition_Click(object sender, EventArgs e)
@@ -78,60 +80,70 @@ namespace CYBEREL.WMS.Terminal
             // before returning here.
             form.DisableAutoClose();
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void button2_Click(object sender, EventArgs e)
         {
             var form = new FormDeliveryNoteSelect();
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void buttonReceipt_Click(object sender, EventArgs e)
         {
             FormLoadReceipt form = new FormLoadReceipt();
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void buttonStockChecks_Click(object sender, EventArgs e)
         {
             FormLoadStockCheck form = new FormLoadStockCheck();
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void buttonFindLoc_Click(object sender, EventArgs e)
         {
             FormFindLocations form = new FormFindLocations();
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void buttonFindSkz_Click(object sender, EventArgs e)
         {
             FormFindSKz form = new FormFindSKz();
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void buttonVykryvani_Click(object sender, EventArgs e)
         {
             var form = new FormVykryvaniOpened();
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void buttonDeleteOBJFromPickUp_Click(object sender, EventArgs e)
         {
             FormRemoveOBJPickUp f = new FormRemoveOBJPickUp();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void buttonPickUp_Click(object sender, EventArgs e)
         {
             FormLoadPickUp f = new FormLoadPickUp();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void buttonDotovani_Click(object sender, EventArgs e)
         {
             FormFilterDotovani f = new FormFilterDotovani();
             f.ShowDialog();
+            f.Dispose();
         }
     }
 }

@@ -62,6 +62,7 @@ namespace CYBEREL.WMS.Terminal
                 
                 FormProductDetail form = new FormProductDetail(Convert.ToInt32(this.SelectedRow["RefPhSkz"]), dictinary, FormProductDetail.TabIndex.DETAIL);
                 form.ShowDialog();
+                form.Dispose();
             }
         }
 

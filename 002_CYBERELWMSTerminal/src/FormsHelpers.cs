@@ -77,9 +77,9 @@ namespace CYBEREL.WMS.Terminal
                 // The task bar height is the screen height minus the working area; for example 320
                 // minus 294 gives 26.
                 int taskBarHeigth = Screen.PrimaryScreen.Bounds.Height - Screen.PrimaryScreen.WorkingArea.Height;
-                // The form is made taller than the screen by the task bar height, so with the
-                // figures above it becomes 346 pixels high.
-                form.Height = Screen.PrimaryScreen.Bounds.Height + taskBarHeigth;
+                // The form fills the screen less the task bar, so with the figures above it is
+                // 294 pixels high.
+                form.Height = Screen.PrimaryScreen.Bounds.Height - taskBarHeigth;
                 form.Width = Screen.PrimaryScreen.Bounds.Width;
             }
             else
