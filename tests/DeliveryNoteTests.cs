@@ -136,5 +136,25 @@ namespace CYBEREL.WMS.Terminal.Tests
             Assert.Equal(12m, TestDb.Stock(7, 1));
             Assert.Equal("2.000", TestDb.Scalar("SELECT CONCAT(CompletedAmount, IFNULL(DateComplete, '')) FROM CYBEREL_WMS.DeliveryNoteItems WHERE ID = 1"));
         }
+
+        [Fact]
+        public void ASecondNoteInTheLoadingScreenWarnsOfItsEarlierLoadsAndReportsItsCompletion()
+        {
+            // P002 of note 5 is loaded; note 6 wants 2 of P001, 1 of them loaded before.
+            TestDb.Exec(@"INSERT INTO CYBEREL_WMS.DeliveryNotes (ID, Number, `Date`) VALUES (6, 'DL000006', '2024-05-01');
+                INSERT INTO CYBEREL_WMS.DeliveryNoteItems (ID, RefDeliveryNote, RefPhSkz, Amount, CompletedAmount) VALUES (3, 6, 1, 2, 0);
+                INSERT INTO CYBEREL_WMS.DeliveryNoteLoadedItems (RefDeliveryNoteItem, Amount) VALUES (2, 3), (3, 1)");
+            FormDeliveryNoteItems form = new FormDeliveryNoteItems(5, "DL000005");
+
+            // Each completion is asked about and declined; the screen is then given note 6 as the form gives it a note.
+            Ui ui = new Ui().Answer(DialogResult.No).Answer(DialogResult.OK).Answer(DialogResult.No)
+                .Do(() => Book("8590001", 5))
+                .Do(() => ((UserControlDeliveryNoteLoading)Ui.Get<Control>("userControlDeliveryNoteLoading1")).LoadData(6))
+                .Do(() => Book("8590001", 1));
+            ui.Show(form);
+
+            Assert.Equal(new[] { "Chcete opravdu uzavřít dodací list do příjemky?", "Zásoba už byla na dodací list načtena (1 z 2 ks)!",
+                "Chcete opravdu uzavřít dodací list do příjemky?" }, ui.Messages);
+        }
     }
 }

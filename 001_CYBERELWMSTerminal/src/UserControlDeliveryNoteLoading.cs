@@ -96,14 +96,19 @@ namespace CYBEREL.WMS.Terminal
         }
 
         /// <summary>
-        /// Resets all per-item state before switching notes. When skzID is given, that item is
-        /// looked up at once through the ID query.
+        /// Resets all per-item state, and the per-note state when switching to another note. When
+        /// skzID is given, that item is looked up at once through the ID query.
         /// </summary>
         public void LoadData(int deliveryNoteID, int? skzID)
         {
             labelState.Text = string.Empty;
             StopPanelBlink();
             resetForm();
+            if (deliveryNoteID != _deliveryNoteID)
+            {
+                _loadedSkz.Clear();
+                _closePromt = false;
+            }
             _deliveryNoteID = deliveryNoteID;
             
             if (skzID.HasValue)
@@ -311,8 +316,8 @@ namespace CYBEREL.WMS.Terminal
                         linkLabelName.Text = Skz.Rows[0]["Nazev"].ToString();
                         pictureBoxImages.Show();
 
-                        // The first-load check runs only once per item for this control instance.
-                        // _loadedSkz is never cleared, not even by LoadData for another note.
+                        // The first-load check runs only once per item and note. LoadData clears
+                        // _loadedSkz when it switches to another note.
                         if (!_loadedSkz.Contains(_actSkzID))
                         {
                             _loadedSkz.Add(_actSkzID);
@@ -447,9 +452,8 @@ namespace CYBEREL.WMS.Terminal
                                                         parameters).Tables[0];
                 }
             
-                // _closePromt makes Complete fire at most once for the life of this control.
-                // LoadData does not clear it, so a later note loaded into the same instance never
-                // raises the event again.
+                // _closePromt makes Complete fire at most once per note. LoadData clears it when
+                // it switches to another note.
                 if (!_closePromt
                     && table != null
                     && table.Rows.Count > 0
