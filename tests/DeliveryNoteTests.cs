@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
+using CYBEREL.WMS.Common;
 using CYBEREL.WMS.Terminal2;
 using Xunit;
 
@@ -49,16 +51,18 @@ namespace CYBEREL.WMS.Terminal.Tests
         [Fact]
         public void ChoosingANoteLoadingItsGoodsAndClosingItPutsThemOnTheLocation()
         {
-            // 2 of P001 were loaded in an earlier session.
-            TestDb.Exec("INSERT INTO CYBEREL_WMS.DeliveryNoteLoadedItems (RefDeliveryNoteItem, Amount) VALUES (1, 2)");
+            // 2 of P001 were loaded in an earlier session. P003 shares P001's EAN and its location.
+            TestDb.Exec(@"INSERT INTO CYBEREL_WMS.DeliveryNoteLoadedItems (RefDeliveryNoteItem, Amount) VALUES (1, 2);
+                INSERT INTO SkzNC (RefAg, EAN) VALUES (3, '8590001'); INSERT INTO CYBEREL_WMS.LocationItems (RefLocation, RefPhSkz, Amount) VALUES (7, 3, 4)");
             FormDeliveryNoteSelect form = new FormDeliveryNoteSelect();
             TextBox number = Ui.Get<TextBox>(form, "textBoxCislo");
             int listed = -1;
+            string locations = null;
 
             Ui ui = new Ui()
                 .Do(() => Ui.Scan(number, "DL999"))
                 .Do(() => Ui.Scan(number, "EX-77"))
-                .Do(() => Book("8590001", 3))
+                .Do(() => { Book("8590001", 3); locations = string.Join("|", Ui.Get<Dictionary<Location, string>>(Ui.Get<Control>("userControlDeliveryNoteLoading1"), "_locations").Values); })
                 // Loading the last line completes the note: confirm, then the location.
                 .Do(() => Book("8590002;3", 3))
                 .Do(() => Ui.Scan(Ui.Get<TextBox>("textBoxLocation"), "A-01-02-1-1"))
@@ -68,6 +72,8 @@ namespace CYBEREL.WMS.Terminal.Tests
             Assert.Equal(new[] { "Dodací list nenalezen!", "Zásoba už byla na dodací list načtena (2 z 5 ks)!",
                 "Chcete opravdu uzavřít dodací list do příjemky?", "Načtené položky byly úspěšně uzavřeny." }, ui.Messages);
             Assert.Equal(0, listed);
+            // The product's detail gets P001's locations only.
+            Assert.Equal("A 01-02-1-1   10.000 ks", locations);
             Assert.Equal(15m, TestDb.Stock(7, 1));
             Assert.Equal(3m, TestDb.Stock(7, 2));
             Assert.Equal("3/3", Loaded());

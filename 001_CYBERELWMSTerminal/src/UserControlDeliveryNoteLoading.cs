@@ -275,7 +275,7 @@ namespace CYBEREL.WMS.Terminal
                 if (Skz != null && Skz.Rows.Count > 0)
                 {
                     // When an EAN matches several items, the first row wins and locations are
-                    // collected from all returned rows.
+                    // collected from that item's rows only.
                     _actSkzID = Convert.ToInt32(Skz.Rows[0]["SkzID"]);
                     _locations = new Dictionary<Location, string>();
 
@@ -286,7 +286,7 @@ namespace CYBEREL.WMS.Terminal
                         // skipped here. The dictionary is keyed by Location, so two rows that
                         // produce equal keys would make Add throw; the catch below reports this as
                         // an error.
-                        foreach (DataRow row in Skz.Select("LocID is not null"))
+                        foreach (DataRow row in Skz.Select("LocID is not null AND SkzID = " + _actSkzID))
                         {
                             Location loc = new Location();
                             loc.ID = (int)row["LocID"];
