@@ -589,6 +589,7 @@ namespace CYBEREL.WMS.Terminal
         {
 			if( disposing )
 			{
+				_timer.Dispose();
 				if(components != null)
 				{
 					components.Dispose();
