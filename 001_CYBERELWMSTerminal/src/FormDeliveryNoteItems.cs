@@ -270,6 +270,7 @@ namespace CYBEREL.WMS.Terminal
                                 {
                                     CloseDeliveryNote();
                                 }
+                                formPin.Dispose();
                             }
                             else
                             {
@@ -310,6 +311,7 @@ namespace CYBEREL.WMS.Terminal
                 // The form closes only after the procedure call has returned without error.
                 this.Close();
             }
+            formLoadLocation.Dispose();
         }
 
         void userControlDeliveryNoteHeader1_OnCloseHandler(object sender, EventArgs e)
