@@ -25,7 +25,9 @@ namespace CYBEREL.WMS.Database.Client
         private static readonly Regex IsNull = new Regex(@"\bISNULL\s*\(", Opts);
         private static readonly Regex GetDate = new Regex(@"\bGETDATE\s*\(\s*\)", Opts);
         private static readonly Regex DeclareTable = new Regex(@"^(\s*)DECLARE\s+@(\w+)\s+TABLE\s*(\(.*\))\s*$", Opts | RegexOptions.Singleline);
-        private static readonly Regex DeclareVariable = new Regex(@"^(\s*)DECLARE\s+(@\w+)\s+.*$", Opts | RegexOptions.Singleline);
+        private static readonly Regex DeclareVariable = new Regex(@"^(\s*)DECLARE\s+(@\w+)\s+(\w+).*$", Opts | RegexOptions.Singleline);
+        // SQL Server's system data types (a length or precision may follow the name).
+        private static readonly Regex SystemType = new Regex(@"^(bigint|int|smallint|tinyint|bit|decimal|numeric|money|smallmoney|float|real|date|datetime|datetime2|smalldatetime|datetimeoffset|time|char|varchar|nchar|nvarchar|text|ntext|uniqueidentifier|binary|varbinary|image|xml|sql_variant|sysname)$", Opts);
         private static readonly Regex OutputInto = new Regex(@"\s+OUTPUT\s+INSERTED\.(\w+)\s+INTO\s+@(\w+)", Opts);
         private static readonly Regex Exec = new Regex(@"^(\s*)EXEC(?:UTE)?\s+([\w.]+)(.*?)\s*$", Opts | RegexOptions.Singleline);
         private static readonly Regex NamedArgument = new Regex(@"^@\w+\s*=\s*", Opts);
@@ -65,10 +67,14 @@ namespace CYBEREL.WMS.Database.Client
                     + "; CREATE TEMPORARY TABLE tv_" + m.Groups[2].Value + " " + m.Groups[3].Value;
             }
 
-            // DECLARE @v <type>  ->  reset of the user variable @v.
+            // DECLARE @v <type>  ->  reset of the user variable @v; a type SQL Server lacks is refused as it refuses it.
             m = DeclareVariable.Match(s);
             if (m.Success)
+            {
+                if (!SystemType.IsMatch(m.Groups[3].Value))
+                    throw new InvalidOperationException("Cannot find data type " + m.Groups[3].Value + ".");
                 return m.Groups[1].Value + "SET " + m.Groups[2].Value + " = NULL";
+            }
 
             // INSERT ... OUTPUT inserted.ID INTO @t VALUES (...)  ->  the insert, then the new ID into tv_t.
             m = OutputInto.Match(s);

@@ -748,7 +748,7 @@ namespace CYBEREL.WMS.Terminal
             {
                 // The same parameter array serves the check query and this procedure call, so its
                 // names must match both statements.
-                DataTable result = DatabaseClient.ExecuteQuery(@"DECLARE @MovementID GUID
+                DataTable result = DatabaseClient.ExecuteQuery(@"DECLARE @MovementID int
                                                 EXEC PROC_InsertPickUpGroupedTransferToWMSOut @inventaryID, @refPhSkz, @refSrcLocation, @refDestLocation, @amount, @movementType, @user, @terminal, @MovementID OUTPUT
                                                 SELECT @MovementID",
                                                                                     parametersPickUpTransfer).Tables[0];
