@@ -903,6 +903,7 @@ namespace CYBEREL.WMS.Terminal
             {
                 FormProductDetail frm = new FormProductDetail(Convert.ToInt32(_items.Rows[_actRow]["RefPhSkz"]), _locations, FormProductDetail.TabIndex.DETAIL);
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -912,6 +913,7 @@ namespace CYBEREL.WMS.Terminal
             {
                 FormProductDetail frm = new FormProductDetail(Convert.ToInt32(_items.Rows[_actRow]["RefPhSkz"]), _locations, FormProductDetail.TabIndex.DETAIL);
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -921,6 +923,7 @@ namespace CYBEREL.WMS.Terminal
             {
                 FormProductDetail frm = new FormProductDetail(Convert.ToInt32(_items.Rows[_actRow]["RefPhSkz"]), _locations, FormProductDetail.TabIndex.LOCATIONS);
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -930,6 +933,7 @@ namespace CYBEREL.WMS.Terminal
             {
                 FormProductDetail frm = new FormProductDetail(Convert.ToInt32(_items.Rows[_actRow]["RefPhSkz"]), _locations, FormProductDetail.TabIndex.LOCATIONS);
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -939,6 +943,7 @@ namespace CYBEREL.WMS.Terminal
             {
                 FormProductDetail frm = new FormProductDetail(Convert.ToInt32(_items.Rows[_actRow]["RefPhSkz"]), _locations, FormProductDetail.TabIndex.IMAGES);
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
