@@ -78,6 +78,22 @@ namespace CYBEREL.WMS.Terminal.Tests
         }
 
         [Fact]
+        public void WithoutPickUpZonesEveryZoneIsListedOneBelowTheFoldOpensTheCountAndOpenedListsNone()
+        {
+            // Nine zones, more than the list shows at once.
+            TestDb.Exec(@"DELETE FROM CYBEREL_WMS.PickUpZones;
+                INSERT INTO CYBEREL_WMS.Filters (Name, SQLWhere, RefPickupZone, `Type`) SELECT CONCAT('Zóna ', seq), 'Halls.ShortCut = ''A''', 1, 1 FROM seq_2_to_9");
+            FormSupplyPickupMain form = new FormSupplyPickupMain();
+            Ui ui = new Ui()
+                .Do(() => { Ui.Get<DataGrid>(form, "dataGridZones").CurrentRowIndex = 8; Ui.Get<Button>(form, "buttonNew").PerformClick(); })
+                .Do(() => { Assert.IsType<DialogCount>(Ui.Top); Ui.Click("buttonBack"); })
+                .Do(() => Ui.Get<Button>(form, "buttonOpened").PerformClick());
+            ui.Show(form);
+
+            Assert.Equal(new[] { "Nejsou žádné otevřené předpisy." }, ui.Messages);
+        }
+
+        [Fact]
         public void ExpeditionOrderOpensFromTheListTheMenuShowsAndIsLoadedAndTheEmptiedListReturnsToTheMenu()
         {
             TestDb.Exec(@"INSERT INTO CYBEREL_WMS.Inventaries (ID, Number, `Type`, DateCreate, DateLoaded, DateComplete) VALUES

@@ -251,10 +251,11 @@ namespace CYBEREL.WMS.Terminal
         {
             DataRowView rv = (DataRowView)comboBoxPickUpZone.SelectedItem;
             // Open orders are those of the supply pick-up type not yet loaded, limited to the
-            // selected pick-up zone. This uses the same null rule as the grid filter.
+            // selected pick-up zone, or to orders without one when there is none to select. This
+            // uses the same null rule as the grid filter.
             string sFilter = "Inventaries.[Type] = " + ((int)InventaryType.SupplyPickupZone).ToString() +
                                             " AND Inventaries.DateLoaded is null" +
-                                            " AND " + (rv.Row["ID"] == DBNull.Value ? "RefPickUpZone is null" : "RefPickUpZone = " + rv.Row["ID"].ToString());
+                                            " AND " + (rv == null || rv.Row["ID"] == DBNull.Value ? "RefPickUpZone is null" : "RefPickUpZone = " + rv.Row["ID"].ToString());
             FormSupplyPickupOpened frm = new FormSupplyPickupOpened(sFilter);
             frm.ShowDialog();
 
@@ -279,9 +280,9 @@ namespace CYBEREL.WMS.Terminal
 
             try
             {
-                // The selected row index must be within the visible rows. Otherwise no order is
-                // created.
-                if (_zones == null || _zones.Rows.Count < 1 || dataGridZones.CurrentRowIndex < 0 || dataGridZones.CurrentRowIndex >= dataGridZones.VisibleRowCount)
+                // The selected row index must be within the rows the filter shows. Otherwise no
+                // order is created.
+                if (_zones == null || _zones.Rows.Count < 1 || dataGridZones.CurrentRowIndex < 0 || dataGridZones.CurrentRowIndex >= _zones.DefaultView.Count)
                     return;
 
                 // The current row comes from the binding manager, so it refers to the filtered
