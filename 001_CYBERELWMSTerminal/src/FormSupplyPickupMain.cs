@@ -74,15 +74,18 @@ namespace CYBEREL.WMS.Terminal
             // scratch.
             _zones = DatabaseClient.ExecuteQuery(sQuery, parameters).Tables[0];
 
-            // With no zones, both actions are disabled because there is no zone to create or open
-            // an order for.
+            // With no zones, both actions are disabled and the grid is cleared, because there is no
+            // zone to create or open an order for. Zones found later enable them again.
             if (_zones == null || _zones.Rows.Count < 1)
             {
                 buttonOpened.Enabled = false;
                 buttonNew.Enabled = false;
+                loadDataToGridView();
             }
             else
             {
+                buttonOpened.Enabled = true;
+                buttonNew.Enabled = true;
 
                 // Cnt is a client-side column filled per row below. It is not part of the Filters
                 // query.
