@@ -748,7 +748,7 @@ namespace CYBEREL.WMS.Terminal
             {
                 // The same parameter array serves the check query and this procedure call, so its
                 // names must match both statements.
-                DataTable result = DatabaseClient.ExecuteQuery(@"DECLARE @MovementID GUID
+                DataTable result = DatabaseClient.ExecuteQuery(@"DECLARE @MovementID int
                                                 EXEC PROC_InsertPickUpGroupedTransferToWMSOut @inventaryID, @refPhSkz, @refSrcLocation, @refDestLocation, @amount, @movementType, @user, @terminal, @MovementID OUTPUT
                                                 SELECT @MovementID",
                                                                                     parametersPickUpTransfer).Tables[0];
@@ -903,6 +903,7 @@ namespace CYBEREL.WMS.Terminal
             {
                 FormProductDetail frm = new FormProductDetail(Convert.ToInt32(_items.Rows[_actRow]["RefPhSkz"]), _locations, FormProductDetail.TabIndex.DETAIL);
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -912,6 +913,7 @@ namespace CYBEREL.WMS.Terminal
             {
                 FormProductDetail frm = new FormProductDetail(Convert.ToInt32(_items.Rows[_actRow]["RefPhSkz"]), _locations, FormProductDetail.TabIndex.DETAIL);
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -921,6 +923,7 @@ namespace CYBEREL.WMS.Terminal
             {
                 FormProductDetail frm = new FormProductDetail(Convert.ToInt32(_items.Rows[_actRow]["RefPhSkz"]), _locations, FormProductDetail.TabIndex.LOCATIONS);
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -930,6 +933,7 @@ namespace CYBEREL.WMS.Terminal
             {
                 FormProductDetail frm = new FormProductDetail(Convert.ToInt32(_items.Rows[_actRow]["RefPhSkz"]), _locations, FormProductDetail.TabIndex.LOCATIONS);
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -939,6 +943,7 @@ namespace CYBEREL.WMS.Terminal
             {
                 FormProductDetail frm = new FormProductDetail(Convert.ToInt32(_items.Rows[_actRow]["RefPhSkz"]), _locations, FormProductDetail.TabIndex.IMAGES);
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
