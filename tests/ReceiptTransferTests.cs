@@ -85,12 +85,15 @@ namespace CYBEREL.WMS.Terminal.Tests
             Ui ui = new Ui()
                 .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "PR000002"))
                 .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "PR000001"))
-                .Do(() => { Ui.Get<CheckBox>("checkBoxAmountLock").Checked = true; Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), "P002;3"); });
+                .Do(() => { Ui.Get<CheckBox>("checkBoxAmountLock").Checked = true; Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), "P002;3"); })
+                // A code typed after the booking and loaded with the button is looked up and booked.
+                .Do(() => { Ui.Get<TextBox>("textBoxEAN").Text = "8590001"; Ui.Click("buttonLoad"); });
             ui.Show(form);
 
             Assert.Equal(new[] { "Příjem už byl naimportován do Pohody!" }, ui.Messages);
             Assert.Equal(0L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 2"));
             Assert.Equal(3m, TestDb.Stock(1, 2));
+            Assert.Equal(3m, TestDb.Stock(1, 1));
         }
 
         [Fact]

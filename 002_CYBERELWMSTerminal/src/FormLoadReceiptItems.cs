@@ -11,6 +11,7 @@ namespace CYBEREL.WMS.Terminal
     {
         int _receiptID;
         int _actSkzID;
+        string _actCode;
 
         bool _lockedAmount;
 
@@ -86,6 +87,7 @@ namespace CYBEREL.WMS.Terminal
                     // Only the first row is used when several items share the code; _actSkzID
                     // stays positive until the form is reset or a lookup fails.
                     _actSkzID = Convert.ToInt32(items.Rows[0]["ID"]);
+                    _actCode = textBoxEAN.Text;
                     loadItemToTextBox(items);
 
                     // A quantity carried in the scanned code overrides the amount control, even
@@ -246,9 +248,9 @@ namespace CYBEREL.WMS.Terminal
 
         private void buttonLoad_Click(object sender, EventArgs e)
         {
-            // The Load button looks the item up first if none is current; otherwise it books the
-            // current item.
-            if (_actSkzID < 1) LoadSkz();
+            // The Load button looks the item up first if none is current or another code has been
+            // typed since; otherwise it books the current item.
+            if (_actSkzID < 1 || (textBoxEAN.Text.Length > 0 && textBoxEAN.Text != _actCode)) LoadSkz();
             else
             {
                 UploadReceiptItem();
