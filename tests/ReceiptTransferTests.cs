@@ -138,7 +138,9 @@ namespace CYBEREL.WMS.Terminal.Tests
                 // The stock drops to 10 after the scan: the booking of 50 is refused by the procedure.
                 .Do(() => { Ui.Get<NumericUpDown>(form, "numericUpDownMnozstvi").Value = 50; TestDb.Exec("UPDATE CYBEREL_WMS.LocationItems SET Amount = 10 WHERE ID = 2"); })
                 .Do(() => { Ui.Press(Ui.Get<NumericUpDown>(form, "numericUpDownMnozstvi"), Keys.Enter); Ui.Scan(Ui.Get<TextBox>(form, "textBoxDestLoc"), "A-01-01-1-1"); })
-                .Do(() => { Ui.Scan(Ui.Get<TextBox>(form, "textBoxEAN"), "8590002;4"); Ui.Scan(Ui.Get<TextBox>(form, "textBoxDestLoc"), "A-01-01-1-1"); });
+                .Do(() => { Ui.Scan(Ui.Get<TextBox>(form, "textBoxEAN"), "8590002;4"); Ui.Scan(Ui.Get<TextBox>(form, "textBoxDestLoc"), "A-01-01-1-1"); })
+                // The next goods' code amount is above the last goods' stock of 10, within their own.
+                .Do(() => { Ui.Scan(Ui.Get<TextBox>(form, "textBoxSrcLoc"), "A-01-02-1-1"); Ui.Scan(Ui.Get<TextBox>(form, "textBoxEAN"), "8590001;30"); Ui.Scan(Ui.Get<TextBox>(form, "textBoxDestLoc"), "A-01-01-1-1"); });
             ui.Show(form);
 
             Assert.Equal("Zdrojová lokace je blokovaná!", ui.Messages[0]);
@@ -147,7 +149,8 @@ namespace CYBEREL.WMS.Terminal.Tests
             Assert.Equal(3, ui.Messages.Count);
             Assert.Equal(6m, TestDb.Stock(2, 2));
             Assert.Equal(4m, TestDb.Stock(1, 2));
-            Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 3"));
+            Assert.Equal(30m, TestDb.Stock(1, 1));
+            Assert.Equal(2L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 3"));
         }
 
         [Fact]

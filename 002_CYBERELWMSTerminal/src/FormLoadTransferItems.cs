@@ -225,6 +225,7 @@ namespace CYBEREL.WMS.Terminal
                                 }
                                 else
                                 {
+                                    this.numericUpDownMnozstvi.Maximum = this._maxAmount;
                                     this.numericUpDownMnozstvi.Value = code.Amount.Value;
                                 }
                             }
