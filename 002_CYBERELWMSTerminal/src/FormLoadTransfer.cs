@@ -46,9 +46,8 @@ namespace CYBEREL.WMS.Terminal
                     parameters[0].Name = "@Cislo";
                     parameters[0].Value = textBoxCislo.Text;
 
-                    // The typed number goes in as a parameter. Only rows of type 601 with ToImport
-                    // = 0 are returned.
-                    DataTable dt =  DatabaseClient.ExecuteQuery("SELECT ID, Number, ToImport FROM CYBEREL_WMS.dbo.Inventaries WHERE Number = @Cislo AND ToImport = 0 AND [Type] = " + 601, parameters).Tables[0];
+                    // The typed number goes in as a parameter. Only rows of type 601 are returned.
+                    DataTable dt =  DatabaseClient.ExecuteQuery("SELECT ID, Number, ToImport FROM CYBEREL_WMS.dbo.Inventaries WHERE Number = @Cislo AND [Type] = " + 601, parameters).Tables[0];
 
                     // If several rows match, only the first one is used.
                     if (dt != null && dt.Rows.Count != 0)
@@ -65,6 +64,7 @@ namespace CYBEREL.WMS.Terminal
                             // closes.
                             FormLoadTransferItems f = new FormLoadTransferItems(Convert.ToInt32(dt.Rows[0]["ID"]), dt.Rows[0]["Number"].ToString());
                             f.ShowDialog();
+                            f.Dispose();
                         }
                     }
                     else
@@ -116,12 +116,14 @@ namespace CYBEREL.WMS.Terminal
         {
             FormCreateTransfer f = new FormCreateTransfer();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void buttonTransferLoc_Click(object sender, EventArgs e)
         {
             FormTransferLocation f = new FormTransferLocation();
             f.ShowDialog();
+            f.Dispose();
         }
     }
 }
