@@ -397,11 +397,12 @@ namespace CYBEREL.WMS.Terminal
                                                         SET @Prefix = (SELECT TOP 1 IDS FROM CYBEREL_WMS.dbo.NumRanges WHERE Type = "+601+@");
                                                         EXEC CYBEREL_WMS.dbo.PROC_NumRangeIncrease @Prefix, @noveCislo output,  Inventaries;
                                                         SELECT @noveCislo;").Tables[0];
-            // Rows.Count is never negative, so this condition is never true.
-            if (number == null || number.Rows.Count < 0)
+            // Without a number range for type 601 the procedure returns no number (NULL).
+            if (number == null || number.Rows.Count < 1 || number.Rows[0][0] == DBNull.Value)
             {
                 MessageBox.Show("Číselná řada nebyla nalezena!", "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.Close();
+                return;
             }
             // Both inserts run in one batch, so the Transfers row always points at the ID just
             // created.
