@@ -74,6 +74,7 @@ namespace CYBEREL.WMS.Terminal
                             // number.
                             var formLoadReceiptItems = new FormLoadReceiptItems(Convert.ToInt32(dataTable.Rows[0]["ID"]), dataTable.Rows[0]["Number"].ToString());
                             formLoadReceiptItems.ShowDialog();
+                            formLoadReceiptItems.Dispose();
                         }
                     }
                     else
@@ -123,6 +124,7 @@ namespace CYBEREL.WMS.Terminal
         {
             var formPlaceGoods = new FormCreateReceipt();
             formPlaceGoods.ShowDialog();
+            formPlaceGoods.Dispose();
         }
 
         protected override void Dispose(bool disposing)
