@@ -239,6 +239,15 @@ namespace CYBEREL.WMS.Terminal
 
                     if (dataSet != null && dataSet.Rows.Count > 0)
                     {
+                        // The scanned product must be the product of the current item row.
+                        if (_items.Rows[_actRow]["RefPhSkz"].ToString() != dataSet.Rows[0]["SkzID"].ToString())
+                        {
+                            this.error("Chybný kód!");
+                            this.textBoxEAN.Focus();
+                            this.textBoxEAN.SelectAll();
+                            return;
+                        }
+
                         // The left joins return one row per other location holding the product,
                         // and each row repeats the source Amount. Only the first row is used,
                         // which is the one with the lowest destination Order.
