@@ -85,12 +85,15 @@ namespace CYBEREL.WMS.Terminal.Tests
             Ui ui = new Ui()
                 .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "PR000002"))
                 .Do(() => Ui.Scan(Ui.Get<TextBox>(form, "textBoxCislo"), "PR000001"))
-                .Do(() => { Ui.Get<CheckBox>("checkBoxAmountLock").Checked = true; Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), "P002;3"); });
+                .Do(() => { Ui.Get<CheckBox>("checkBoxAmountLock").Checked = true; Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), "P002;3"); })
+                // A code typed after the booking and loaded with the button is looked up and booked.
+                .Do(() => { Ui.Get<TextBox>("textBoxEAN").Text = "8590001"; Ui.Click("buttonLoad"); });
             ui.Show(form);
 
             Assert.Equal(new[] { "Příjem už byl naimportován do Pohody!" }, ui.Messages);
             Assert.Equal(0L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 2"));
             Assert.Equal(3m, TestDb.Stock(1, 2));
+            Assert.Equal(3m, TestDb.Stock(1, 1));
         }
 
         [Fact]
@@ -135,7 +138,9 @@ namespace CYBEREL.WMS.Terminal.Tests
                 // The stock drops to 10 after the scan: the booking of 50 is refused by the procedure.
                 .Do(() => { Ui.Get<NumericUpDown>(form, "numericUpDownMnozstvi").Value = 50; TestDb.Exec("UPDATE CYBEREL_WMS.LocationItems SET Amount = 10 WHERE ID = 2"); })
                 .Do(() => { Ui.Press(Ui.Get<NumericUpDown>(form, "numericUpDownMnozstvi"), Keys.Enter); Ui.Scan(Ui.Get<TextBox>(form, "textBoxDestLoc"), "A-01-01-1-1"); })
-                .Do(() => { Ui.Scan(Ui.Get<TextBox>(form, "textBoxEAN"), "8590002;4"); Ui.Scan(Ui.Get<TextBox>(form, "textBoxDestLoc"), "A-01-01-1-1"); });
+                .Do(() => { Ui.Scan(Ui.Get<TextBox>(form, "textBoxEAN"), "8590002;4"); Ui.Scan(Ui.Get<TextBox>(form, "textBoxDestLoc"), "A-01-01-1-1"); })
+                // The next goods' code amount is above the last goods' stock of 10, within their own.
+                .Do(() => { Ui.Scan(Ui.Get<TextBox>(form, "textBoxSrcLoc"), "A-01-02-1-1"); Ui.Scan(Ui.Get<TextBox>(form, "textBoxEAN"), "8590001;30"); Ui.Scan(Ui.Get<TextBox>(form, "textBoxDestLoc"), "A-01-01-1-1"); });
             ui.Show(form);
 
             Assert.Equal("Zdrojová lokace je blokovaná!", ui.Messages[0]);
@@ -144,7 +149,8 @@ namespace CYBEREL.WMS.Terminal.Tests
             Assert.Equal(3, ui.Messages.Count);
             Assert.Equal(6m, TestDb.Stock(2, 2));
             Assert.Equal(4m, TestDb.Stock(1, 2));
-            Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 3"));
+            Assert.Equal(30m, TestDb.Stock(1, 1));
+            Assert.Equal(2L, TestDb.Scalar("SELECT COUNT(*) FROM CYBEREL_WMS.InventaryItems WHERE RefInventary = 3"));
         }
 
         [Fact]
