@@ -100,17 +100,25 @@ namespace CYBEREL.WMS.Terminal.Tests
                     Ui.Scan(Ui.Get<TextBox>("textBoxEAN"), "8590001;5");
                     Ui.Press(Ui.Get<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter);
                     next = Ui.Get<TextBox>("textBoxNextItem").Text;
+                    // The next line's code is not scanned yet; then its source, code and amount by the Load button.
+                    Ui.Press(Ui.Get<NumericUpDown>("numericUpDownMnozstvi"), Keys.Enter);
+                    Ui.Get<TextBox>("textBoxSrcLoc").Text = "A-01-02-1-1";
+                    Ui.Click("buttonLoad");
+                    Ui.Get<TextBox>("textBoxEAN").Text = "8590002";
+                    Ui.Click("buttonLoad");
+                    Ui.Click("buttonLoad");
                 });
             ui.Show(form);
 
-            Assert.Empty(ui.Messages);
+            Assert.Equal(new[] { "Musíte zadat EAN zásoby!" }, ui.Messages);
+            Assert.Equal(1m, TestDb.Scalar("SELECT LoadedAmount FROM CYBEREL_WMS.InventaryItems WHERE ID = 2"));
             Assert.Contains("Umístění: A 01-02-1-1", first);
             Assert.Contains("OBJ: OBJ1", first);
             Assert.Contains("Kód: P002", next);
             Assert.Contains("OBJ: OBJ2", next);
             Assert.Equal("95.000,5.000", TestDb.Scalar("SELECT GROUP_CONCAT(Amount ORDER BY RefLocation) FROM CYBEREL_WMS.LocationItems WHERE RefPhSkz = 1 AND RefLocation IN (2, 3)"));
             Assert.Equal(5m, TestDb.Scalar("SELECT LoadedAmount FROM CYBEREL_WMS.InventaryItems WHERE ID = 1"));
-            Assert.Equal("201,1,2,3,5.000,2,1,TERM01", TestDb.Scalar("SELECT CONCAT_WS(',', MovementType, RefPhSkz, RefSrcLocation, RefDestLocation, Amount, RefInventary, RefUser, Terminal) FROM CYBEREL_WMS.Movements"));
+            Assert.Equal("201,1,2,3,5.000,2,1,TERM01", TestDb.Scalar("SELECT CONCAT_WS(',', MovementType, RefPhSkz, RefSrcLocation, RefDestLocation, Amount, RefInventary, RefUser, Terminal) FROM CYBEREL_WMS.Movements WHERE ID = 1"));
         }
 
         [Fact]

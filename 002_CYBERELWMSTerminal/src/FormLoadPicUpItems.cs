@@ -428,13 +428,19 @@ namespace CYBEREL.WMS.Terminal
                 }
                 else if (this.numericUpDownMnozstvi.Focused)
                 {
-                    InsertTransfer(this.numericUpDownMnozstvi.Value);
+                    // Without a code matched for this row at this source, Enter asks for the code.
+                    if (_actSkzID <= 0)
+                        LoadSkz();
+                    else
+                        InsertTransfer(this.numericUpDownMnozstvi.Value);
                 }
             }
         }
 
         private void LoadSrcLoc()
         {
+            // A code matched at another source does not hold here.
+            _actSkzID = -1;
             _actSrcLoc = LoadLocation(this.textBoxSrcLoc.Text);
             if (_actSrcLoc == null)
             {
@@ -515,6 +521,8 @@ namespace CYBEREL.WMS.Terminal
 
         private void LoadSkz()
         {
+            // Only a scan that passes every check below leaves a matched code.
+            _actSkzID = -1;
             if (!string.IsNullOrEmpty(this.textBoxEAN.Text))
             {
                 try
@@ -756,7 +764,9 @@ namespace CYBEREL.WMS.Terminal
         private void resetForm()
         {
             this.textBoxSrcLoc.Text = string.Empty;
+            _actSrcLoc = null;
             this.textBoxEAN.Text = string.Empty;
+            _actSkzID = -1;
             this.textBoxNextItem.Text = string.Empty;
             // A locked amount keeps its value from item to item. An unlocked one goes back to 1.
             if (!checkBoxAmountLock.Checked)
@@ -784,7 +794,9 @@ namespace CYBEREL.WMS.Terminal
 
         private void buttonLoad_Click(object sender, EventArgs e)
         {
-            // The Load button behaves just like pressing Enter in the focused field.
+            // The click leaves the focus on the button, so the field of the first step not yet
+            // completed is focused first; then the Load button behaves just like pressing Enter there.
+            checkBoxAmountLock_CheckStateChanged(sender, e);
             LoadPicUpItems_KeyDown(this, new KeyEventArgs(Keys.Enter));
         }
 
