@@ -228,19 +228,28 @@ namespace CYBEREL.WMS.Terminal.Tests
         {
             TestDb.Exec(@"INSERT INTO CYBEREL_WMS.LocationItems (ID, RefLocation, RefPhSkz, Amount) VALUES (4, 3, 2, 1);
                 INSERT INTO CYBEREL_WMS.LocationLimits (RefLocation, RefPhSkz, MinAmount) VALUES (3, 2, 10);");
-            string refilled = null;
+            List<string> refilled = new List<string>();
+            Action refill = () => { refilled.Add(Ui.Get<TextBox>("textBoxEAN").Text); Ui.Top.Close(); };
             Form afterEscape = null;
             FormFilterDotovani form = new FormFilterDotovani();
             new Ui()
                 .Do(() => { AddFilter(form, "01", "02"); Ui.Get<Button>(form, "buttonSet").PerformClick(); })
-                .Do(() => Ui.Press(Ui.Tap(Ui.Get<DataGrid>("dataGridProducts"), 1), Keys.Enter))
-                .Do(() => { refilled = Ui.Get<TextBox>("textBoxEAN").Text; Ui.Top.Close(); })
+                // Sorted by its amount as a tap on that column's header does, the list shows P002 first.
+                .Do(() => { Ui.Get<DataTable>("_products").DefaultView.Sort = "Amount"; Ui.Press(Ui.Tap(Ui.Get<DataGrid>("dataGridProducts"), 0), Keys.Enter); })
+                .Do(refill)
+                // The list, reloaded after the refill, is reloaded by its timer too before Enter.
+                .Do(() =>
+                {
+                    typeof(Timer).GetMethod("OnTick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Ui.Get<Timer>("timer1"), new object[] { EventArgs.Empty });
+                    Ui.Press(Ui.Get<DataGrid>("dataGridProducts"), Keys.Enter);
+                })
+                .Do(refill)
                 // The second tap lands in the box that edits the tapped row's cell.
                 .Do(() => { DataGrid list = Ui.Get<DataGrid>("dataGridProducts"); Ui.Tap(list, 0); Ui.Press(Ui.Tap(list, 0), Keys.Escape); })
                 .Do(() => afterEscape = Ui.Top)
                 .Show(form);
 
-            Assert.Equal("8590002", refilled);
+            Assert.Equal(new[] { "8590002", "8590002" }, refilled);
             Assert.Same(form, afterEscape);
         }
     }

@@ -65,9 +65,10 @@ namespace CYBEREL.WMS.Terminal
         {
             if (this.dataGridProducts.CurrentRowIndex >= 0 && this.dataGridProducts.CurrentRowIndex < this._products.Rows.Count)
             {
-                // The transfer dialog receives the raw DataRow; the list is reloaded afterwards
-                // because the transfer may have brought the location up to its minimum.
-                FormLoadTransferItem f = new FormLoadTransferItem(this._products.Rows[this.dataGridProducts.CurrentRowIndex]);
+                // The transfer dialog receives the raw DataRow, read through the list's view, which
+                // a tap on a column header sorts; the list is reloaded afterwards because the
+                // transfer may have brought the location up to its minimum.
+                FormLoadTransferItem f = new FormLoadTransferItem(this._products.DefaultView[this.dataGridProducts.CurrentRowIndex].Row);
                 f.ShowDialog();
                 this.loadProucts();
             }
@@ -141,6 +142,11 @@ namespace CYBEREL.WMS.Terminal
                 return;
             }
 
+            // The rebinding moves the grid back to its first row, unsorted, so the marked row is
+            // found again in the new table by its product and location once the columns are set.
+            DataTable shown = this.dataGridProducts.DataSource as DataTable;
+            DataRow marked = shown != null && this.dataGridProducts.CurrentRowIndex >= 0 && this.dataGridProducts.CurrentRowIndex < shown.DefaultView.Count ? shown.DefaultView[this.dataGridProducts.CurrentRowIndex].Row : null;
+
             // DataSource is cleared first so the grid rebinds to the new table even when it has
             // the same name as the one before.
             this.dataGridProducts.DataSource = null;
@@ -186,6 +192,10 @@ namespace CYBEREL.WMS.Terminal
 
             this.dataGridProducts.TableStyles.Clear();
             this.dataGridProducts.TableStyles.Add(tableStyle);
+
+            foreach (DataRow row in this._products.Rows)
+                if (marked != null && row["RefPhSKz"].Equals(marked["RefPhSKz"]) && row["RefLocation"].Equals(marked["RefLocation"]))
+                    this.dataGridProducts.CurrentRowIndex = this._products.Rows.IndexOf(row);
         }
 
         private void FormSelectHall_Load(object sender, EventArgs e)
