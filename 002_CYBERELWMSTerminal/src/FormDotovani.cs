@@ -70,6 +70,7 @@ namespace CYBEREL.WMS.Terminal
                 // transfer may have brought the location up to its minimum.
                 FormLoadTransferItem f = new FormLoadTransferItem(this._products.DefaultView[this.dataGridProducts.CurrentRowIndex].Row);
                 f.ShowDialog();
+                f.Dispose();
                 this.loadProucts();
             }
         }

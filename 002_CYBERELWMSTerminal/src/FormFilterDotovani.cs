@@ -370,6 +370,7 @@ namespace CYBEREL.WMS.Terminal
             // being opened.
             FormDotovani form = new FormDotovani(_filters);
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void FormFilterDotovani_KeyDown(object sender, KeyEventArgs e)
