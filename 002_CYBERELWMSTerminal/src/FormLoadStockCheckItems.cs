@@ -410,6 +410,7 @@ namespace CYBEREL.WMS.Terminal
         }
         catch (Exception e)
         {
+          this._actSkzID = -1;
           MessageBox.Show(e.Message, "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
       }
