@@ -237,6 +237,7 @@ namespace CYBEREL.WMS.Terminal.Tests
             List<string> refilled = new List<string>();
             Action refill = () => { refilled.Add(Ui.Get<TextBox>("textBoxEAN").Text); Ui.Top.Close(); };
             Form afterEscape = null;
+            Timer reload = null;
             FormFilterDotovani form = new FormFilterDotovani();
             new Ui()
                 .Do(() => { AddFilter(form, "01", "02"); Ui.Get<Button>(form, "buttonSet").PerformClick(); })
@@ -246,7 +247,8 @@ namespace CYBEREL.WMS.Terminal.Tests
                 // The list, reloaded after the refill, is reloaded by its timer too before Enter.
                 .Do(() =>
                 {
-                    typeof(Timer).GetMethod("OnTick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Ui.Get<Timer>("timer1"), new object[] { EventArgs.Empty });
+                    reload = Ui.Get<Timer>("timer1");
+                    typeof(Timer).GetMethod("OnTick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(reload, new object[] { EventArgs.Empty });
                     Ui.Press(Ui.Get<DataGrid>("dataGridProducts"), Keys.Enter);
                 })
                 .Do(refill)
@@ -257,6 +259,8 @@ namespace CYBEREL.WMS.Terminal.Tests
 
             Assert.Equal(new[] { "8590002", "8590002" }, refilled);
             Assert.Same(form, afterEscape);
+            // The closed list is not reloaded any more.
+            Assert.False(reload.Enabled);
         }
     }
 }

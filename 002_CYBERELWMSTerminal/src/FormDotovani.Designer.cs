@@ -10,6 +10,10 @@ namespace CYBEREL.WMS.Terminal
             {
                 components.Dispose();
             }
+            // The timer is not in components, so it is disposed here, or it would go on reloading
+            // the closed list every 15 seconds.
+            if (disposing)
+                this.timer1.Dispose();
             base.Dispose(disposing);
         }
 
