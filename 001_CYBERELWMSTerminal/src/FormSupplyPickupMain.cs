@@ -80,7 +80,6 @@ namespace CYBEREL.WMS.Terminal
             {
                 buttonOpened.Enabled = false;
                 buttonNew.Enabled = false;
-                loadDataToGridView();
             }
             else
             {
@@ -111,8 +110,8 @@ namespace CYBEREL.WMS.Terminal
                         row["Cnt"] = Convert.ToDecimal(dt.Rows[0][0]);
                     }
                 }
-                loadDataToGridView();
             }
+            loadDataToGridView();
 
             // načtení daných zón pro daný pickup
             DataRowView rv = (DataRowView)comboBoxPickUpZone.SelectedItem;
