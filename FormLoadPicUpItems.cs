@@ -698,7 +698,7 @@ namespace CYBEREL.WMS.Terminal
                 prms[3].Value = count;
                 prms[4] = new SQLParameter();
                 prms[4].Name = "@movementType";
-                prms[4].Value = 201;
+                prms[4].Value = (int)WMSMovementType.LocationTransfer;
                 prms[5] = new SQLParameter();
                 prms[5].Name = "@user";
                 prms[5].Value = UserObject.Instance.ID;
