@@ -527,7 +527,7 @@ namespace CYBEREL.WMS.Terminal
             {
                 try
                 {
-                    GoodsCode gs = new GoodsCode(this.textBoxEAN.Text);
+                    GoodsCode code = new GoodsCode(this.textBoxEAN.Text);
                     DataTable res;
                     // With no store configured, stock is searched across all stores. Otherwise the
                     // result is limited to RefSklad = the configured store.
@@ -539,7 +539,7 @@ namespace CYBEREL.WMS.Terminal
                                                             LEFT JOIN CYBEREL_WMS.dbo.Locations destLocations ON destLocationItems.RefLocation = destLocations.ID
                                                             LEFT JOIN CYBEREL_WMS.dbo.Halls ON Halls.ID = destLocations.RefHall*/
                                                             WHERE LocationItems.Amount > 0 AND (Skz.EAN = @EAN OR EXISTS(SELECT ID FROM SkzNC WHERE SKzNC.RefAg = SKz.ID AND SkzNC.EAN = @EAN)) AND LocationItems.RefLocation = @IDLoc --ORDER BY destLocations.[Order]",
-                                                            new SQLParameter("@EAN", gs.EAN),
+                                                            new SQLParameter("@EAN", code.EAN),
                                                             new SQLParameter("@IDLoc", _actSrcLoc.ID)).Tables[0];
                     else
                         res = DatabaseClient.ExecuteQuery(@"SELECT Skz.ID as SkzID, Skz.IDS, Skz.Nazev, LocationItems.Amount, LocationItems.ID as LocItemID/*, Halls.ShortCut as Hall, destLocations.Aisle, destLocations.Rack, destLocations.Floor, destLocations.Window, destLocationItems.Amount as destLocationAmount*/
@@ -549,7 +549,7 @@ namespace CYBEREL.WMS.Terminal
                                                             LEFT JOIN CYBEREL_WMS.dbo.Locations destLocations ON destLocationItems.RefLocation = destLocations.ID
                                                             LEFT JOIN CYBEREL_WMS.dbo.Halls ON Halls.ID = destLocations.RefHall*/
                                                             WHERE LocationItems.Amount > 0 AND (Skz.EAN = @EAN OR EXISTS(SELECT ID FROM SkzNC WHERE SKzNC.RefAg = SKz.ID AND SkzNC.EAN = @EAN)) AND LocationItems.RefLocation = @IDLoc AND RefSklad = @Sklad --ORDER BY destLocations.[Order]",
-                                                            new SQLParameter("@EAN", gs.EAN),
+                                                            new SQLParameter("@EAN", code.EAN),
                                                             new SQLParameter("@IDLoc", _actSrcLoc.ID),
                                                             new SQLParameter("@Sklad", ConfigHelper.Configuration.Store)).Tables[0];
                     // If the code matches no EAN or alternative EAN at the source slot, it is
@@ -564,7 +564,7 @@ namespace CYBEREL.WMS.Terminal
                                                             LEFT JOIN CYBEREL_WMS.dbo.Locations destLocations ON destLocationItems.RefLocation = destLocations.ID
                                                             LEFT JOIN CYBEREL_WMS.dbo.Halls ON Halls.ID = destLocations.RefHall*/
                                                             WHERE LocationItems.Amount > 0 AND Skz.IDS = @EAN AND LocationItems.RefLocation = @IDLoc --ORDER BY destLocations.[Order]",
-                                                            new SQLParameter("@EAN", gs.EAN),
+                                                            new SQLParameter("@EAN", code.EAN),
                                                             new SQLParameter("@IDLoc", _actSrcLoc.ID)).Tables[0];
                         else
                             res = DatabaseClient.ExecuteQuery(@"SELECT Skz.ID as SkzID, Skz.IDS, Skz.Nazev, LocationItems.Amount, LocationItems.ID as LocItemID/*, Halls.ShortCut as Hall, destLocations.Aisle, destLocations.Rack, destLocations.Floor, destLocations.Window, destLocationItems.Amount as destLocationAmount*/
@@ -574,7 +574,7 @@ namespace CYBEREL.WMS.Terminal
                                                             LEFT JOIN CYBEREL_WMS.dbo.Locations destLocations ON destLocationItems.RefLocation = destLocations.ID
                                                             LEFT JOIN CYBEREL_WMS.dbo.Halls ON Halls.ID = destLocations.RefHall*/
                                                             WHERE LocationItems.Amount > 0 AND Skz.IDS = @EAN AND LocationItems.RefLocation = @IDLoc AND RefSklad = @Sklad --ORDER BY destLocations.[Order]",
-                                                            new SQLParameter("@EAN", gs.EAN),
+                                                            new SQLParameter("@EAN", code.EAN),
                                                             new SQLParameter("@IDLoc", _actSrcLoc.ID),
                                                             new SQLParameter("@Sklad", ConfigHelper.Configuration.Store)).Tables[0];
                     }
@@ -606,12 +606,12 @@ namespace CYBEREL.WMS.Terminal
                         // If the scanned code carries its own amount, that amount fills the
                         // quantity box, but only when the source holds enough. If it does not, the
                         // message is shown and the previous box value stays in use.
-                        if (gs.Amount != null)
+                        if (code.Amount != null)
                         {
-                            if (gs.Amount > _maxAmount)
+                            if (code.Amount > _maxAmount)
                                 MessageBox.Show("Položka " + res.Rows[0]["IDS"].ToString() + " je na zdrojové lokaci v množství " + _maxAmount + " Ks a proto nelze načtené množství převést!", "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                             else
-                                this.numericUpDownMnozstvi.Value = (decimal)gs.Amount;
+                                this.numericUpDownMnozstvi.Value = (decimal)code.Amount;
                         }
                         SoundHelper.PlayOK();
                         // With the amount lock on, scanning the code books the transfer at once
