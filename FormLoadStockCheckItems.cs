@@ -147,7 +147,7 @@ namespace CYBEREL.WMS.Terminal
       checkBoxLocationLock.TabIndex = 36;
       checkBoxLocationLock.Text = "Uzamknout lokaci";
       // CheckedChanged: Mono raises CheckStateChanged only when CheckState is set, not Checked.
-      checkBoxLocationLock.CheckedChanged += new EventHandler(checkBox2_CheckStateChanged);
+      checkBoxLocationLock.CheckedChanged += new EventHandler(checkBoxLocationLock_CheckStateChanged);
       checkBox1.Font = new Font("Tahoma", 12, FontStyle.Bold);
       checkBox1.Location = new Point(3, 90);
       checkBox1.Name = "checkBox1";
@@ -579,7 +579,7 @@ namespace CYBEREL.WMS.Terminal
     /// The lock can only stay on while a location is loaded. If none is loaded yet, the handler
     /// tries to load the one typed in. If that fails, the box is unticked again.
     /// </summary>
-    private void checkBox2_CheckStateChanged(object sender, EventArgs e)
+    private void checkBoxLocationLock_CheckStateChanged(object sender, EventArgs e)
     {
       if (checkBoxLocationLock.Checked == true)
       {
