@@ -47,7 +47,7 @@ namespace CYBEREL.WMS.Terminal
                     parameters[0].Value = textBoxCislo.Text;
 
                     // The typed number goes in as a parameter. Only rows of type 601 are returned.
-                    DataTable dt =  DatabaseClient.ExecuteQuery("SELECT ID, Number, ToImport FROM CYBEREL_WMS.dbo.Inventaries WHERE Number = @Cislo AND [Type] = " + 601, parameters).Tables[0];
+                    DataTable dt =  DatabaseClient.ExecuteQuery("SELECT ID, Number, ToImport FROM CYBEREL_WMS.dbo.Inventaries WHERE Number = @Cislo AND [Type] = " + (int)InventaryType.Transfer, parameters).Tables[0];
 
                     // If several rows match, only the first one is used.
                     if (dt != null && dt.Rows.Count != 0)

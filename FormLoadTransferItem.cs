@@ -329,7 +329,7 @@ namespace CYBEREL.WMS.Terminal
                                                                                                                                                                                new SQLParameter{ Name = "@refLocationItem", Value = this._actSourceItemID},
                                                                                                                                                                                new SQLParameter{ Name = "@refDestLocation", Value = this._actDestLoc.ID},
                                                                                                                                                                                new SQLParameter{ Name = "@amount", Value = this.numericUpDownMnozstvi.Value },
-                                                                                                                                                                               new SQLParameter{ Name = "@movementType", Value = 201},
+                                                                                                                                                                               new SQLParameter{ Name = "@movementType", Value = (int)WMSMovementType.LocationTransfer},
                                                                                                                                                                                new SQLParameter{ Name = "@user", Value = UserObject.Instance.ID},
                                                                                                                                                                                new SQLParameter{ Name = "@terminal", Value = UserObject.Instance.Terminal});
                 // The remaining quantity can drop below zero if more than needed is moved; nothing
@@ -394,7 +394,7 @@ namespace CYBEREL.WMS.Terminal
         {
             DataTable number = DatabaseClient.ExecuteQuery(@"DECLARE @noveCislo varchar(20);
                                                         DECLARE @Prefix varchar(20);
-                                                        SET @Prefix = (SELECT TOP 1 IDS FROM CYBEREL_WMS.dbo.NumRanges WHERE Type = "+601+@");
+                                                        SET @Prefix = (SELECT TOP 1 IDS FROM CYBEREL_WMS.dbo.NumRanges WHERE Type = "+(int)InventaryType.Transfer+@");
                                                         EXEC CYBEREL_WMS.dbo.PROC_NumRangeIncrease @Prefix, @noveCislo output,  Inventaries;
                                                         SELECT @noveCislo;").Tables[0];
             // Without a number range for type 601 the procedure returns no number (NULL).
@@ -407,7 +407,7 @@ namespace CYBEREL.WMS.Terminal
             // Both inserts run in one batch, so the Transfers row always points at the ID just
             // created.
             DataTable tran = DatabaseClient.ExecuteQuery(@"declare @ID table (ID int);
-                                                                    insert into CYBEREL_WMS.dbo.Inventaries ([Date],ToImport,Number,DateCreate,Creator, [Type]) output inserted.ID INTO @ID values (GETDATE(),0,@number,GETDATE(),@user, "+601+@"); 
+                                                                    insert into CYBEREL_WMS.dbo.Inventaries ([Date],ToImport,Number,DateCreate,Creator, [Type]) output inserted.ID INTO @ID values (GETDATE(),0,@number,GETDATE(),@user, "+(int)InventaryType.Transfer+@"); 
                                                                     INSERT INTO CYBEREL_WMS.dbo.Transfers (RefInventary, RefSrcLocation, RefDestLocation) SELECT ID, null,null FROM @ID
                                                                     SELECT ID FROM @ID", new SQLParameter("number", number.Rows[0][0].ToString()),new SQLParameter("@user", UserObject.Instance.ID)).Tables[0];
             _transferID = Convert.ToInt32(tran.Rows[0][0]);

@@ -335,7 +335,7 @@ namespace CYBEREL.WMS.Terminal
                     parameters[3].Value = this.numericUpDownMnozstvi.Value;
                     parameters[4].Name = "@movementType";
                     // The movement-type code is passed through to the procedure as given.
-                    parameters[4].Value = 0xc9;
+                    parameters[4].Value = (int)WMSMovementType.LocationTransfer;
                     parameters[5].Name = "@user";
                     parameters[5].Value = UserObject.Instance.ID;
                     parameters[6].Name = "@terminal";
