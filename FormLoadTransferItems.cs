@@ -340,8 +340,7 @@ namespace CYBEREL.WMS.Terminal
                     parameters[5].Value = UserObject.Instance.ID;
                     parameters[6].Name = "@terminal";
                     parameters[6].Value = UserObject.Instance.Terminal;
-                    CYBEREL.WMS.Database.SQLParameter[] parametersArray2 = parameters;
-                    DatabaseClient.ExecuteNonQuery("EXEC PROC_InsertTransferItemToWMS @refInventary, @refLocationItem, @refDestLocation, @amount, @movementType, @user, @terminal", parametersArray2);
+                    DatabaseClient.ExecuteNonQuery("EXEC PROC_InsertTransferItemToWMS @refInventary, @refLocationItem, @refDestLocation, @amount, @movementType, @user, @terminal", parameters);
                     // The form is reset only after the procedure succeeds. If it fails, the fields
                     // stay filled so the worker can retry the same line.
                     this.ResetForm();
