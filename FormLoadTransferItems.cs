@@ -155,7 +155,7 @@ namespace CYBEREL.WMS.Terminal
                     DataTable table = DatabaseClient.ExecuteQuery("SELECT Locations.ID, Locations.ToExpedition, Locations.ToReceipt, Locations.Blocked FROM CYBEREL_WMS.dbo.Locations INNER JOIN CYBEREL_WMS.dbo.Halls ON Halls.ID = Locations.RefHall WHERE Halls.ShortCut = @Hall AND Locations.Aisle = @Aisle AND Locations.Rack = @Rack AND Locations.Floor = @Floor AND Locations.Window = @Window ORDER BY Locations.[Order]", new CYBEREL.WMS.Database.SQLParameter[] { new CYBEREL.WMS.Database.SQLParameter("@Hall", result.Hall), new CYBEREL.WMS.Database.SQLParameter("@Aisle", result.Aisle), new CYBEREL.WMS.Database.SQLParameter("@Rack", result.Rack), new CYBEREL.WMS.Database.SQLParameter("@Floor", result.Floor), new CYBEREL.WMS.Database.SQLParameter("@Window", result.Window) }).Tables[0];
                     if ((table != null) && (table.Rows.Count > 0))
                     {
-                        result.ID = new int?(Convert.ToInt32(table.Rows[0]["ID"]));
+                        result.ID = Convert.ToInt32(table.Rows[0]["ID"]);
                         result.ToExpedition = Convert.ToBoolean(table.Rows[0]["ToExpedition"]);
                         result.ToReceipt = Convert.ToBoolean(table.Rows[0]["ToReceipt"]);
                         result.Blocked = Convert.ToBoolean(table.Rows[0]["Blocked"]);
@@ -470,7 +470,7 @@ namespace CYBEREL.WMS.Terminal
                 if (table.Rows[0]["SrcID"] != DBNull.Value)
                 {
                     this._actSrcLoc = new CYBEREL.WMS.Common.Location();
-                    this._actSrcLoc.ID = new int?(Convert.ToInt32(table.Rows[0]["SrcID"]));
+                    this._actSrcLoc.ID = Convert.ToInt32(table.Rows[0]["SrcID"]);
                     this._actSrcLoc.Hall = table.Rows[0]["SrcHall"].ToString();
                     this._actSrcLoc.Aisle = table.Rows[0]["SrcAisle"].ToString();
                     this._actSrcLoc.Rack = table.Rows[0]["SrcRack"].ToString();
@@ -483,7 +483,7 @@ namespace CYBEREL.WMS.Terminal
                     this._actDestLoc = new CYBEREL.WMS.Common.Location();
                     // DataTable column lookup ignores case here, so "DestID" finds the column
                     // aliased destID.
-                    this._actDestLoc.ID = new int?(Convert.ToInt32(table.Rows[0]["DestID"]));
+                    this._actDestLoc.ID = Convert.ToInt32(table.Rows[0]["DestID"]);
                     this._actDestLoc.Hall = table.Rows[0]["DestHall"].ToString();
                     this._actDestLoc.Aisle = table.Rows[0]["DestAisle"].ToString();
                     this._actDestLoc.Rack = table.Rows[0]["DestRack"].ToString();
