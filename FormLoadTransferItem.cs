@@ -72,14 +72,14 @@ namespace CYBEREL.WMS.Terminal
             // overrode it.
             _origDestLocation = loc.ToString(true);
 
-            this.KeyDown += new KeyEventHandler(LoadTransferItems_KeyDown);
+            this.KeyDown += new KeyEventHandler(LoadTransferItem_KeyDown);
         }
 
         /// <summary>
         /// Enter walks the fields in order: source, then quantity, then destination. Only the field
         /// that has focus acts, so one keypress never runs two steps.
         /// </summary>
-        private void LoadTransferItems_KeyDown(object sender, KeyEventArgs e)
+        private void LoadTransferItem_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape)
                 end();
@@ -390,7 +390,7 @@ namespace CYBEREL.WMS.Terminal
         /// Inventaries row plus a linked Transfers row. The new ID is read back from the OUTPUT
         /// table.
         /// </summary>
-        private void FormLoadTransferItems_Load(object sender, EventArgs e)
+        private void FormLoadTransferItem_Load(object sender, EventArgs e)
         {
             DataTable number = DatabaseClient.ExecuteQuery(@"DECLARE @noveCislo varchar(20);
                                                         DECLARE @Prefix varchar(20);
@@ -731,7 +731,7 @@ namespace CYBEREL.WMS.Terminal
             this.KeyPreview = true;
             this.Name = "FormLoadTransferItem";
             this.Text = "WMS";
-            this.Load += new System.EventHandler(this.FormLoadTransferItems_Load);
+            this.Load += new System.EventHandler(this.FormLoadTransferItem_Load);
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
         }
