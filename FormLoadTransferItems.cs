@@ -155,7 +155,7 @@ namespace CYBEREL.WMS.Terminal
                     DataTable table = DatabaseClient.ExecuteQuery("SELECT Locations.ID, Locations.ToExpedition, Locations.ToReceipt, Locations.Blocked FROM CYBEREL_WMS.dbo.Locations INNER JOIN CYBEREL_WMS.dbo.Halls ON Halls.ID = Locations.RefHall WHERE Halls.ShortCut = @Hall AND Locations.Aisle = @Aisle AND Locations.Rack = @Rack AND Locations.Floor = @Floor AND Locations.Window = @Window ORDER BY Locations.[Order]", new CYBEREL.WMS.Database.SQLParameter[] { new CYBEREL.WMS.Database.SQLParameter("@Hall", result.Hall), new CYBEREL.WMS.Database.SQLParameter("@Aisle", result.Aisle), new CYBEREL.WMS.Database.SQLParameter("@Rack", result.Rack), new CYBEREL.WMS.Database.SQLParameter("@Floor", result.Floor), new CYBEREL.WMS.Database.SQLParameter("@Window", result.Window) }).Tables[0];
                     if ((table != null) && (table.Rows.Count > 0))
                     {
-                        result.ID = new int?(Convert.ToInt32(table.Rows[0]["ID"]));
+                        result.ID = Convert.ToInt32(table.Rows[0]["ID"]);
                         result.ToExpedition = Convert.ToBoolean(table.Rows[0]["ToExpedition"]);
                         result.ToReceipt = Convert.ToBoolean(table.Rows[0]["ToReceipt"]);
                         result.Blocked = Convert.ToBoolean(table.Rows[0]["Blocked"]);
@@ -179,23 +179,23 @@ namespace CYBEREL.WMS.Terminal
                 try
                 {
                     GoodsCode code = new GoodsCode(this.textBoxEAN.Text);
-                    CYBEREL.WMS.Database.SQLParameter[] parametersArray1 = new CYBEREL.WMS.Database.SQLParameter[] { new CYBEREL.WMS.Database.SQLParameter(), new CYBEREL.WMS.Database.SQLParameter() };
-                    parametersArray1[0].Name = "@EAN";
-                    parametersArray1[0].Value = code.EAN;
-                    parametersArray1[1].Name = "@IDLoc";
-                    parametersArray1[1].Value = this._actSrcLoc.ID;
+                    CYBEREL.WMS.Database.SQLParameter[] parameters = new CYBEREL.WMS.Database.SQLParameter[] { new CYBEREL.WMS.Database.SQLParameter(), new CYBEREL.WMS.Database.SQLParameter() };
+                    parameters[0].Name = "@EAN";
+                    parameters[0].Value = code.EAN;
+                    parameters[1].Name = "@IDLoc";
+                    parameters[1].Value = this._actSrcLoc.ID;
                     // The first lookup matches the scanned text against the item's main EAN or any
                     // extra EAN in SkzNC. Only stock with Amount > 0 at the source location
                     // qualifies. The LEFT JOINs add one row per other location holding the same
                     // item, so one item can return several rows. The source columns repeat on
                     // every row.
-                    DataTable table = DatabaseClient.ExecuteQuery("SELECT Skz.ID as SkzID, Skz.IDS, Skz.Nazev, LocationItems.Amount, LocationItems.ID as LocItemID, Halls.ShortCut as Hall, destLocations.Aisle, destLocations.Rack, destLocations.Floor, destLocations.Window, destLocationItems.Amount as destLocationAmount\r\n                                                            FROM SKz \r\n                                                            INNER JOIN CYBEREL_WMS.dbo.LocationItems ON LocationItems.RefPhSKz = Skz.ID \r\n                                                            LEFT JOIN CYBEREL_WMS.dbo.LocationItems destLocationItems ON destLocationItems.RefPhSKz = Skz.ID AND destLocationItems.RefLocation <> @IDLoc\r\n                                                            LEFT JOIN CYBEREL_WMS.dbo.Locations destLocations ON destLocationItems.RefLocation = destLocations.ID\r\n                                                            LEFT JOIN CYBEREL_WMS.dbo.Halls ON Halls.ID = destLocations.RefHall\r\n                                                            WHERE LocationItems.Amount > 0 AND (Skz.EAN = @EAN OR EXISTS(SELECT ID FROM SkzNC WHERE SKzNC.RefAg = SKz.ID AND SkzNC.EAN = @EAN)) AND LocationItems.RefLocation = @IDLoc ORDER BY destLocations.[Order]", parametersArray1).Tables[0];
+                    DataTable table = DatabaseClient.ExecuteQuery("SELECT Skz.ID as SkzID, Skz.IDS, Skz.Nazev, LocationItems.Amount, LocationItems.ID as LocItemID, Halls.ShortCut as Hall, destLocations.Aisle, destLocations.Rack, destLocations.Floor, destLocations.Window, destLocationItems.Amount as destLocationAmount\r\n                                                            FROM SKz \r\n                                                            INNER JOIN CYBEREL_WMS.dbo.LocationItems ON LocationItems.RefPhSKz = Skz.ID \r\n                                                            LEFT JOIN CYBEREL_WMS.dbo.LocationItems destLocationItems ON destLocationItems.RefPhSKz = Skz.ID AND destLocationItems.RefLocation <> @IDLoc\r\n                                                            LEFT JOIN CYBEREL_WMS.dbo.Locations destLocations ON destLocationItems.RefLocation = destLocations.ID\r\n                                                            LEFT JOIN CYBEREL_WMS.dbo.Halls ON Halls.ID = destLocations.RefHall\r\n                                                            WHERE LocationItems.Amount > 0 AND (Skz.EAN = @EAN OR EXISTS(SELECT ID FROM SkzNC WHERE SKzNC.RefAg = SKz.ID AND SkzNC.EAN = @EAN)) AND LocationItems.RefLocation = @IDLoc ORDER BY destLocations.[Order]", parameters).Tables[0];
                     if ((table == null) || (table.Rows.Count < 1))
                     {
                         // If no row matched by EAN, the same query is tried again with the text as
                         // the item code (IDS). The parameter array and its @EAN name are reused
                         // unchanged.
-                        table = DatabaseClient.ExecuteQuery("SELECT Skz.ID as SkzID, Skz.IDS, Skz.Nazev, LocationItems.Amount, LocationItems.ID as LocItemID, Halls.ShortCut as Hall, destLocations.Aisle, destLocations.Rack, destLocations.Floor, destLocations.Window, destLocationItems.Amount as destLocationAmount\r\n                                                            FROM SKz \r\n                                                            INNER JOIN CYBEREL_WMS.dbo.LocationItems ON LocationItems.RefPhSKz = Skz.ID \r\n                                                            LEFT JOIN CYBEREL_WMS.dbo.LocationItems destLocationItems ON destLocationItems.RefPhSKz = Skz.ID AND destLocationItems.RefLocation <> @IDLoc\r\n                                                            LEFT JOIN CYBEREL_WMS.dbo.Locations destLocations ON destLocationItems.RefLocation = destLocations.ID\r\n                                                            LEFT JOIN CYBEREL_WMS.dbo.Halls ON Halls.ID = destLocations.RefHall\r\n                                                            WHERE LocationItems.Amount > 0 AND Skz.IDS = @EAN AND LocationItems.RefLocation = @IDLoc ORDER BY destLocations.[Order]", parametersArray1).Tables[0];
+                        table = DatabaseClient.ExecuteQuery("SELECT Skz.ID as SkzID, Skz.IDS, Skz.Nazev, LocationItems.Amount, LocationItems.ID as LocItemID, Halls.ShortCut as Hall, destLocations.Aisle, destLocations.Rack, destLocations.Floor, destLocations.Window, destLocationItems.Amount as destLocationAmount\r\n                                                            FROM SKz \r\n                                                            INNER JOIN CYBEREL_WMS.dbo.LocationItems ON LocationItems.RefPhSKz = Skz.ID \r\n                                                            LEFT JOIN CYBEREL_WMS.dbo.LocationItems destLocationItems ON destLocationItems.RefPhSKz = Skz.ID AND destLocationItems.RefLocation <> @IDLoc\r\n                                                            LEFT JOIN CYBEREL_WMS.dbo.Locations destLocations ON destLocationItems.RefLocation = destLocations.ID\r\n                                                            LEFT JOIN CYBEREL_WMS.dbo.Halls ON Halls.ID = destLocations.RefHall\r\n                                                            WHERE LocationItems.Amount > 0 AND Skz.IDS = @EAN AND LocationItems.RefLocation = @IDLoc ORDER BY destLocations.[Order]", parameters).Tables[0];
                     }
                     if ((table != null) && (table.Rows.Count > 0))
                     {
@@ -335,13 +335,12 @@ namespace CYBEREL.WMS.Terminal
                     parameters[3].Value = this.numericUpDownMnozstvi.Value;
                     parameters[4].Name = "@movementType";
                     // The movement-type code is passed through to the procedure as given.
-                    parameters[4].Value = 0xc9;
+                    parameters[4].Value = (int)WMSMovementType.LocationTransfer;
                     parameters[5].Name = "@user";
                     parameters[5].Value = UserObject.Instance.ID;
                     parameters[6].Name = "@terminal";
                     parameters[6].Value = UserObject.Instance.Terminal;
-                    CYBEREL.WMS.Database.SQLParameter[] parametersArray2 = parameters;
-                    DatabaseClient.ExecuteNonQuery("EXEC PROC_InsertTransferItemToWMS @refInventary, @refLocationItem, @refDestLocation, @amount, @movementType, @user, @terminal", parametersArray2);
+                    DatabaseClient.ExecuteNonQuery("EXEC PROC_InsertTransferItemToWMS @refInventary, @refLocationItem, @refDestLocation, @amount, @movementType, @user, @terminal", parameters);
                     // The form is reset only after the procedure succeeds. If it fails, the fields
                     // stay filled so the worker can retry the same line.
                     this.ResetForm();
@@ -471,7 +470,7 @@ namespace CYBEREL.WMS.Terminal
                 if (table.Rows[0]["SrcID"] != DBNull.Value)
                 {
                     this._actSrcLoc = new CYBEREL.WMS.Common.Location();
-                    this._actSrcLoc.ID = new int?(Convert.ToInt32(table.Rows[0]["SrcID"]));
+                    this._actSrcLoc.ID = Convert.ToInt32(table.Rows[0]["SrcID"]);
                     this._actSrcLoc.Hall = table.Rows[0]["SrcHall"].ToString();
                     this._actSrcLoc.Aisle = table.Rows[0]["SrcAisle"].ToString();
                     this._actSrcLoc.Rack = table.Rows[0]["SrcRack"].ToString();
@@ -484,7 +483,7 @@ namespace CYBEREL.WMS.Terminal
                     this._actDestLoc = new CYBEREL.WMS.Common.Location();
                     // DataTable column lookup ignores case here, so "DestID" finds the column
                     // aliased destID.
-                    this._actDestLoc.ID = new int?(Convert.ToInt32(table.Rows[0]["DestID"]));
+                    this._actDestLoc.ID = Convert.ToInt32(table.Rows[0]["DestID"]);
                     this._actDestLoc.Hall = table.Rows[0]["DestHall"].ToString();
                     this._actDestLoc.Aisle = table.Rows[0]["DestAisle"].ToString();
                     this._actDestLoc.Rack = table.Rows[0]["DestRack"].ToString();
