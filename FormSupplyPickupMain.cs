@@ -303,7 +303,7 @@ namespace CYBEREL.WMS.Terminal
                 frmDialog = new DialogCount(Convert.ToInt32(((DataRowView)cm.Current).Row["Cnt"]),Convert.ToInt32(((DataRowView)cm.Current).Row["Cnt"]));
                 if (frmDialog.ShowDialog() == DialogResult.OK)
                 {
-                    int iCount = (int)frmDialog.ReturnValue;
+                    int iCount = frmDialog.ReturnValue;
                     // Zero is refused here, even though the dialog returned OK.
                     if (iCount > 0)
                     {
