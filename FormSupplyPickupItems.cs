@@ -23,7 +23,7 @@ namespace CYBEREL.WMS.Terminal
 
         private DataTable _items;
 
-        private int? _selectedIndex;
+        private int? _selectedItemID;
 
         public FormSupplyPickupItems(int inventaryID, string number)
         {
@@ -84,7 +84,7 @@ namespace CYBEREL.WMS.Terminal
                 if (e.Row != null)
                 {
                     // RefPhSkz identifies the item; the tab switch hands it to the loading tab once.
-                    _selectedIndex = Convert.ToInt32(e.Row["RefPhSkz"]);
+                    _selectedItemID = Convert.ToInt32(e.Row["RefPhSkz"]);
                     tabControl1.SelectedIndex = 2;
                 }
             }
@@ -192,8 +192,8 @@ namespace CYBEREL.WMS.Terminal
                     }
                     else
                     {
-                        userControlSupplyPickupLoading1.LoadData(_items, _filter, _selectedIndex, false);
-                        _selectedIndex = null;
+                        userControlSupplyPickupLoading1.LoadData(_items, _filter, _selectedItemID, false);
+                        _selectedItemID = null;
                     }
                 }
             }
