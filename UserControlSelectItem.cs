@@ -31,7 +31,7 @@ namespace CYBEREL.WMS.Terminal
 
         private void buttonDetail_Click(object sender, EventArgs e)
         {
-            Dictionary<Location, string> dictinary = new Dictionary<Location, string>();
+            Dictionary<Location, string> locations = new Dictionary<Location, string>();
             if (this.SelectedRow != null)
             {
                 // Only locations holding a positive amount are listed, in the stored location
@@ -56,11 +56,11 @@ namespace CYBEREL.WMS.Terminal
                         // The dictionary key is a fresh Location per row, so the "ks" display text
                         // never collides unless Location defines equality; a duplicate key would
                         // make Add throw.
-                        dictinary.Add(l, l.ToString() + "   " + row["Amount"].ToString() + " ks");
+                        locations.Add(l, l.ToString() + "   " + row["Amount"].ToString() + " ks");
                     }
                 }
                 
-                FormProductDetail form = new FormProductDetail(Convert.ToInt32(this.SelectedRow["RefPhSkz"]), dictinary, FormProductDetail.TabIndex.DETAIL);
+                FormProductDetail form = new FormProductDetail(Convert.ToInt32(this.SelectedRow["RefPhSkz"]), locations, FormProductDetail.TabIndex.DETAIL);
                 form.ShowDialog();
                 form.Dispose();
             }
