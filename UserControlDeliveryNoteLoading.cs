@@ -134,7 +134,7 @@ namespace CYBEREL.WMS.Terminal
 
             if (e.KeyCode == Keys.Enter)
             {
-                LoadSkz(new int?());
+                LoadSkz(null);
             }
         }
 
@@ -246,7 +246,7 @@ namespace CYBEREL.WMS.Terminal
                 DataTable Skz = new DataTable();
                 if (RefSkz.HasValue)
                 {
-                    Skz = GetSkzTable(Convert.ToInt32(RefSkz));
+                    Skz = GetSkzTable(RefSkz.Value);
                 }
 
                 // Stays null for lookups by ID, so the quantity field keeps its current value.
@@ -501,7 +501,7 @@ namespace CYBEREL.WMS.Terminal
             }
             else
             {
-                LoadSkz(new int?());
+                LoadSkz(null);
             }
         }
 
