@@ -25,7 +25,7 @@ namespace CYBEREL.WMS.Terminal
         
         private DataTable _items;
 
-        private int? _selectedIndex;
+        private int? _selectedItemID;
 
         public FormVykryvaniItems(int docID, string Number, PhDocTypes docType)
         {
@@ -45,7 +45,7 @@ namespace CYBEREL.WMS.Terminal
             // header, so both show the message and close the form.
             userControlVykryvaniLoading1.OnCompleteHandler += new UserControlVykryvaniLoading.CompleteHandler(userControlSupplyPickupHeader1_OnCompleteHandler);
 
-            _selectedIndex = null;
+            _selectedItemID = null;
         }
 
         void userControlVykryvaniLoading1_OnReloadRequestHandler(object sender, EventArgs e)
@@ -71,7 +71,7 @@ namespace CYBEREL.WMS.Terminal
                     
                     // RefPhSkz holds the item ID and not a row index. The loading tab uses it to
                     // find the chosen item once the tab switch below triggers the reload.
-                    _selectedIndex = Convert.ToInt32(e.Row["RefPhSkz"]);
+                    _selectedItemID = Convert.ToInt32(e.Row["RefPhSkz"]);
                     // Setting the index raises SelectedIndexChanged, and that handler does the
                     // loading for page 2.
                     tabControl1.SelectedIndex = 2;
@@ -269,8 +269,8 @@ namespace CYBEREL.WMS.Terminal
                     {
                         // The selected item is passed only once. It is cleared afterwards so that
                         // a later manual switch to this tab doesn't preselect an old item.
-                        userControlVykryvaniLoading1.LoadData(_items, _filter, _selectedIndex, false, _docType);
-                        _selectedIndex = null;
+                        userControlVykryvaniLoading1.LoadData(_items, _filter, _selectedItemID, false, _docType);
+                        _selectedItemID = null;
                     }
                 }
             }
