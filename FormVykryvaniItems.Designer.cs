@@ -152,7 +152,7 @@ namespace CYBEREL.WMS.Terminal
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "FormVykryvaniItems";
             this.Text = "WMS";
-            this.Load += new System.EventHandler(this.FormSupplyPickupItems_Load);
+            this.Load += new System.EventHandler(this.FormVykryvaniItems_Load);
             this.tabControl1.ResumeLayout(false);
             this.tabPageHeader.ResumeLayout(false);
             this.tabPageItems.ResumeLayout(false);

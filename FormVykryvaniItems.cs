@@ -88,7 +88,7 @@ namespace CYBEREL.WMS.Terminal
             Close();
         }
 
-        private void FormSupplyPickupItems_Load(object sender, EventArgs e)
+        private void FormVykryvaniItems_Load(object sender, EventArgs e)
         {
             try
             {
