@@ -237,7 +237,7 @@ namespace CYBEREL.WMS.Terminal
                         // loaded with.
                         if (_items != null && _items.Rows.Count > 0)
                         {
-                            DataGridTableStyle tableStylePoznamky = new DataGridTableStyle();
+                            DataGridTableStyle tableStyleItems = new DataGridTableStyle();
 
                             DataGridTextBoxColumn column1 = new DataGridTextBoxColumn();
                             // A width of 0 hides the ID column in the grid. The column is still
@@ -245,24 +245,24 @@ namespace CYBEREL.WMS.Terminal
                             column1.Width = 0;
                             column1.MappingName = "RefPhSkz";
                             column1.HeaderText = "SkzID";
-                            tableStylePoznamky.GridColumnStyles.Add(column1);
+                            tableStyleItems.GridColumnStyles.Add(column1);
 
                             DataGridTextBoxColumn column2 = new DataGridTextBoxColumn();
                             column2.MappingName = "IDS";
                             column2.HeaderText = "Kód";
-                            tableStylePoznamky.GridColumnStyles.Add(column2);
+                            tableStyleItems.GridColumnStyles.Add(column2);
 
                             DataGridTextBoxColumn column3 = new DataGridTextBoxColumn();
                             column3.MappingName = "LoadedAmount";
                             column3.HeaderText = "Vloženo";
-                            tableStylePoznamky.GridColumnStyles.Add(column3);
+                            tableStyleItems.GridColumnStyles.Add(column3);
 
                             DataGridTextBoxColumn column4 = new DataGridTextBoxColumn();
                             column4.MappingName = "Amount";
                             column4.HeaderText = "Celkem";
-                            tableStylePoznamky.GridColumnStyles.Add(column4);
+                            tableStyleItems.GridColumnStyles.Add(column4);
 
-                            userControlSelectItem1.LoadData(_items, tableStylePoznamky);
+                            userControlSelectItem1.LoadData(_items, tableStyleItems);
                         }
                     }
                     else if (page == 2)
