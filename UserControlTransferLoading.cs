@@ -389,7 +389,7 @@ namespace CYBEREL.WMS.Terminal
             parameters[3].Value = count;
             parameters[4] = new SQLParameter();
             parameters[4].Name = "@movementType";
-            parameters[4].Value = 201;
+            parameters[4].Value = (int)WMSMovementType.LocationTransfer;
             parameters[5] = new SQLParameter();
             parameters[5].Name = "@user";
             parameters[5].Value = UserObject.Instance.ID;
@@ -568,7 +568,7 @@ namespace CYBEREL.WMS.Terminal
                         // For type 301 the target text is prefilled from the first item row. Only
                         // the text is set; the target is not loaded until Enter is pressed in the
                         // box.
-                        if ((int)_items.Rows[0]["InventaryType"] == 301)
+                        if ((int)_items.Rows[0]["InventaryType"] == (int)InventaryType.Pickup)
                         {
                             Location loc = new Location();
                             loc.Hall = _items.Rows[0]["destHall"].ToString();
