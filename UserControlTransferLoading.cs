@@ -168,7 +168,7 @@ namespace CYBEREL.WMS.Terminal
 
                 // When several rows match the same address, the first one by Locations.Order is
                 // used. RefPickUpZone is read but not copied into the location.
-                DataTable dataSet = DatabaseClient.ExecuteQuery(@"SELECT Locations.ID, Locations.ToExpedition, Locations.ToReceipt, Locations.Blocked, Locations.RefPickUpZone 
+                DataTable found = DatabaseClient.ExecuteQuery(@"SELECT Locations.ID, Locations.ToExpedition, Locations.ToReceipt, Locations.Blocked, Locations.RefPickUpZone 
                                                                         FROM CYBEREL_WMS.dbo.Locations 
                                                                         INNER JOIN CYBEREL_WMS.dbo.Halls ON Halls.ID = Locations.RefHall 
                                                                         WHERE Halls.ShortCut = @Hall AND Locations.Aisle = @Aisle 
@@ -180,12 +180,12 @@ namespace CYBEREL.WMS.Terminal
                          new SQLParameter("@Floor", loc.Floor),
                          new SQLParameter("@Window", loc.Window)).Tables[0];
 
-                if (dataSet != null && dataSet.Rows.Count > 0)
+                if (found != null && found.Rows.Count > 0)
                 {
-                    loc.ID = Convert.ToInt32(dataSet.Rows[0]["ID"]);
-                    loc.ToExpedition = Convert.ToBoolean(dataSet.Rows[0]["ToExpedition"]);
-                    loc.ToReceipt = Convert.ToBoolean(dataSet.Rows[0]["ToReceipt"]);
-                    loc.Blocked = Convert.ToBoolean(dataSet.Rows[0]["Blocked"]);
+                    loc.ID = Convert.ToInt32(found.Rows[0]["ID"]);
+                    loc.ToExpedition = Convert.ToBoolean(found.Rows[0]["ToExpedition"]);
+                    loc.ToReceipt = Convert.ToBoolean(found.Rows[0]["ToReceipt"]);
+                    loc.Blocked = Convert.ToBoolean(found.Rows[0]["Blocked"]);
                     
                     return loc;
                 }
@@ -212,7 +212,7 @@ namespace CYBEREL.WMS.Terminal
 
                     GoodsCode code = new GoodsCode(this.textBoxEAN.Text);
 
-                    DataTable dataSet = DatabaseClient.ExecuteQuery(@"SELECT Skz.ID as SkzID, Skz.IDS, Skz.Nazev, LocationItems.Amount, LocationItems.ID as LocItemID, Halls.ShortCut as Hall, destLocations.Aisle, destLocations.Rack, destLocations.Floor, destLocations.Window, destLocationItems.Amount as destLocationAmount
+                    DataTable stock = DatabaseClient.ExecuteQuery(@"SELECT Skz.ID as SkzID, Skz.IDS, Skz.Nazev, LocationItems.Amount, LocationItems.ID as LocItemID, Halls.ShortCut as Hall, destLocations.Aisle, destLocations.Rack, destLocations.Floor, destLocations.Window, destLocationItems.Amount as destLocationAmount
                                                             FROM SKz 
                                                             INNER JOIN CYBEREL_WMS.dbo.LocationItems ON LocationItems.RefPhSKz = Skz.ID 
                                                             LEFT JOIN CYBEREL_WMS.dbo.LocationItems destLocationItems ON destLocationItems.RefPhSKz = Skz.ID AND destLocationItems.RefLocation <> @IDLoc
@@ -224,9 +224,9 @@ namespace CYBEREL.WMS.Terminal
 
                     // If nothing matches the main EAN or an alternate EAN, the scanned text is
                     // tried again as the product's IDS code.
-                    if (dataSet == null || dataSet.Rows.Count < 1)
+                    if (stock == null || stock.Rows.Count < 1)
                     {
-                        dataSet = DatabaseClient.ExecuteQuery(@"SELECT Skz.ID as SkzID, Skz.IDS, Skz.Nazev, LocationItems.Amount, LocationItems.ID as LocItemID, Halls.ShortCut as Hall, destLocations.Aisle, destLocations.Rack, destLocations.Floor, destLocations.Window, destLocationItems.Amount as destLocationAmount
+                        stock = DatabaseClient.ExecuteQuery(@"SELECT Skz.ID as SkzID, Skz.IDS, Skz.Nazev, LocationItems.Amount, LocationItems.ID as LocItemID, Halls.ShortCut as Hall, destLocations.Aisle, destLocations.Rack, destLocations.Floor, destLocations.Window, destLocationItems.Amount as destLocationAmount
                                                             FROM SKz 
                                                             INNER JOIN CYBEREL_WMS.dbo.LocationItems ON LocationItems.RefPhSKz = Skz.ID 
                                                             LEFT JOIN CYBEREL_WMS.dbo.LocationItems destLocationItems ON destLocationItems.RefPhSKz = Skz.ID AND destLocationItems.RefLocation <> @IDLoc
@@ -237,10 +237,10 @@ namespace CYBEREL.WMS.Terminal
                         new SQLParameter { Name = "@IDLoc", Value = _actSrcLoc.ID }).Tables[0];
                     }
 
-                    if (dataSet != null && dataSet.Rows.Count > 0)
+                    if (stock != null && stock.Rows.Count > 0)
                     {
                         // The scanned product must be the product of the current item row.
-                        if (_items.Rows[_actRow]["RefPhSkz"].ToString() != dataSet.Rows[0]["SkzID"].ToString())
+                        if (_items.Rows[_actRow]["RefPhSkz"].ToString() != stock.Rows[0]["SkzID"].ToString())
                         {
                             this.error("Chybný kód!");
                             this.textBoxEAN.Focus();
@@ -251,20 +251,20 @@ namespace CYBEREL.WMS.Terminal
                         // The left joins return one row per other location holding the product,
                         // and each row repeats the source Amount. Only the first row is used,
                         // which is the one with the lowest destination Order.
-                        _maxAmount = Convert.ToDecimal(dataSet.Rows[0]["Amount"]);
+                        _maxAmount = Convert.ToDecimal(stock.Rows[0]["Amount"]);
 
                         // The query already requires Amount > 0. This check also rejects
                         // fractional stock below 1, because the quantity box cannot go below 1.
                         if (_maxAmount < 1)
                         {
-                            this.error("Položka " + dataSet.Rows[0]["IDS"].ToString() + " je na zdrojové lokaci v množství " + _maxAmount + " Ks a proto nelze načíst!");
+                            this.error("Položka " + stock.Rows[0]["IDS"].ToString() + " je na zdrojové lokaci v množství " + _maxAmount + " Ks a proto nelze načíst!");
                             this.textBoxEAN.Focus();
                             this.textBoxEAN.SelectAll();
                             return;
                         }
 
-                        _actSourceItemID = Convert.ToInt32(dataSet.Rows[0]["LocItemID"]);
-                        _actSkzID = Convert.ToInt32(dataSet.Rows[0]["SkzID"]);
+                        _actSourceItemID = Convert.ToInt32(stock.Rows[0]["LocItemID"]);
+                        _actSkzID = Convert.ToInt32(stock.Rows[0]["SkzID"]);
 
                         // A quantity carried in the scanned code is applied only if the source
                         // stock covers it. Otherwise an error is shown, the box keeps its old
@@ -272,12 +272,12 @@ namespace CYBEREL.WMS.Terminal
                         if (code.Amount.HasValue)
                         {
                             if (code.Amount > _maxAmount)
-                                this.error("Položka " + dataSet.Rows[0]["IDS"].ToString() + " je na zdrojové lokaci v množství " + _maxAmount + " Ks a proto nelze načtené množství převést!");
+                                this.error("Položka " + stock.Rows[0]["IDS"].ToString() + " je na zdrojové lokaci v množství " + _maxAmount + " Ks a proto nelze načtené množství převést!");
                             else
                                 this.numericUpDownMnozstvi.Value = code.Amount.Value;
                         }
 
-                        this.loadItemDesc(dataSet.Rows[0]);
+                        this.loadItemDesc(stock.Rows[0]);
 
                         // When the amount lock is checked, the quantity is kept from the previous
                         // move. If _fixedDestLoc is set, the transfer is recorded straight after
