@@ -192,13 +192,13 @@ namespace CYBEREL.WMS.Terminal
                     return;
 
                 _actSkzID = -1;
-                GoodsCode c = new GoodsCode(textBoxEAN.Text);
+                GoodsCode code = new GoodsCode(textBoxEAN.Text);
                 DataTable stock = DatabaseClient.ExecuteQuery(@"SELECT SKz.ID as SkzID, SKz.IDS, LocationItems.Amount
                                         FROM SKz
                                         INNER JOIN CYBEREL_WMS.dbo.LocationItems ON LocationItems.RefPhSkz = SKz.ID
                                         WHERE LocationItems.Amount > 0 AND LocationItems.RefLocation = @IDLoc AND SKz.RefSklad = @Sklad
                                         AND (SKz.EAN = @EAN OR SKz.IDS = @EAN OR EXISTS(SELECT ID FROM SkzNC WHERE SkzNC.RefAg = SKz.ID AND SkzNC.EAN = @EAN))",
-                    new SQLParameter("@EAN", c.EAN), new SQLParameter("@IDLoc", _actSrcLoc.ID), new SQLParameter("@Sklad", ConfigHelper.Configuration.Store)).Tables[0];
+                    new SQLParameter("@EAN", code.EAN), new SQLParameter("@IDLoc", _actSrcLoc.ID), new SQLParameter("@Sklad", ConfigHelper.Configuration.Store)).Tables[0];
                 if (stock.Rows.Count == 0)
                 {
                     Fail("Zásoba na lokaci nenalezena!", textBoxEAN);
@@ -219,14 +219,14 @@ namespace CYBEREL.WMS.Terminal
                 }
 
                 _maxAmount = Convert.ToDecimal(stock.Rows[0]["Amount"]);
-                if (c.Amount > _maxAmount)
+                if (code.Amount > _maxAmount)
                 {
                     Fail("Položka " + stock.Rows[0]["IDS"] + " je na zdrojové lokaci v množství " + Ks(_maxAmount) + " a proto nelze načtené množství převést!", textBoxEAN);
                     return;
                 }
                 _actSkzID = skzID;
-                if (c.Amount != null)
-                    numericUpDownMnozstvi.Value = (decimal)c.Amount;
+                if (code.Amount != null)
+                    numericUpDownMnozstvi.Value = (decimal)code.Amount;
                 if (checkBoxAmountLock.Checked)
                 {
                     InsertLoad(numericUpDownMnozstvi.Value);
