@@ -25,7 +25,7 @@ namespace CYBEREL.WMS.Terminal
         
         private DataTable _items;
 
-        private int? _selectedIndex;
+        private int? _selectedItemID;
 
         public FormVykryvaniItems(int docID, string Number, PhDocTypes docType)
         {
@@ -45,7 +45,7 @@ namespace CYBEREL.WMS.Terminal
             // header, so both show the message and close the form.
             userControlVykryvaniLoading1.OnCompleteHandler += new UserControlVykryvaniLoading.CompleteHandler(userControlSupplyPickupHeader1_OnCompleteHandler);
 
-            _selectedIndex = null;
+            _selectedItemID = null;
         }
 
         void userControlVykryvaniLoading1_OnReloadRequestHandler(object sender, EventArgs e)
@@ -71,7 +71,7 @@ namespace CYBEREL.WMS.Terminal
                     
                     // RefPhSkz holds the item ID and not a row index. The loading tab uses it to
                     // find the chosen item once the tab switch below triggers the reload.
-                    _selectedIndex = Convert.ToInt32(e.Row["RefPhSkz"]);
+                    _selectedItemID = Convert.ToInt32(e.Row["RefPhSkz"]);
                     // Setting the index raises SelectedIndexChanged, and that handler does the
                     // loading for page 2.
                     tabControl1.SelectedIndex = 2;
@@ -88,7 +88,7 @@ namespace CYBEREL.WMS.Terminal
             Close();
         }
 
-        private void FormSupplyPickupItems_Load(object sender, EventArgs e)
+        private void FormVykryvaniItems_Load(object sender, EventArgs e)
         {
             try
             {
@@ -237,7 +237,7 @@ namespace CYBEREL.WMS.Terminal
                         // loaded with.
                         if (_items != null && _items.Rows.Count > 0)
                         {
-                            DataGridTableStyle tableStylePoznamky = new DataGridTableStyle();
+                            DataGridTableStyle tableStyleItems = new DataGridTableStyle();
 
                             DataGridTextBoxColumn column1 = new DataGridTextBoxColumn();
                             // A width of 0 hides the ID column in the grid. The column is still
@@ -245,32 +245,32 @@ namespace CYBEREL.WMS.Terminal
                             column1.Width = 0;
                             column1.MappingName = "RefPhSkz";
                             column1.HeaderText = "SkzID";
-                            tableStylePoznamky.GridColumnStyles.Add(column1);
+                            tableStyleItems.GridColumnStyles.Add(column1);
 
                             DataGridTextBoxColumn column2 = new DataGridTextBoxColumn();
                             column2.MappingName = "IDS";
                             column2.HeaderText = "Kód";
-                            tableStylePoznamky.GridColumnStyles.Add(column2);
+                            tableStyleItems.GridColumnStyles.Add(column2);
 
                             DataGridTextBoxColumn column3 = new DataGridTextBoxColumn();
                             column3.MappingName = "LoadedAmount";
                             column3.HeaderText = "Vloženo";
-                            tableStylePoznamky.GridColumnStyles.Add(column3);
+                            tableStyleItems.GridColumnStyles.Add(column3);
 
                             DataGridTextBoxColumn column4 = new DataGridTextBoxColumn();
                             column4.MappingName = "Amount";
                             column4.HeaderText = "Celkem";
-                            tableStylePoznamky.GridColumnStyles.Add(column4);
+                            tableStyleItems.GridColumnStyles.Add(column4);
 
-                            userControlSelectItem1.LoadData(_items, tableStylePoznamky);
+                            userControlSelectItem1.LoadData(_items, tableStyleItems);
                         }
                     }
                     else if (page == 2)
                     {
                         // The selected item is passed only once. It is cleared afterwards so that
                         // a later manual switch to this tab doesn't preselect an old item.
-                        userControlVykryvaniLoading1.LoadData(_items, _filter, _selectedIndex, false, _docType);
-                        _selectedIndex = null;
+                        userControlVykryvaniLoading1.LoadData(_items, _filter, _selectedItemID, false, _docType);
+                        _selectedItemID = null;
                     }
                 }
             }
