@@ -57,7 +57,7 @@ namespace CYBEREL.WMS.Terminal
                     };
                     // The number is passed as a parameter; only the receipt type 401 is
                     // concatenated into the SQL text.
-                    var ds = DatabaseClient.ExecuteQuery("SELECT ID, Number, ToImport FROM CYBEREL_WMS.dbo.Inventaries WHERE Number = @Cislo AND [Type] = " + 401, sqlParameters);
+                    var ds = DatabaseClient.ExecuteQuery("SELECT ID, Number, ToImport FROM CYBEREL_WMS.dbo.Inventaries WHERE Number = @Cislo AND [Type] = " + (int)InventaryType.Receipt, sqlParameters);
                     var dataTable = ds.Tables[0];
                     if (dataTable != null && dataTable.Rows.Count > 0)
                     {
