@@ -122,9 +122,9 @@ namespace CYBEREL.WMS.Terminal
 
         private void buttonCreateNew_Click(object sender, EventArgs e)
         {
-            var formPlaceGoods = new FormCreateReceipt();
-            formPlaceGoods.ShowDialog();
-            formPlaceGoods.Dispose();
+            var formCreateReceipt = new FormCreateReceipt();
+            formCreateReceipt.ShowDialog();
+            formCreateReceipt.Dispose();
         }
 
         protected override void Dispose(bool disposing)
