@@ -206,7 +206,7 @@ namespace CYBEREL.WMS.Terminal
             this.KeyPreview = true;
             this.Name = "FormLoadReceiptItems";
             this.Text = "WMS";
-            this.Load += new System.EventHandler(this.FormFindLocations_Load);
+            this.Load += new System.EventHandler(this.FormLoadReceiptItems_Load);
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
 

@@ -233,7 +233,7 @@ namespace CYBEREL.WMS.Terminal
             this.end();
         }
 
-        private void FormFindLocations_Load(object sender, EventArgs e)
+        private void FormLoadReceiptItems_Load(object sender, EventArgs e)
         {
             FormsHelpers.SetFullScreen(this);
             // Setting Checked here raises CheckedChanged, which overrides the lock and control
