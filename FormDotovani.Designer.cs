@@ -101,7 +101,7 @@ namespace CYBEREL.WMS.Terminal
             this.KeyPreview = true;
             this.Name = "FormDotovani";
             this.Text = "WMS";
-            this.Load += new System.EventHandler(this.FormSelectHall_Load);
+            this.Load += new System.EventHandler(this.FormDotovani_Load);
             this.ResumeLayout(false);
         }
 

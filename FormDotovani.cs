@@ -199,7 +199,7 @@ namespace CYBEREL.WMS.Terminal
                     this.dataGridProducts.CurrentRowIndex = this._products.Rows.IndexOf(row);
         }
 
-        private void FormSelectHall_Load(object sender, EventArgs e)
+        private void FormDotovani_Load(object sender, EventArgs e)
         {
             FormsHelpers.SetFullScreen(this);
             this.loadProucts();
