@@ -35,7 +35,7 @@ namespace CYBEREL.WMS.Terminal
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            loadProucts();
+            loadProducts();
         }
 
         private void Select_KeyDown(object sender, KeyEventArgs e)
@@ -71,7 +71,7 @@ namespace CYBEREL.WMS.Terminal
                 FormLoadTransferItem f = new FormLoadTransferItem(this._products.DefaultView[this.dataGridProducts.CurrentRowIndex].Row);
                 f.ShowDialog();
                 f.Dispose();
-                this.loadProucts();
+                this.loadProducts();
             }
         }
 
@@ -84,7 +84,7 @@ namespace CYBEREL.WMS.Terminal
             return Convert.ToString(value).Replace("'", "''");
         }
 
-        private void loadProucts()
+        private void loadProducts()
         {
             string query = string.Empty;
             Location loc = null;
@@ -202,7 +202,7 @@ namespace CYBEREL.WMS.Terminal
         private void FormDotovani_Load(object sender, EventArgs e)
         {
             FormsHelpers.SetFullScreen(this);
-            this.loadProucts();
+            this.loadProducts();
             this.timer1.Enabled = true;
         }
     }
