@@ -103,7 +103,7 @@ using CYBEREL.WMS.Common;
             this.buttonTransfer.Size = new System.Drawing.Size(116, 32);
             this.buttonTransfer.TabIndex = 2;
             this.buttonTransfer.Text = "Převod";
-            this.buttonTransfer.Click += new System.EventHandler(this.button1_Click);
+            this.buttonTransfer.Click += new System.EventHandler(this.buttonTransfer_Click);
             // 
             // buttonSupplyExpedition
             // 
@@ -125,7 +125,7 @@ using CYBEREL.WMS.Common;
             this.buttonDeliveryNotes.Size = new System.Drawing.Size(113, 32);
             this.buttonDeliveryNotes.TabIndex = 3;
             this.buttonDeliveryNotes.Text = "Dodací listy";
-            this.buttonDeliveryNotes.Click += new System.EventHandler(this.button2_Click);
+            this.buttonDeliveryNotes.Click += new System.EventHandler(this.buttonDeliveryNotes_Click);
             // 
             // buttonReceipt
             // 

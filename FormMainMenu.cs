@@ -62,7 +62,7 @@ namespace CYBEREL.WMS.Terminal
             form.Dispose();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonTransfer_Click(object sender, EventArgs e)
         {
             FormLoadTransfer form = new FormLoadTransfer();
             form.ShowDialog();
@@ -83,7 +83,7 @@ namespace CYBEREL.WMS.Terminal
             form.Dispose();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonDeliveryNotes_Click(object sender, EventArgs e)
         {
             var form = new FormDeliveryNoteSelect();
             form.ShowDialog();
