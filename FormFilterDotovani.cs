@@ -300,18 +300,18 @@ namespace CYBEREL.WMS.Terminal
                 return;
             }
 
-            FilterItem temp = new FilterItem();
+            FilterItem filter = new FilterItem();
             var hall = (KeyValuePair<int, string>) comboBox1.SelectedItem;
-            temp.RefHall = hall.Key;
-            temp.Hall = hall.Value;
-            temp.AisleFrom = textBox1.Text;
-            temp.AisleTo = textBox2.Text;
+            filter.RefHall = hall.Key;
+            filter.Hall = hall.Value;
+            filter.AisleFrom = textBox1.Text;
+            filter.AisleTo = textBox2.Text;
 
             #region check if exists
 
             // Duplicates are detected by comparing display strings, so two filters count as equal
             // whenever their ToString results match.
-            if (_filters.Exists(p => p.ToString() == temp.ToString()))
+            if (_filters.Exists(p => p.ToString() == filter.ToString()))
             {
                 MessageBox.Show("Filtr už existuje!", "Upozornění", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
@@ -320,7 +320,7 @@ namespace CYBEREL.WMS.Terminal
 
             else
             {
-                _filters.Add(temp);
+                _filters.Add(filter);
                 // A plain List raises no change notifications, so the list box only shows
                 // additions after being unbound and rebound.
                 listBoxFilters.DataSource = null;
