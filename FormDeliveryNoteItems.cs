@@ -36,7 +36,7 @@ namespace CYBEREL.WMS.Terminal
 
         private DataTable _items;
 
-        private int? _selectedSkzID;
+        private int? _selectedItemID;
 
 
         public FormDeliveryNoteItems(int DeliveryNoteID, string Number)
@@ -200,10 +200,10 @@ namespace CYBEREL.WMS.Terminal
             {
                 if (e.Row != null)
                 {
-                    // _selectedSkzID stores the item's RefPhSkz value, not a row position. The tab
+                    // _selectedItemID stores the item's RefPhSkz value, not a row position. The tab
                     // switch on the next line hands it to the loading control, which gets it only
                     // once.
-                    _selectedSkzID = Convert.ToInt32(e.Row["RefPhSkz"]);
+                    _selectedItemID = Convert.ToInt32(e.Row["RefPhSkz"]);
                     tabControl1.SelectedIndex = 2;
                 }
             }
@@ -348,7 +348,7 @@ namespace CYBEREL.WMS.Terminal
                 }
 
                 // Switching to the loading tab raises SelectedIndexChanged. On first load this
-                // calls LoadData with a null _selectedSkzID, so loading starts without a
+                // calls LoadData with a null _selectedItemID, so loading starts without a
                 // preselected item.
                 tabControl1.SelectedIndex = 2;
             }
@@ -412,10 +412,10 @@ namespace CYBEREL.WMS.Terminal
                 }
                 else if (index == 2)
                 {
-                    userControlDeliveryNoteLoading1.LoadData(_deliveryNoteID, _selectedSkzID);
+                    userControlDeliveryNoteLoading1.LoadData(_deliveryNoteID, _selectedItemID);
                     // Cleared after use so that later visits to the loading tab, such as after
                     // load, do not reuse an item picked earlier.
-                    _selectedSkzID = null;
+                    _selectedItemID = null;
                 }
             }
             catch (Exception ex)
