@@ -27,7 +27,7 @@ namespace CYBEREL.WMS.Terminal
             this._filters = filters;
 
             this.SelectedProduct = string.Empty;
-            this.KeyDown += new KeyEventHandler(this.Select_KeyDown);
+            this.KeyDown += new KeyEventHandler(this.Dotovani_KeyDown);
             // The timer is only enabled at the end of Load, so the first tick comes 15 seconds
             // after the initial load.
             this.timer1.Tick +=new System.EventHandler(this.timer1_Tick);
@@ -38,7 +38,7 @@ namespace CYBEREL.WMS.Terminal
             loadProducts();
         }
 
-        private void Select_KeyDown(object sender, KeyEventArgs e)
+        private void Dotovani_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter)
                 this.selectProduct();
