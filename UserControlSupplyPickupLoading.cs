@@ -442,13 +442,12 @@ namespace CYBEREL.WMS.Terminal
                 try
                 {
                     //pokud mi do textboxu kódu/EAN zboží někdo zadá kód lokace, pak ho použiju jako lokaci
-                    Location testLoc;
                     // A Location is built from the text only to test its format. If the
                     // constructor throws, the text is treated as a goods code. If it succeeds, the
                     // text fills the destination while that box is empty, otherwise the source.
                     try
                     { 
-                        testLoc = new Location(textBoxEAN.Text);
+                        new Location(textBoxEAN.Text);
                         if (string.IsNullOrEmpty(textBoxDestLoc.Text))
                         {
                             textBoxDestLoc.Text = textBoxEAN.Text;
@@ -487,7 +486,7 @@ namespace CYBEREL.WMS.Terminal
                     
                     // The product is looked up first by EAN, on the product or in SkzNC, and then
                     // by IDS. When a store is configured, both lookups also filter on RefSklad.
-                    GoodsCode c = new GoodsCode(textBoxEAN.Text);
+                    GoodsCode code = new GoodsCode(textBoxEAN.Text);
                     DataTable locCont;
                     if (ConfigHelper.Configuration.Store == null)
                     {
@@ -495,7 +494,7 @@ namespace CYBEREL.WMS.Terminal
                                             FROM SKz 
                                             INNER JOIN CYBEREL_WMS.dbo.LocationItems ON LocationItems.RefPhSKz = Skz.ID 
                                             WHERE LocationItems.Amount > 0 AND (Skz.EAN = @EAN OR EXISTS(SELECT ID FROM SkzNC WHERE SKzNC.RefAg = SKz.ID AND SkzNC.EAN = @EAN)) AND LocationItems.RefLocation = @IDLoc",
-                                            new SQLParameter("@EAN", c.EAN),
+                                            new SQLParameter("@EAN", code.EAN),
                                             new SQLParameter("@IDLoc", _actSrcLoc.ID)).Tables[0];
                     }
                     else
@@ -504,7 +503,7 @@ namespace CYBEREL.WMS.Terminal
                                             FROM SKz 
                                             INNER JOIN CYBEREL_WMS.dbo.LocationItems ON LocationItems.RefPhSKz = Skz.ID 
                                             WHERE LocationItems.Amount > 0 AND (Skz.EAN = @EAN OR EXISTS(SELECT ID FROM SkzNC WHERE SKzNC.RefAg = SKz.ID AND SkzNC.EAN = @EAN)) AND LocationItems.RefLocation = @IDLoc AND RefSklad = @Sklad",
-                                            new SQLParameter("@EAN", c.EAN),
+                                            new SQLParameter("@EAN", code.EAN),
                                             new SQLParameter("@IDLoc", _actSrcLoc.ID),
                                             new SQLParameter("@Sklad", ConfigHelper.Configuration.Store)).Tables[0];
                     }
@@ -517,7 +516,7 @@ namespace CYBEREL.WMS.Terminal
                                                 FROM SKz 
                                                 INNER JOIN CYBEREL_WMS.dbo.LocationItems ON LocationItems.RefPhSKz = Skz.ID 
                                                 WHERE LocationItems.Amount > 0 AND Skz.IDS = @EAN AND LocationItems.RefLocation = @IDLoc",
-                                                new SQLParameter("@EAN", c.EAN),
+                                                new SQLParameter("@EAN", code.EAN),
                                                 new SQLParameter("@IDLoc", _actSrcLoc.ID)).Tables[0];
                         }
                         else
@@ -526,7 +525,7 @@ namespace CYBEREL.WMS.Terminal
                                                 FROM SKz 
                                                 INNER JOIN CYBEREL_WMS.dbo.LocationItems ON LocationItems.RefPhSKz = Skz.ID 
                                                 WHERE LocationItems.Amount > 0 AND Skz.IDS = @EAN AND LocationItems.RefLocation = @IDLoc AND RefSklad = @Sklad",
-                                                new SQLParameter("@EAN", c.EAN),
+                                                new SQLParameter("@EAN", code.EAN),
                                                 new SQLParameter("@IDLoc", _actSrcLoc.ID),
                                                 new SQLParameter("@Sklad", ConfigHelper.Configuration.Store)).Tables[0];
                         }
@@ -568,15 +567,15 @@ namespace CYBEREL.WMS.Terminal
                         // If the code carries its own amount and it exceeds the source stock, an
                         // error is shown but the spinner keeps its old value, and the steps below
                         // still run.
-                        if (c.Amount != null)
+                        if (code.Amount != null)
                         {
-                            if ((decimal)c.Amount > _maxAmount)
+                            if (code.Amount > _maxAmount)
                             {
                                 error("Položka " + locCont.Rows[0]["IDS"].ToString() + " je na zdrojové lokaci v množství " + _maxAmount + " Ks a proto nelze načtené množství převést!");
                             }
                             else
                             {
-                                numericUpDownMnozstvi.Value = (decimal)c.Amount;
+                                numericUpDownMnozstvi.Value = (decimal)code.Amount;
                             }
                         }
                         // With the amount lock on, a valid scan records the transfer at once with
