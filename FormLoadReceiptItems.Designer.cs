@@ -137,7 +137,7 @@ namespace CYBEREL.WMS.Terminal
             this.buttonBack.Size = new System.Drawing.Size(64, 32);
             this.buttonBack.TabIndex = 10;
             this.buttonBack.Text = "Zpět";
-            this.buttonBack.Click += new System.EventHandler(this.closeBtn_Click);
+            this.buttonBack.Click += new System.EventHandler(this.buttonBack_Click);
             // 
             // buttonLoad
             // 

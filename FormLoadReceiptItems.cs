@@ -228,7 +228,7 @@ namespace CYBEREL.WMS.Terminal
             textBoxItem.Text = "Kód: " + items.Rows[0]["IDS"].ToString() + "\r\nNázev: " + items.Rows[0]["Nazev"].ToString();
         }
 
-        private void closeBtn_Click(object sender, EventArgs e)
+        private void buttonBack_Click(object sender, EventArgs e)
         {
             this.end();
         }

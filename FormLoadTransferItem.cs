@@ -249,7 +249,7 @@ namespace CYBEREL.WMS.Terminal
 
                     numericUpDownMnozstvi.Maximum = _maxAmount;
                     // Evaluates to 1 here, since _maxAmount is at least 1 by this point.
-                    numericUpDownMnozstvi.Minimum = Convert.ToInt32(_maxAmount > 0);
+                    numericUpDownMnozstvi.Minimum = _maxAmount > 0 ? 1 : 0;
                     if (!this._lockedAmount)
                     {
                         this.numericUpDownMnozstvi.Focus();
@@ -380,7 +380,7 @@ namespace CYBEREL.WMS.Terminal
             }
         }
 
-        private void closeBtn_Click(object sender, System.EventArgs e)
+        private void buttonBack_Click(object sender, System.EventArgs e)
         {
             end();
         }
@@ -429,7 +429,7 @@ namespace CYBEREL.WMS.Terminal
         /// Loads stock when none is loaded yet but both locations are set; in every other case it
         /// goes to upload, whose checks report what is missing.
         /// </summary>
-        private void buttonLoad_Click(object sender, EventArgs e)
+        private void buttonTransfer_Click(object sender, EventArgs e)
         {
             if (_actSkzID < 1 && _actDestLoc != null && _actSrcLoc != null)
                 LoadSkz();
@@ -673,7 +673,7 @@ namespace CYBEREL.WMS.Terminal
             this.buttonBack.Size = new System.Drawing.Size(64, 32);
             this.buttonBack.TabIndex = 10;
             this.buttonBack.Text = "Zpět";
-            this.buttonBack.Click += new System.EventHandler(this.closeBtn_Click);
+            this.buttonBack.Click += new System.EventHandler(this.buttonBack_Click);
             // 
             // buttonTransfer
             // 
@@ -684,7 +684,7 @@ namespace CYBEREL.WMS.Terminal
             this.buttonTransfer.Size = new System.Drawing.Size(66, 32);
             this.buttonTransfer.TabIndex = 9;
             this.buttonTransfer.Text = "Převést";
-            this.buttonTransfer.Click += new System.EventHandler(this.buttonLoad_Click);
+            this.buttonTransfer.Click += new System.EventHandler(this.buttonTransfer_Click);
             // 
             // labelHeader
             // 

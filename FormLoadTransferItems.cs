@@ -62,7 +62,7 @@ namespace CYBEREL.WMS.Terminal
             {
                 this.end();
             }
-            else if (e.KeyCode == Keys.Return)
+            else if (e.KeyCode == Keys.Enter)
             {
                 if (this.textBoxSrcLoc.Focused && this.textBoxSrcLoc.Enabled)
                 {
@@ -376,7 +376,7 @@ namespace CYBEREL.WMS.Terminal
             }
         }
 
-        private void closeBtn_Click(object sender, EventArgs e)
+        private void buttonBack_Click(object sender, EventArgs e)
         {
             this.end();
         }
@@ -399,7 +399,7 @@ namespace CYBEREL.WMS.Terminal
             this.LoadSkz();
         }
 
-        private void buttonLoad_Click(object sender, EventArgs e)
+        private void buttonTransfer_Click(object sender, EventArgs e)
         {
             // The Transfer button loads the item when no item is loaded yet but both locations
             // are. In every other case it tries to record the line, and its checks report whatever
@@ -623,7 +623,7 @@ namespace CYBEREL.WMS.Terminal
             this.buttonBack.Size = new Size(64, 32);
             this.buttonBack.TabIndex = 10;
             this.buttonBack.Text = "Zpět";
-            this.buttonBack.Click += new EventHandler(this.closeBtn_Click);
+            this.buttonBack.Click += new EventHandler(this.buttonBack_Click);
             this.buttonTransfer.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.buttonTransfer.Font = new Font("Tahoma", 12f, FontStyle.Regular);
             this.buttonTransfer.Location = new Point(169, 242);
@@ -631,7 +631,7 @@ namespace CYBEREL.WMS.Terminal
             this.buttonTransfer.Size = new Size(66, 32);
             this.buttonTransfer.TabIndex = 9;
             this.buttonTransfer.Text = "Převést";
-            this.buttonTransfer.Click += new EventHandler(this.buttonLoad_Click);
+            this.buttonTransfer.Click += new EventHandler(this.buttonTransfer_Click);
             this.labelHeader.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.labelHeader.BackColor = Color.Black;
             this.labelHeader.Font = new Font("Tahoma", 15f, FontStyle.Regular);
