@@ -194,9 +194,10 @@ namespace CYBEREL.WMS.Terminal
             this.dataGridProducts.TableStyles.Clear();
             this.dataGridProducts.TableStyles.Add(tableStyle);
 
-            foreach (DataRow row in this._products.Rows)
-                if (marked != null && row["RefPhSKz"].Equals(marked["RefPhSKz"]) && row["RefLocation"].Equals(marked["RefLocation"]))
-                    this.dataGridProducts.CurrentRowIndex = this._products.Rows.IndexOf(row);
+            if (marked != null)
+                for (int i = 0; i < this._products.Rows.Count; i++)
+                    if (this._products.Rows[i]["RefPhSKz"].Equals(marked["RefPhSKz"]) && this._products.Rows[i]["RefLocation"].Equals(marked["RefLocation"]))
+                        this.dataGridProducts.CurrentRowIndex = i;
         }
 
         private void FormDotovani_Load(object sender, EventArgs e)
